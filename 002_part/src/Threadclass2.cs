@@ -1,0 +1,36 @@
+using System.Security;
+using System.Security.Permissions;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Resources;
+using System.Windows.Threading;
+using System.Runtime.CompilerServices;
+using System.Windows.Media.Animation;
+using System.Windows.Media.Effects;
+using Microsoft.Win32;
+using System.Runtime.ExceptionServices;
+
+//参照:UIAutomationTypes
+//参照:WindowsBase
+//参照:PresentationCore
+//参照:PresentationFramework
+//参照:System
+//参照:System.Core
+//参照:System.Xaml
+//参照:System.Drawing
+//参照:System.Windows.Forms
+
+internal class Threadclass2
+{
+    /// <summary>
+    /// Closes the delete dialog. Window.Close needs the dialog's thread, so the worker has to
+    /// dispatch this call.
+    /// </summary>
+    public void DeleteFileDialogClose()
+    {
+        WPFData.DeleteFileDialog.Close();
+    }
+}

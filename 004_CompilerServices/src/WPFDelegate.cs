@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback type.
+/// </summary>
+delegate void WPFDelegate();

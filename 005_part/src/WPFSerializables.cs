@@ -1,0 +1,40 @@
+using System;
+using System.Windows;
+
+/// <summary>
+/// Stored with BinaryFormatter, so renaming or retyping fields breaks reading saved files.
+/// </summary>
+[Serializable]
+internal class ALARMDATA {
+	public int FileVer;
+	public string name;
+	public string memo;
+	public string psd;
+	public UInt64 AlarmTime;
+	public UInt64 ReturnTime;
+}
+/// <summary>
+/// Date the program was used, kept as separate year, month and day.
+/// </summary>
+[Serializable]
+internal class UseDayData {
+	public int FileVer;
+	public int Year;
+	public int Month;
+	public int Day;
+}
+[Serializable]
+public class PM {
+	public string A1;
+	public string B1;
+	public string B2;
+	public string B3;
+	public string B4;
+	public string B5;
+	public string B6;
+	public string B7;
+	public string B8;
+	public string B9;
+	public string B10;
+	public int C1;
+}

@@ -1,0 +1,476 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using Microsoft.Win32;
+
+//
+// WPF Object
+//
+partial class WPF : System.Windows.Window, System.IDisposable {
+	
+	//
+	// ウィンドウの初期化
+	//
+	public WPF(string WindowTitle, double ClientWidth, double ClientHeight) : base() {
+		//
+		// レジストリからフォントを読み込む
+		//
+		LoadFontFamily();
+		
+		//
+		// WPF オブジェクトの初期化開始
+		//
+		this.BeginInit();
+		
+		//
+		// Canvas オブジェクト１
+		//
+		WindowCanvas = new System.Windows.Controls.Canvas();
+		WindowCanvas.BeginInit();
+		// Names given by Module1's Init_ helpers are registered in this scope, so FindName on
+		// WindowCanvas finds Combo2, Combo3 and LabelText5 later, including controls placed in S2.
+		System.Windows.NameScope.SetNameScope(WindowCanvas, new System.Windows.NameScope());
+		
+		//
+		// キャンバス
+		//
+		WindowCanvas.Width = ClientWidth;
+		WindowCanvas.Height = ClientHeight;
+		WindowCanvas.Background = System.Windows.SystemColors.MenuBarBrush;
+		WindowCanvas.EndInit();
+		this.Title = WindowTitle;
+		//
+		// 埋め込みリソースからアイコンを読み込む
+		//
+		this.Icon = System.Windows.Media.Imaging.BitmapFrame.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
+		this.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+		this.FontFamily = UIFontFamily;
+		this.FontSize = 12.0;
+		this.Content = WindowCanvas;
+		// The window takes its size from the canvas's fixed Width and Height, so controls placed
+		// outside ClientWidth and ClientHeight are clipped.
+		this.SizeToContent = System.Windows.SizeToContent.WidthAndHeight;
+		this.Focusable = true;
+		this.EndInit();
+		//
+		// ラベルオブジェクト
+		//
+		System.Windows.Controls.Label La_Fixed;
+		La_Fixed = Module1.Init_Label(WindowCanvas, "LabelText1");
+		La_Fixed.Content = "文字数";
+		La_Fixed.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(La_Fixed, 20.0);
+		Canvas.SetTop(La_Fixed, 10.0);
+		La_Fixed.EndInit();
+		WindowCanvas.Children.Add(La_Fixed);
+		//
+		// コンボボックスオブジェクト
+		//
+		System.Windows.Controls.ComboBox Combo;
+		Combo = Module1.Init_ComboBox(WindowCanvas, "Combo1");
+		Combo.IsEnabled = true;
+		Combo.Width = 80.0;
+		Combo.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo, 75.0);
+		System.Windows.Controls.Canvas.SetTop(Combo, 10.0);
+		Combo.EndInit();
+		WindowCanvas.Children.Add(Combo);
+		{
+			// This builds 27 length items, 4 through 30, shown as full-width digits. Index i
+			// stands for a length of i + 4, and ComboSelectChange depends on that offset.
+			int selectCount = 4;
+			do {
+				int selectCount2 = selectCount;
+				Module1.Add_ComboBoxItem(Combo, Microsoft.VisualBasic.Strings.StrConv(selectCount2.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				selectCount = selectCount + 1;
+			} while (selectCount < 31);
+		}
+		Combo.SelectedIndex = 0;
+		// The handler is attached after the initial SelectedIndex is set, so building the window
+		// does not call it.
+		Combo.SelectionChanged += ComboSelectChange;
+		
+		//
+		// ラジオボタン用キャンバスオブジェクト
+		//
+		System.Windows.Controls.Canvas S2;
+		S2 = Module1.Init_Canvas(WindowCanvas, "Group1");
+		
+		//
+		// グループボックスオブジェクト
+		//
+		System.Windows.Controls.GroupBox G1;
+		G1 = Module1.Init_GroupBox(WindowCanvas, "GroupBox1");
+		G1.Header = "形式";
+		G1.BorderBrush = System.Windows.Media.Brushes.DarkGray;
+		G1.Width = 243.0;
+		G1.Height = 200.0;
+		System.Windows.Controls.Canvas.SetLeft(G1, 15.0);
+		System.Windows.Controls.Canvas.SetTop(G1, 40.0);
+		G1.Content = S2;
+		G1.EndInit();
+		WindowCanvas.Children.Add(G1);
+		
+		//
+		// ラジオボタンオブジェクト
+		//
+		System.Windows.Controls.RadioButton Radio1;
+		Radio1 = Module1.Init_RadioButton(WindowCanvas, "Radio1");
+		Radio1.Content = "Ａ０Ｂ１Ｃ２Ｄ３Ｅ４Ｆ５Ｇ６";
+		Radio1.GroupName = "RadioGroup1";
+		Radio1.IsEnabled = true;
+		// This is the starting choice. Its Checked handler is attached only afterwards and does
+		// not run here, so Check1 and the two count combos are given the matching enabled states
+		// directly.
+		Radio1.IsChecked = true;
+		System.Windows.Controls.Canvas.SetLeft(Radio1, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio1, 5.0);
+		Radio1.EndInit();
+		Radio1.Checked += Radio1TRUE;
+		S2.Children.Add(Radio1);
+		
+		//
+		// チェックボタンオブジェクト
+		//
+		System.Windows.Controls.CheckBox Check1;
+		Check1 = Module1.Init_CheckBox(WindowCanvas, "Check1");
+		Check1.Content = "先頭を数字にする";
+		Check1.IsEnabled = true;
+		Check1.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Check1, 45.0);
+		System.Windows.Controls.Canvas.SetTop(Check1, 25.0);
+		Check1.EndInit();
+		S2.Children.Add(Check1);
+
+		//
+		// ラジオボタンオブジェクト
+		//
+		System.Windows.Controls.RadioButton Radio23;
+		Radio23 = Module1.Init_RadioButton(WindowCanvas, "Radio2");
+		Radio23.Content = "ＡＢＣＤＥＦＧＨＩＪＫＬＭＮ";
+		Radio23.GroupName = "RadioGroup1";
+		Radio23.IsEnabled = true;
+		Radio23.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Radio23, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio23, 45.0);
+		Radio23.EndInit();
+		Radio23.Checked += Radio23TRUE;
+		S2.Children.Add(Radio23);
+		//
+		// ラジオボタンオブジェクト
+		//
+		System.Windows.Controls.RadioButton Radio3;
+		Radio3 = Module1.Init_RadioButton(WindowCanvas, "Radio3");
+		Radio3.Content = "０１２３４５６７８９０１２３";
+		Radio3.GroupName = "RadioGroup1";
+		Radio3.IsEnabled = true;
+		Radio3.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Radio3, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio3, 65.0);
+		Radio3.EndInit();
+		// The letters-only and digits-only patterns share one handler, because neither uses the
+		// leading-digit option or a count.
+		Radio3.Checked += Radio23TRUE;
+		S2.Children.Add(Radio3);
+		
+		//
+		// ラジオボタンオブジェクト
+		//
+		System.Windows.Controls.RadioButton Radio4;
+		Radio4 = Module1.Init_RadioButton(WindowCanvas, "Radio4");
+		Radio4.Content = "ＡＢＣＤＥＦＧ０１２３４５６";
+		Radio4.GroupName = "RadioGroup1";
+		Radio4.IsEnabled = true;
+		Radio4.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Radio4, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio4, 85.0);
+		Radio4.EndInit();
+		Radio4.Checked += Radio4TRUE;
+		S2.Children.Add(Radio4);
+		
+		//
+		// ラベルオブジェクト
+		//
+		System.Windows.Controls.Label La_Fixed5;
+		La_Fixed5 = Module1.Init_Label(WindowCanvas, "LabelText2");
+		La_Fixed5.Content = "アルファベットの数";
+		La_Fixed5.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(La_Fixed5, 45.0);
+		Canvas.SetTop(La_Fixed5, 105.0);
+		La_Fixed5.EndInit();
+		S2.Children.Add(La_Fixed5);
+		//
+		// コンボボックスオブジェクト
+		//
+		System.Windows.Controls.ComboBox Combo8;
+		Combo8 = Module1.Init_ComboBox(WindowCanvas, "Combo2");
+		// This count combo stays disabled until Radio4, the letters-then-digits pattern, is
+		// checked.
+		Combo8.IsEnabled = false;
+		Combo8.Width = 80.0;
+		Combo8.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo8, 140.0);
+		System.Windows.Controls.Canvas.SetTop(Combo8, 105.0);
+		Combo8.EndInit();
+		S2.Children.Add(Combo8);
+		Module1.Add_ComboBoxItem(Combo8, "１文字");
+		Module1.Add_ComboBoxItem(Combo8, "２文字");
+		Module1.Add_ComboBoxItem(Combo8, "３文字");
+		Combo8.SelectedIndex = 0;
+
+		//
+		// ラジオボタンオブジェクト
+		//
+		System.Windows.Controls.RadioButton Radio5;
+		Radio5 = Module1.Init_RadioButton(WindowCanvas, "Radio5");
+		Radio5.Content = "０１２３４５６ＡＢＣＤＥＦＧ";
+		Radio5.GroupName = "RadioGroup1";
+		Radio5.IsEnabled = true;
+		Radio5.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Radio5, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio5, 130.0);
+		Radio5.EndInit();
+		Radio5.Checked += Radio5TRUE;
+		S2.Children.Add(Radio5);
+		//
+		// ラベルオブジェクト
+		//
+		System.Windows.Controls.Label La_Fixed11;
+		La_Fixed11 = Module1.Init_Label(WindowCanvas, "LabelText3");
+		La_Fixed11.Content = "数字の数";
+		La_Fixed11.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(La_Fixed11, 45.0);
+		Canvas.SetTop(La_Fixed11, 150.0);
+		La_Fixed11.EndInit();
+		S2.Children.Add(La_Fixed11);
+		//
+		// コンボボックスオブジェクト
+		//
+		System.Windows.Controls.ComboBox Combo12;
+		Combo12 = Module1.Init_ComboBox(WindowCanvas, "Combo3");
+		// This count combo stays disabled until Radio5, the digits-then-letters pattern, is
+		// checked.
+		Combo12.IsEnabled = false;
+		Combo12.Width = 80.0;
+		Combo12.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo12, 140.0);
+		System.Windows.Controls.Canvas.SetTop(Combo12, 150.0);
+		Combo12.EndInit();
+		S2.Children.Add(Combo12);
+		Module1.Add_ComboBoxItem(Combo12, "１文字");
+		Module1.Add_ComboBoxItem(Combo12, "２文字");
+		Module1.Add_ComboBoxItem(Combo12, "３文字");
+		Combo12.SelectedIndex = 0;
+		//
+		// ラベルオブジェクト
+		//
+		System.Windows.Controls.Label La_Fixed15;
+		La_Fixed15 = Module1.Init_Label(WindowCanvas, "LabelText4");
+		La_Fixed15.Content = "パスワード：";
+		La_Fixed15.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(La_Fixed15, 20.0);
+		Canvas.SetTop(La_Fixed15, 245.0);
+		La_Fixed15.EndInit();
+		WindowCanvas.Children.Add(La_Fixed15);
+		//
+		// ラベルオブジェクト
+		//
+		System.Windows.Controls.Label La_Fixed16;
+		La_Fixed16 = Module1.Init_Label(WindowCanvas, "LabelText5");
+		// LabelText5 shows the password. It uses the gothic font family, and CloseCancelEvent
+		// overwrites it by this name.
+		La_Fixed16.Content = "";
+		La_Fixed16.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		La_Fixed16.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
+		La_Fixed16.Width = 273.0;
+		La_Fixed16.Height = 26.0;
+		Canvas.SetLeft(La_Fixed16, 0.0);
+		Canvas.SetTop(La_Fixed16, 264.0);
+		La_Fixed16.FontFamily = GothicFontFamily;
+		La_Fixed16.FontSize = 12.9;
+		La_Fixed16.EndInit();
+		WindowCanvas.Children.Add(La_Fixed16);
+
+		//
+		// コマンドボタン
+		//
+		System.Windows.Controls.Button Cmd_Fixed1;
+		Cmd_Fixed1 = Module1.Init_Button(WindowCanvas, "Button1");
+		Cmd_Fixed1.Content = "作成";
+		// IsDefault makes Enter press the create button.
+		Cmd_Fixed1.IsDefault = true;
+		Cmd_Fixed1.Width = 75.0;
+		Cmd_Fixed1.Height = 23.0;
+		Canvas.SetLeft(Cmd_Fixed1, 44.0);
+		Canvas.SetTop(Cmd_Fixed1, 295.0);
+		Cmd_Fixed1.EndInit();
+		Cmd_Fixed1.Click += ClickButton1;
+		WindowCanvas.Children.Add(Cmd_Fixed1);
+		
+		//
+		// コマンドボタン
+		//
+		System.Windows.Controls.Button Button2;
+		Button2 = Module1.Init_Button(WindowCanvas, "Button2");
+		Button2.Content = "コピー";
+		// Copy stays disabled until a password has been created.
+		Button2.IsEnabled = false;
+		Button2.Width = 75.0;
+		Button2.Height = 23.0;
+		Canvas.SetLeft(Button2, 154.0);
+		Canvas.SetTop(Button2, 295.0);
+		Button2.EndInit();
+		Button2.Click += ClickButton2;
+		WindowCanvas.Children.Add(Button2);
+	}
+	
+	private void ReleaseCanvas() {
+		WindowCanvas = null;
+	}
+	
+	private void DisposeManaged() {
+		ReleaseCanvas();
+	}
+	
+	//
+	// デストラクタ
+	//
+	protected virtual void Dispose(bool disposing) {
+		if (disposing == true) {
+			DisposeManaged();
+		} else {
+			ReleaseCanvas();
+		}
+	}
+	
+	//
+	// デストラクタ
+	//
+	public void Dispose() {
+		//
+		// このクラスを破壊する
+		//
+		Dispose(true);
+		//
+		// デストラクタが複数回呼ばれるのを防止
+		//
+		GC.SuppressFinalize(this);
+	}
+
+	public System.Windows.Controls.Canvas WindowCanvas;
+	public System.Windows.Media.FontFamily UIFontFamily;
+	public System.Windows.Media.FontFamily GothicFontFamily;
+	public void LoadFontFamily() {
+		//
+		// レジストリーから FontFamily を取得する
+		//
+		Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
+		if (RegKey != null) {
+			// The cast expects a DWORD value and throws if the stored value is of another type. A
+			// missing value falls back to 1, which lands in the default case.
+			int UIFont = (int)RegKey.GetValue("UseUIFont", 1);
+			switch (UIFont) {
+				case 2:
+					// MeiryoKe_UIGothic
+					UIFontFamily = new System.Windows.Media.FontFamily("MeiryoKe_UIGothic");
+					break;
+				case 3:
+					// Meiryo UI
+					UIFontFamily = new System.Windows.Media.FontFamily("Meiryo UI");
+					break;
+				default:
+					// MS UI Gothic
+					UIFontFamily = new System.Windows.Media.FontFamily("MS UI Gothic");
+					break;
+			}
+			int GothicFont = (int)RegKey.GetValue("UseGothicFont", 1);
+			// Any number without its own case, including the fallback 1, selects MS Gothic, just
+			// as the UI font falls back to MS UI Gothic.
+			switch (GothicFont) {
+				case 2:
+					// ＭＳ ゴシック
+					GothicFontFamily = new System.Windows.Media.FontFamily("ＭＳ ゴシック");
+					break;
+				case 3:
+					// MeiryoKe_Gothic
+					GothicFontFamily = new System.Windows.Media.FontFamily("MeiryoKe_Gothic");
+					break;
+				case 4:
+					// メイリオ
+					GothicFontFamily = new System.Windows.Media.FontFamily("メイリオ");
+					break;
+				default:
+					// MS Gothic
+					GothicFontFamily = new System.Windows.Media.FontFamily("MS Gothic");
+					break;
+			}
+			RegKey.Close();
+		} else {
+			UIFontFamily = new System.Windows.Media.FontFamily("MS UI Gothic");
+			GothicFontFamily = new System.Windows.Media.FontFamily("MS Gothic");
+		}
+	}
+	/// <summary>
+	/// Closing overwrites the clipboard and the shown password with a fixed filler. Passing false
+	/// to SetDataObject keeps the filler from staying on the clipboard after the process exits.
+	/// </summary>
+	public void CloseCancelEvent(object sender, System.ComponentModel.CancelEventArgs args) {
+		object G_ClipboardText = "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx";
+		System.Windows.Clipboard.SetDataObject(G_ClipboardText, false);
+		Module1.Label_SetContent(WindowCanvas, "LabelText5", "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
+	}
+	public void ComboSelectChange(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
+		// SelectedIndex = 0 in the constructor fires this handler before WPFData.WindowData is
+		// set, and this check skips that early call. Combo2 and Combo3 keep their three fixed
+		// items until the user picks a length.
+		if (WPFData.WindowData != null) {
+			System.Windows.Controls.ComboBox Combo2;
+			System.Windows.Controls.ComboBox Combo3;
+			Combo2 = (WindowCanvas.FindName("Combo2") as System.Windows.Controls.ComboBox);
+			Combo3 = (WindowCanvas.FindName("Combo3") as System.Windows.Controls.ComboBox);
+			// The item lists are cleared and rebuilt, and index 0 is reselected, so a count picked
+			// for an earlier length never carries over.
+			Combo2.Items.Clear();
+			Combo3.Items.Clear();
+			// The bound is the selected index plus 3, which is one less than the chosen length.
+			// Index 0 (4 characters) offers counts 1 to 3, and index 26 (30 characters) offers 1
+			// to 29, so a mixed pattern always keeps at least one character of the other kind.
+			for (var G_Count = 1; (G_Count <= (Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1") + 4 - 1)); G_Count++) {
+				int SelectCount = G_Count;
+				Module1.Add_ComboBoxItem(Combo2, Microsoft.VisualBasic.Strings.StrConv(SelectCount.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				int SelectCount2 = G_Count;
+				Module1.Add_ComboBoxItem(Combo3, Microsoft.VisualBasic.Strings.StrConv(SelectCount2.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+			}
+			Combo2.SelectedIndex = 0;
+			Combo3.SelectedIndex = 0;
+		}
+	}
+	/// <summary>
+	/// Each radio handler enables only the controls that its pattern uses: Check1 for Radio1,
+	/// Combo2 for Radio4, and Combo3 for Radio5.
+	/// </summary>
+	public void Radio1TRUE(object sender, System.Windows.RoutedEventArgs e) {
+		Module1.CheckBox_SetEnabled(WindowCanvas, "Check1", true);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo3", false);
+	}
+	public void Radio23TRUE(object sender, System.Windows.RoutedEventArgs e) {
+		Module1.CheckBox_SetEnabled(WindowCanvas, "Check1", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo3", false);
+	}
+	public void Radio4TRUE(object sender, System.Windows.RoutedEventArgs e) {
+		Module1.CheckBox_SetEnabled(WindowCanvas, "Check1", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", true);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo3", false);
+	}
+	public void Radio5TRUE(object sender, System.Windows.RoutedEventArgs e) {
+		Module1.CheckBox_SetEnabled(WindowCanvas, "Check1", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", false);
+		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo3", true);
+	}
+}

@@ -1,0 +1,2215 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using System.Xml.Serialization;
+
+internal static partial class Module1
+{
+	internal static string CreateScheduleNumber()
+	{
+		string text = "";
+		DateTime universalTime = DateTime.Now.ToUniversalTime();
+		int year = universalTime.Year;
+		text = year.ToString();
+		if (universalTime.Month < 10)
+		{
+			text += "0";
+		}
+		int month = universalTime.Month;
+		text += month.ToString();
+		if (universalTime.Day < 10)
+		{
+			text += "0";
+		}
+		int day = universalTime.Day;
+		text += day.ToString();
+		if (universalTime.Hour < 10)
+		{
+			text += "0";
+		}
+		int hour = universalTime.Hour;
+		text += hour.ToString();
+		if (universalTime.Minute < 10)
+		{
+			text += "0";
+		}
+		int minute = universalTime.Minute;
+		text += minute.ToString();
+		if (universalTime.Second < 10)
+		{
+			text += "0";
+		}
+		int second = universalTime.Second;
+		text += second.ToString();
+		if (universalTime.Millisecond < 10)
+		{
+			text += "00";
+		}
+		else if (universalTime.Millisecond < 100)
+		{
+			text += "0";
+		}
+		int millisecond = universalTime.Millisecond;
+		return text + millisecond.ToString();
+	}
+
+	internal static void ShowDialogBox1(string PFN)
+	{
+		int num = 0;
+		if (0 < WPFData.PrivateData.Length)
+		{
+			do
+			{
+				if (WPFData.PrivateData[num].Dialog != null && string.Compare(PFN, WPFData.PrivateData[num].PMFN) == 0)
+				{
+					WPFData.PrivateData[num].Dialog.Topmost = true;
+					WPFData.PrivateData[num].Dialog.Topmost = false;
+					return;
+				}
+				num++;
+			}
+			while (num < WPFData.PrivateData.Length);
+		}
+		XmlSerializer xmlSerializer = new XmlSerializer(typeof(PM));
+		FileStream fileStream = new FileStream(PFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+		int num2 = 0;
+		while (num2 < WPFData.PrivateData.Length && WPFData.PrivateData[num2].Dialog != null)
+		{
+			num2++;
+		}
+		if (num2 >= WPFData.PrivateData.Length)
+		{
+			num2 = WPFData.PrivateData.Length;
+			Array.Resize(ref WPFData.PrivateData, num2 + 1);
+		}
+		WPFData.PrivateData[num2] = new PrivateModeClass();
+		WPFData.PrivateData[num2].PData = xmlSerializer.Deserialize(fileStream) as PM;
+		WPFData.PrivateData[num2].ListCollection1 = new ObservableCollection<ListClass1>();
+		WPFData.PrivateData[num2].ListCollectionPSyear = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionPSmonth = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionPSweek = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionPSday = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionPSselect = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionPSsearch = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSyear = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSmonth = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSweek = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSday = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSselect = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].ListCollectionMSsearch = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[num2].CalendarTextData = new string[32];
+		WPFData.PrivateData[num2].CalendarColorData = new string[33];
+		WPFData.PrivateData[num2].MemoData = new string[1];
+		WPFData.PrivateData[num2].PSyear = new PMSD[1];
+		WPFData.PrivateData[num2].PSmonth = new PMSD[1];
+		WPFData.PrivateData[num2].PSweek = new PMSD[1];
+		WPFData.PrivateData[num2].PSday = new PMSD[1];
+		WPFData.PrivateData[num2].PSselect = new PMSD[1];
+		WPFData.PrivateData[num2].MSyear = new PMSD[1];
+		WPFData.PrivateData[num2].MSmonth = new PMSD[1];
+		WPFData.PrivateData[num2].MSweek = new PMSD[1];
+		WPFData.PrivateData[num2].MSday = new PMSD[1];
+		WPFData.PrivateData[num2].MSselect = new PMSD[1];
+		int num3 = 0;
+		do
+		{
+			string text = "";
+			WPFData.PrivateData[num2].CalendarTextData[num3] = text;
+			string text2 = "0.0.0.255.255.255.255.255.255.";
+			WPFData.PrivateData[num2].CalendarColorData[num3] = text2;
+			num3++;
+		}
+		while (num3 < 32);
+		string text3 = "0.0.0.255.255.255.255.255.255.";
+		WPFData.PrivateData[num2].CopyCalendarColorData = text3;
+		WPFData.PrivateData[num2].CompData = new CompDataClassPM[31];
+		int num4 = 0;
+		do
+		{
+			WPFData.PrivateData[num2].CompData[num4] = new CompDataClassPM();
+			num4++;
+		}
+		while (num4 < 31);
+		InitCompDataPM(num2);
+		WPFData.PrivateData[num2].Dialog = new DialogBox1(PFN, num2);
+		WPFData.PrivateData[num2].Dialog.ResizeMode = ResizeMode.CanResize;
+		WPFData.PrivateData[num2].Dialog.DialogShow();
+		fileStream.Close();
+	}
+
+	internal static int ShowMessageDialog(Window Owner, string WindowTitle, string WindowMessage, string icon, string WindowButton)
+	{
+		MessageDialogReturn = 0;
+		if (WPFData.WindowData != null)
+		{
+			MessageDialog messageDialog = new MessageDialog(Owner, WindowTitle, WindowMessage, icon, WindowButton);
+			messageDialog.ResizeMode = ResizeMode.NoResize;
+			messageDialog.DialogShow();
+		}
+		else
+		{
+			MessageBoxButton messageBoxButton = MessageBoxButton.OK;
+			if (string.Compare(WindowButton, "OK") == 0)
+			{
+				messageBoxButton = MessageBoxButton.OK;
+			}
+			else if (string.Compare(WindowButton, "OKCancel") == 0)
+			{
+				messageBoxButton = MessageBoxButton.OKCancel;
+			}
+			else if (string.Compare(WindowButton, "YesNo") == 0)
+			{
+				messageBoxButton = MessageBoxButton.YesNo;
+			}
+			else if (string.Compare(WindowButton, "YesNoCancel") == 0)
+			{
+				messageBoxButton = MessageBoxButton.YesNoCancel;
+			}
+			MessageBoxImage icon2 = MessageBoxImage.None;
+			if (string.Compare(icon, "Error") == 0)
+			{
+				icon2 = MessageBoxImage.Hand;
+			}
+			else if (string.Compare(icon, "Information") == 0)
+			{
+				icon2 = MessageBoxImage.Asterisk;
+			}
+			else if (string.Compare(icon, "Question") == 0)
+			{
+				icon2 = MessageBoxImage.Question;
+			}
+			else if (string.Compare(icon, "Warning") == 0)
+			{
+				icon2 = MessageBoxImage.Exclamation;
+			}
+			switch (MessageBox.Show(WindowMessage, WindowTitle, messageBoxButton, icon2))
+			{
+			case MessageBoxResult.OK:
+			case MessageBoxResult.Yes:
+				MessageDialogReturn = 1;
+				break;
+			case MessageBoxResult.No:
+				MessageDialogReturn = 2;
+				break;
+			default:
+				MessageDialogReturn = 0;
+				break;
+			}
+		}
+		return MessageDialogReturn;
+	}
+
+	internal static string SAppFolder()
+	{
+		return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\";
+	}
+
+	internal static void InitCompData()
+	{
+		int num = 0;
+		do
+		{
+			Array.Resize(ref WPFData.CompData[num].PSyear, 0);
+			Array.Resize(ref WPFData.CompData[num].PSmonth, 0);
+			Array.Resize(ref WPFData.CompData[num].PSweek, 0);
+			Array.Resize(ref WPFData.CompData[num].PSday, 0);
+			Array.Resize(ref WPFData.CompData[num].PSselect, 0);
+			Array.Resize(ref WPFData.CompData[num].MSyear, 0);
+			Array.Resize(ref WPFData.CompData[num].MSmonth, 0);
+			Array.Resize(ref WPFData.CompData[num].MSweek, 0);
+			Array.Resize(ref WPFData.CompData[num].MSday, 0);
+			Array.Resize(ref WPFData.CompData[num].MSselect, 0);
+			num++;
+		}
+		while (num < 31);
+	}
+
+	internal static void InitCompDataPM(int WriteCount)
+	{
+		int num = 0;
+		do
+		{
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].PSyear, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].PSmonth, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].PSweek, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].PSday, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].PSselect, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].MSyear, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].MSmonth, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].MSweek, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].MSday, 0);
+			Array.Resize(ref WPFData.PrivateData[WriteCount].CompData[num].MSselect, 0);
+			num++;
+		}
+		while (num < 31);
+	}
+
+	internal static void SearchPSExecution(string SN)
+	{
+		for (int num = 0; num < WPFData.PSselectCounter; num++)
+		{
+			SCHEDULEDATA item = WPFData.PSselect[num];
+			if (SN.Contains(item.number))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num2 = 0; num2 < WPFData.PSdayCounter; num2++)
+		{
+			SCHEDULEDATA item = WPFData.PSday[num2];
+			if (SN.Contains(item.number))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num3 = 0; num3 < WPFData.PSweekCounter; num3++)
+		{
+			SCHEDULEDATA item = WPFData.PSweek[num3];
+			if (SN.Contains(item.number))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num4 = 0; num4 < WPFData.PSmonthCounter; num4++)
+		{
+			SCHEDULEDATA item = WPFData.PSmonth[num4];
+			if (SN.Contains(item.number))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num5 = 0; num5 < WPFData.PSyearCounter; num5++)
+		{
+			SCHEDULEDATA item = WPFData.PSyear[num5];
+			if (SN.Contains(item.number))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+	}
+
+	internal static void SearchMSExecution(string SN)
+	{
+		for (int num = 0; num < WPFData.MSdayCounter; num++)
+		{
+			SCHEDULEDATA item = WPFData.MSday[num];
+			if (SN.Contains(item.owner))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num2 = 0; num2 < WPFData.MSweekCounter; num2++)
+		{
+			SCHEDULEDATA item = WPFData.MSweek[num2];
+			if (SN.Contains(item.owner))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num3 = 0; num3 < WPFData.MSmonthCounter; num3++)
+		{
+			SCHEDULEDATA item = WPFData.MSmonth[num3];
+			if (SN.Contains(item.owner))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num4 = 0; num4 < WPFData.MSyearCounter; num4++)
+		{
+			SCHEDULEDATA item = WPFData.MSyear[num4];
+			if (SN.Contains(item.owner))
+			{
+				string text = item.memo;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+			}
+		}
+		for (int num5 = 1; num5 < 10000; num5++)
+		{
+			string text2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + num5 + "\\";
+			if (!Directory.Exists(text2))
+			{
+				continue;
+			}
+			for (int num6 = 1; num6 < 13; num6++)
+			{
+				if (!Directory.Exists(text2 + num6 + "\\"))
+				{
+					continue;
+				}
+				string[] array = Directory.GetFiles(text2 + num6, "ms*.psd");
+				for (int num7 = 0; num7 < array.Length; num7++)
+				{
+					FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+					fileStream.Close();
+					WPFData.MSselectCounter = WPFData.MSselect.Length;
+					for (int num8 = 0; num8 < WPFData.MSselectCounter; num8++)
+					{
+						SCHEDULEDATA item = WPFData.MSselect[num8];
+						if (!SN.Contains(item.owner))
+						{
+							continue;
+						}
+						bool flag = false;
+						for (int num9 = 0; num9 < WPFData.ListCollectionMSsearch.Count; num9++)
+						{
+							if (string.Compare(item.number, WPFData.ListCollectionMSsearch[num9].Number) == 0)
+							{
+								flag = true;
+							}
+						}
+						if (flag)
+						{
+							continue;
+						}
+						string text = item.memo;
+						if (text.IndexOf("\r\n") != -1)
+						{
+							text = text.Substring(0, text.IndexOf("\r\n"));
+						}
+						else if (text.IndexOf("\n") != -1)
+						{
+							text = text.Substring(0, text.IndexOf("\n"));
+						}
+						WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
+					}
+				}
+			}
+		}
+	}
+
+	internal static void DeletePSExecution(ListClass2 TempListData)
+	{
+		FileStream fileStream;
+		string text;
+		if (string.Compare(TempListData.Type, "指定") == 0)
+		{
+			text = TempListData.ListData1;
+			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			text = TempListData.ListData2;
+			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(num, num2, num3);
+			DateTime value = d;
+			do
+			{
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+				fileStream.Close();
+				WPFData.PSselectCounter = WPFData.PSselect.Length;
+				int num7 = 0;
+				while (num7 < WPFData.PSselectCounter && string.Compare(TempListData.Number, WPFData.PSselect[num7].number) != 0)
+				{
+					num7++;
+				}
+				if (num7 < WPFData.PSselectCounter)
+				{
+					if (WPFData.PSselectCounter > 1)
+					{
+						int num8 = num7;
+						if (num7 < WPFData.PSselectCounter - 1)
+						{
+							do
+							{
+								WPFData.PSselect[num8] = WPFData.PSselect[num8 + 1];
+								num8++;
+							}
+							while (num8 < WPFData.PSselectCounter - 1);
+						}
+					}
+					int num9 = WPFData.PSselectCounter - 1;
+					WPFData.PSselectCounter = num9;
+					if (WPFData.PSselectCounter == 0)
+					{
+						File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd");
+					}
+					else
+					{
+						Array.Resize(ref WPFData.PSselect, WPFData.PSselectCounter);
+						fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+						WPFData.PSselect[0].FileVer = 1;
+						WPFData.BFormatter.Serialize(fileStream, WPFData.PSselect);
+						fileStream.Close();
+					}
+				}
+				value = value.AddDays(1.0);
+				d = new DateTime(num4, num5, num6);
+			}
+			while (DateTime.Compare(value, d) <= 0);
+			WPFData.PSselectCounter = 0;
+			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ps" + WPFData.WindowData.SelectDay.Day + ".psd"))
+			{
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ps" + WPFData.WindowData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+				fileStream.Close();
+				WPFData.PSselectCounter = WPFData.PSselect.Length;
+			}
+			else
+			{
+				WPFData.PSselect[0] = new SCHEDULEDATA();
+			}
+			int num10 = 0;
+			if (0 < WPFData.ListCollectionPSselect.Count)
+			{
+				do
+				{
+					if (string.Compare(TempListData.Number, WPFData.ListCollectionPSselect[num10].Number) == 0)
+					{
+						WPFData.ListCollectionPSselect.RemoveAt(num10);
+						break;
+					}
+					num10++;
+				}
+				while (num10 < WPFData.ListCollectionPSselect.Count);
+			}
+		}
+		else if (string.Compare(TempListData.Type, "毎日") == 0)
+		{
+			int num11 = 0;
+			while (num11 < WPFData.PSdayCounter && string.Compare(TempListData.Number, WPFData.PSday[num11].number) != 0)
+			{
+				num11++;
+			}
+			if (num11 < WPFData.PSdayCounter)
+			{
+				if (WPFData.PSdayCounter > 1)
+				{
+					int num12 = num11;
+					if (num11 < WPFData.PSdayCounter - 1)
+					{
+						do
+						{
+							int num13 = num12 + 1;
+							WPFData.PSday[num12] = WPFData.PSday[num13];
+							num12 = num13;
+						}
+						while (num12 < WPFData.PSdayCounter - 1);
+					}
+				}
+				int num14 = WPFData.PSdayCounter - 1;
+				WPFData.PSdayCounter = num14;
+				if (WPFData.PSdayCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psday.dsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PSday, WPFData.PSdayCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psday.dsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PSday[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.PSday);
+					fileStream.Close();
+				}
+				int num15 = 0;
+				if (0 < WPFData.ListCollectionPSday.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSday[num15].Number) == 0)
+						{
+							WPFData.ListCollectionPSday.RemoveAt(num15);
+							break;
+						}
+						num15++;
+					}
+					while (num15 < WPFData.ListCollectionPSday.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "週一") == 0)
+		{
+			int num16 = 0;
+			while (num16 < WPFData.PSweekCounter && string.Compare(TempListData.Number, WPFData.PSweek[num16].number) != 0)
+			{
+				num16++;
+			}
+			if (num16 < WPFData.PSweekCounter)
+			{
+				if (WPFData.PSweekCounter > 1)
+				{
+					int num17 = num16;
+					if (num16 < WPFData.PSweekCounter - 1)
+					{
+						do
+						{
+							int num18 = num17 + 1;
+							WPFData.PSweek[num17] = WPFData.PSweek[num18];
+							num17 = num18;
+						}
+						while (num17 < WPFData.PSweekCounter - 1);
+					}
+				}
+				int num19 = WPFData.PSweekCounter - 1;
+				WPFData.PSweekCounter = num19;
+				if (WPFData.PSweekCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psweek.wsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PSweek, WPFData.PSweekCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psweek.wsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PSweek[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.PSweek);
+					fileStream.Close();
+				}
+				int num20 = 0;
+				if (0 < WPFData.ListCollectionPSweek.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSweek[num20].Number) == 0)
+						{
+							WPFData.ListCollectionPSweek.RemoveAt(num20);
+							break;
+						}
+						num20++;
+					}
+					while (num20 < WPFData.ListCollectionPSweek.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "月一") == 0)
+		{
+			int num21 = 0;
+			while (num21 < WPFData.PSmonthCounter && string.Compare(TempListData.Number, WPFData.PSmonth[num21].number) != 0)
+			{
+				num21++;
+			}
+			if (num21 < WPFData.PSmonthCounter)
+			{
+				if (WPFData.PSmonthCounter > 1)
+				{
+					int num22 = num21;
+					if (num21 < WPFData.PSmonthCounter - 1)
+					{
+						do
+						{
+							int num23 = num22 + 1;
+							WPFData.PSmonth[num22] = WPFData.PSmonth[num23];
+							num22 = num23;
+						}
+						while (num22 < WPFData.PSmonthCounter - 1);
+					}
+				}
+				int num24 = WPFData.PSmonthCounter - 1;
+				WPFData.PSmonthCounter = num24;
+				if (WPFData.PSmonthCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psmonth.msd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PSmonth, WPFData.PSmonthCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psmonth.msd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PSmonth[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.PSmonth);
+					fileStream.Close();
+				}
+				int num25 = 0;
+				if (0 < WPFData.ListCollectionPSmonth.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSmonth[num25].Number) == 0)
+						{
+							WPFData.ListCollectionPSmonth.RemoveAt(num25);
+							break;
+						}
+						num25++;
+					}
+					while (num25 < WPFData.ListCollectionPSmonth.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "年一") == 0)
+		{
+			int num26 = 0;
+			while (num26 < WPFData.PSyearCounter && string.Compare(TempListData.Number, WPFData.PSyear[num26].number) != 0)
+			{
+				num26++;
+			}
+			if (num26 < WPFData.PSyearCounter)
+			{
+				if (WPFData.PSyearCounter > 1)
+				{
+					int num27 = num26;
+					if (num26 < WPFData.PSyearCounter - 1)
+					{
+						do
+						{
+							int num28 = num27 + 1;
+							WPFData.PSyear[num27] = WPFData.PSyear[num28];
+							num27 = num28;
+						}
+						while (num27 < WPFData.PSyearCounter - 1);
+					}
+				}
+				int num29 = WPFData.PSyearCounter - 1;
+				WPFData.PSyearCounter = num29;
+				if (WPFData.PSyearCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psyear.ysd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PSyear, WPFData.PSyearCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psyear.ysd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PSyear[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.PSyear);
+					fileStream.Close();
+				}
+				int num30 = 0;
+				if (0 < WPFData.ListCollectionPSyear.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSyear[num30].Number) == 0)
+						{
+							WPFData.ListCollectionPSyear.RemoveAt(num30);
+							break;
+						}
+						num30++;
+					}
+					while (num30 < WPFData.ListCollectionPSyear.Count);
+				}
+			}
+		}
+		int num31 = 0;
+		if (0 >= WPFData.ListCollectionPSsearch.Count)
+		{
+			return;
+		}
+		do
+		{
+			if (string.Compare(TempListData.Number, WPFData.ListCollectionPSsearch[num31].Number) == 0)
+			{
+				WPFData.ListCollectionPSsearch.RemoveAt(num31);
+				break;
+			}
+			num31++;
+		}
+		while (num31 < WPFData.ListCollectionPSsearch.Count);
+	}
+
+	internal static void DeleteMSExecution(ListClass2 TempListData)
+	{
+		FileStream fileStream;
+		string text;
+		if (string.Compare(TempListData.Type, "指定") == 0)
+		{
+			text = TempListData.ListData1;
+			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			text = TempListData.ListData2;
+			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(num, num2, num3);
+			DateTime value = d;
+			do
+			{
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+				fileStream.Close();
+				WPFData.MSselectCounter = WPFData.MSselect.Length;
+				int num7 = 0;
+				while (num7 < WPFData.MSselectCounter && string.Compare(TempListData.Number, WPFData.MSselect[num7].number) != 0)
+				{
+					num7++;
+				}
+				if (num7 < WPFData.MSselectCounter)
+				{
+					if (WPFData.MSselectCounter > 1)
+					{
+						int num8 = num7;
+						if (num7 < WPFData.MSselectCounter - 1)
+						{
+							do
+							{
+								WPFData.MSselect[num8] = WPFData.MSselect[num8 + 1];
+								num8++;
+							}
+							while (num8 < WPFData.MSselectCounter - 1);
+						}
+					}
+					int num9 = WPFData.MSselectCounter - 1;
+					WPFData.MSselectCounter = num9;
+					if (WPFData.MSselectCounter == 0)
+					{
+						File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd");
+					}
+					else
+					{
+						Array.Resize(ref WPFData.MSselect, WPFData.MSselectCounter);
+						fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+						WPFData.MSselect[0].FileVer = 1;
+						WPFData.BFormatter.Serialize(fileStream, WPFData.MSselect);
+						fileStream.Close();
+					}
+				}
+				value = value.AddDays(1.0);
+				d = new DateTime(num4, num5, num6);
+			}
+			while (DateTime.Compare(value, d) <= 0);
+			WPFData.MSselectCounter = 0;
+			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ms" + WPFData.WindowData.SelectDay.Day + ".psd"))
+			{
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ms" + WPFData.WindowData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+				fileStream.Close();
+				WPFData.MSselectCounter = WPFData.MSselect.Length;
+			}
+			else
+			{
+				WPFData.MSselect[0] = new SCHEDULEDATA();
+			}
+			int num10 = 0;
+			if (0 < WPFData.ListCollectionMSselect.Count)
+			{
+				do
+				{
+					if (string.Compare(TempListData.Number, WPFData.ListCollectionMSselect[num10].Number) == 0)
+					{
+						WPFData.ListCollectionMSselect.RemoveAt(num10);
+						break;
+					}
+					num10++;
+				}
+				while (num10 < WPFData.ListCollectionMSselect.Count);
+			}
+		}
+		else if (string.Compare(TempListData.Type, "毎日") == 0)
+		{
+			int num11 = 0;
+			while (num11 < WPFData.MSdayCounter && string.Compare(TempListData.Number, WPFData.MSday[num11].number) != 0)
+			{
+				num11++;
+			}
+			if (num11 < WPFData.MSdayCounter)
+			{
+				if (WPFData.MSdayCounter > 1)
+				{
+					int num12 = num11;
+					if (num11 < WPFData.MSdayCounter - 1)
+					{
+						do
+						{
+							int num13 = num12 + 1;
+							WPFData.MSday[num12] = WPFData.MSday[num13];
+							num12 = num13;
+						}
+						while (num12 < WPFData.MSdayCounter - 1);
+					}
+				}
+				int num14 = WPFData.MSdayCounter - 1;
+				WPFData.MSdayCounter = num14;
+				if (WPFData.MSdayCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msday.dsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.MSday, WPFData.MSdayCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msday.dsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.MSday[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.MSday);
+					fileStream.Close();
+				}
+				int num15 = 0;
+				if (0 < WPFData.ListCollectionMSday.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSday[num15].Number) == 0)
+						{
+							WPFData.ListCollectionMSday.RemoveAt(num15);
+							break;
+						}
+						num15++;
+					}
+					while (num15 < WPFData.ListCollectionMSday.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "週一") == 0)
+		{
+			int num16 = 0;
+			while (num16 < WPFData.MSweekCounter && string.Compare(TempListData.Number, WPFData.MSweek[num16].number) != 0)
+			{
+				num16++;
+			}
+			if (num16 < WPFData.MSweekCounter)
+			{
+				if (WPFData.MSweekCounter > 1)
+				{
+					int num17 = num16;
+					if (num16 < WPFData.MSweekCounter - 1)
+					{
+						do
+						{
+							int num18 = num17 + 1;
+							WPFData.MSweek[num17] = WPFData.MSweek[num18];
+							num17 = num18;
+						}
+						while (num17 < WPFData.MSweekCounter - 1);
+					}
+				}
+				int num19 = WPFData.MSweekCounter - 1;
+				WPFData.MSweekCounter = num19;
+				if (WPFData.MSweekCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msweek.wsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.MSweek, WPFData.MSweekCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msweek.wsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.MSweek[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.MSweek);
+					fileStream.Close();
+				}
+				int num20 = 0;
+				if (0 < WPFData.ListCollectionMSweek.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSweek[num20].Number) == 0)
+						{
+							WPFData.ListCollectionMSweek.RemoveAt(num20);
+							break;
+						}
+						num20++;
+					}
+					while (num20 < WPFData.ListCollectionMSweek.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "月一") == 0)
+		{
+			int num21 = 0;
+			while (num21 < WPFData.MSmonthCounter && string.Compare(TempListData.Number, WPFData.MSmonth[num21].number) != 0)
+			{
+				num21++;
+			}
+			if (num21 < WPFData.MSmonthCounter)
+			{
+				if (WPFData.MSmonthCounter > 1)
+				{
+					int num22 = num21;
+					if (num21 < WPFData.MSmonthCounter - 1)
+					{
+						do
+						{
+							int num23 = num22 + 1;
+							WPFData.MSmonth[num22] = WPFData.MSmonth[num23];
+							num22 = num23;
+						}
+						while (num22 < WPFData.MSmonthCounter - 1);
+					}
+				}
+				int num24 = WPFData.MSmonthCounter - 1;
+				WPFData.MSmonthCounter = num24;
+				if (WPFData.MSmonthCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msmonth.msd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.MSmonth, WPFData.MSmonthCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msmonth.msd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.MSmonth[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.MSmonth);
+					fileStream.Close();
+				}
+				int num25 = 0;
+				if (0 < WPFData.ListCollectionMSmonth.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSmonth[num25].Number) == 0)
+						{
+							WPFData.ListCollectionMSmonth.RemoveAt(num25);
+							break;
+						}
+						num25++;
+					}
+					while (num25 < WPFData.ListCollectionMSmonth.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "年一") == 0)
+		{
+			int num26 = 0;
+			while (num26 < WPFData.MSyearCounter && string.Compare(TempListData.Number, WPFData.MSyear[num26].number) != 0)
+			{
+				num26++;
+			}
+			if (num26 < WPFData.MSyearCounter)
+			{
+				if (WPFData.MSyearCounter > 1)
+				{
+					int num27 = num26;
+					if (num26 < WPFData.MSyearCounter - 1)
+					{
+						do
+						{
+							int num28 = num27 + 1;
+							WPFData.MSyear[num27] = WPFData.MSyear[num28];
+							num27 = num28;
+						}
+						while (num27 < WPFData.MSyearCounter - 1);
+					}
+				}
+				int num29 = WPFData.MSyearCounter - 1;
+				WPFData.MSyearCounter = num29;
+				if (WPFData.MSyearCounter == 0)
+				{
+					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msyear.ysd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.MSyear, WPFData.MSyearCounter);
+					fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msyear.ysd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.MSyear[0].FileVer = 1;
+					WPFData.BFormatter.Serialize(fileStream, WPFData.MSyear);
+					fileStream.Close();
+				}
+				int num30 = 0;
+				if (0 < WPFData.ListCollectionMSyear.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSyear[num30].Number) == 0)
+						{
+							WPFData.ListCollectionMSyear.RemoveAt(num30);
+							break;
+						}
+						num30++;
+					}
+					while (num30 < WPFData.ListCollectionMSyear.Count);
+				}
+			}
+		}
+		int num31 = 0;
+		if (0 >= WPFData.ListCollectionMSsearch.Count)
+		{
+			return;
+		}
+		do
+		{
+			if (string.Compare(TempListData.Number, WPFData.ListCollectionMSsearch[num31].Number) == 0)
+			{
+				WPFData.ListCollectionMSsearch.RemoveAt(num31);
+				break;
+			}
+			num31++;
+		}
+		while (num31 < WPFData.ListCollectionMSsearch.Count);
+	}
+
+	internal static void SearchPSExecutionPM(int WriteCount, string SN)
+	{
+		for (int num = 0; num < WPFData.PrivateData[WriteCount].PSselectCounter; num++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].PSselect[num];
+			if (SN.Contains(item.B1))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num2 = 0; num2 < WPFData.PrivateData[WriteCount].PSdayCounter; num2++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].PSday[num2];
+			if (SN.Contains(item.B1))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num3 = 0; num3 < WPFData.PrivateData[WriteCount].PSweekCounter; num3++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].PSweek[num3];
+			if (SN.Contains(item.B1))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num4 = 0; num4 < WPFData.PrivateData[WriteCount].PSmonthCounter; num4++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].PSmonth[num4];
+			if (SN.Contains(item.B1))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num5 = 0; num5 < WPFData.PrivateData[WriteCount].PSyearCounter; num5++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].PSyear[num5];
+			if (SN.Contains(item.B1))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+	}
+
+	internal static void SearchMSExecutionPM(int WriteCount, string SN)
+	{
+		for (int num = 0; num < WPFData.PrivateData[WriteCount].MSdayCounter; num++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].MSday[num];
+			if (SN.Contains(item.B2))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num2 = 0; num2 < WPFData.PrivateData[WriteCount].MSweekCounter; num2++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].MSweek[num2];
+			if (SN.Contains(item.B2))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num3 = 0; num3 < WPFData.PrivateData[WriteCount].MSmonthCounter; num3++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].MSmonth[num3];
+			if (SN.Contains(item.B2))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num4 = 0; num4 < WPFData.PrivateData[WriteCount].MSyearCounter; num4++)
+		{
+			PMSD item = WPFData.PrivateData[WriteCount].MSyear[num4];
+			if (SN.Contains(item.B2))
+			{
+				string text = item.B6;
+				if (text.IndexOf("\r\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\r\n"));
+				}
+				else if (text.IndexOf("\n") != -1)
+				{
+					text = text.Substring(0, text.IndexOf("\n"));
+				}
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+			}
+		}
+		for (int num5 = 1; num5 < 10000; num5++)
+		{
+			string text2 = WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + num5 + "\\";
+			if (!Directory.Exists(text2))
+			{
+				continue;
+			}
+			for (int num6 = 1; num6 < 13; num6++)
+			{
+				if (!Directory.Exists(text2 + num6 + "\\"))
+				{
+					continue;
+				}
+				string[] array = Directory.GetFiles(text2 + num6, "ms*.psd");
+				for (int num7 = 0; num7 < array.Length; num7++)
+				{
+					XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+					fileStream.Close();
+					int num8 = WPFData.PrivateData[WriteCount].MSselect.Length;
+					WPFData.PrivateData[WriteCount].MSselectCounter = num8;
+					for (int num9 = 0; num9 < WPFData.PrivateData[WriteCount].MSselectCounter; num9++)
+					{
+						PMSD item = WPFData.PrivateData[WriteCount].MSselect[num9];
+						if (!SN.Contains(item.B2))
+						{
+							continue;
+						}
+						bool flag = false;
+						for (int num10 = 0; num10 < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count; num10++)
+						{
+							if (string.Compare(item.B1, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[num10].Number) == 0)
+							{
+								flag = true;
+							}
+						}
+						if (flag)
+						{
+							continue;
+						}
+						string text = item.B6;
+						if (text.IndexOf("\r\n") != -1)
+						{
+							text = text.Substring(0, text.IndexOf("\r\n"));
+						}
+						else if (text.IndexOf("\n") != -1)
+						{
+							text = text.Substring(0, text.IndexOf("\n"));
+						}
+						WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
+					}
+				}
+			}
+		}
+	}
+
+	internal static void DeletePSExecutionPM(int WriteCount, ListClass2 TempListData)
+	{
+		FileStream fileStream;
+		XmlSerializer xmlSerializer;
+		string text;
+		if (string.Compare(TempListData.Type, "指定") == 0)
+		{
+			text = TempListData.ListData1;
+			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			text = TempListData.ListData2;
+			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(num, num2, num3);
+			DateTime value = d;
+			do
+			{
+				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+				fileStream.Close();
+				int num7 = WPFData.PrivateData[WriteCount].PSselect.Length;
+				WPFData.PrivateData[WriteCount].PSselectCounter = num7;
+				int num8 = 0;
+				while (num8 < WPFData.PrivateData[WriteCount].PSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSselect[num8].B1) != 0)
+				{
+					num8++;
+				}
+				if (num8 < WPFData.PrivateData[WriteCount].PSselectCounter)
+				{
+					if (WPFData.PrivateData[WriteCount].PSselectCounter > 1)
+					{
+						int num9 = num8;
+						if (num8 < WPFData.PrivateData[WriteCount].PSselectCounter - 1)
+						{
+							do
+							{
+								PMSD[] obj = WPFData.PrivateData[WriteCount].PSselect;
+								WPFData.PrivateData[WriteCount].PSselect[num9] = obj[num9 + 1];
+								num9++;
+							}
+							while (num9 < WPFData.PrivateData[WriteCount].PSselectCounter - 1);
+						}
+					}
+					int num10 = WPFData.PrivateData[WriteCount].PSselectCounter - 1;
+					WPFData.PrivateData[WriteCount].PSselectCounter = num10;
+					if (WPFData.PrivateData[WriteCount].PSselectCounter == 0)
+					{
+						File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd");
+					}
+					else
+					{
+						Array.Resize(ref WPFData.PrivateData[WriteCount].PSselect, WPFData.PrivateData[WriteCount].PSselectCounter);
+						xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+						fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+						WPFData.PrivateData[WriteCount].PSselect[0].A1 = 1;
+						xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSselect);
+						fileStream.Close();
+					}
+				}
+				value = value.AddDays(1.0);
+				d = new DateTime(num4, num5, num6);
+			}
+			while (DateTime.Compare(value, d) <= 0);
+			WPFData.PrivateData[WriteCount].PSselectCounter = 0;
+			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd"))
+			{
+				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+				fileStream.Close();
+				int num11 = WPFData.PrivateData[WriteCount].PSselect.Length;
+				WPFData.PrivateData[WriteCount].PSselectCounter = num11;
+			}
+			else
+			{
+				WPFData.PrivateData[WriteCount].PSselect[0] = new PMSD();
+			}
+			int num12 = 0;
+			if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSselect.Count)
+			{
+				do
+				{
+					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSselect[num12].Number) == 0)
+					{
+						WPFData.PrivateData[WriteCount].ListCollectionPSselect.RemoveAt(num12);
+						break;
+					}
+					num12++;
+				}
+				while (num12 < WPFData.PrivateData[WriteCount].ListCollectionPSselect.Count);
+			}
+		}
+		else if (string.Compare(TempListData.Type, "毎日") == 0)
+		{
+			int num13 = 0;
+			while (num13 < WPFData.PrivateData[WriteCount].PSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSday[num13].B1) != 0)
+			{
+				num13++;
+			}
+			if (num13 < WPFData.PrivateData[WriteCount].PSdayCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].PSdayCounter > 1)
+				{
+					int num14 = num13;
+					if (num13 < WPFData.PrivateData[WriteCount].PSdayCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj2 = WPFData.PrivateData[WriteCount].PSday;
+							int num15 = num14 + 1;
+							WPFData.PrivateData[WriteCount].PSday[num14] = obj2[num15];
+							num14 = num15;
+						}
+						while (num14 < WPFData.PrivateData[WriteCount].PSdayCounter - 1);
+					}
+				}
+				int num16 = WPFData.PrivateData[WriteCount].PSdayCounter - 1;
+				WPFData.PrivateData[WriteCount].PSdayCounter = num16;
+				if (WPFData.PrivateData[WriteCount].PSdayCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psday.dsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].PSday, WPFData.PrivateData[WriteCount].PSdayCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psday.dsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].PSday[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSday);
+					fileStream.Close();
+				}
+				int num17 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSday.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSday[num17].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionPSday.RemoveAt(num17);
+							break;
+						}
+						num17++;
+					}
+					while (num17 < WPFData.PrivateData[WriteCount].ListCollectionPSday.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "週一") == 0)
+		{
+			int num18 = 0;
+			while (num18 < WPFData.PrivateData[WriteCount].PSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSweek[num18].B1) != 0)
+			{
+				num18++;
+			}
+			if (num18 < WPFData.PrivateData[WriteCount].PSweekCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].PSweekCounter > 1)
+				{
+					int num19 = num18;
+					if (num18 < WPFData.PrivateData[WriteCount].PSweekCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj3 = WPFData.PrivateData[WriteCount].PSweek;
+							int num20 = num19 + 1;
+							WPFData.PrivateData[WriteCount].PSweek[num19] = obj3[num20];
+							num19 = num20;
+						}
+						while (num19 < WPFData.PrivateData[WriteCount].PSweekCounter - 1);
+					}
+				}
+				int num21 = WPFData.PrivateData[WriteCount].PSweekCounter - 1;
+				WPFData.PrivateData[WriteCount].PSweekCounter = num21;
+				if (WPFData.PrivateData[WriteCount].PSweekCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psweek.wsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].PSweek, WPFData.PrivateData[WriteCount].PSweekCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psweek.wsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].PSweek[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSweek);
+					fileStream.Close();
+				}
+				int num22 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSweek.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSweek[num22].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionPSweek.RemoveAt(num22);
+							break;
+						}
+						num22++;
+					}
+					while (num22 < WPFData.PrivateData[WriteCount].ListCollectionPSweek.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "月一") == 0)
+		{
+			int num23 = 0;
+			while (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSmonth[num23].B1) != 0)
+			{
+				num23++;
+			}
+			if (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].PSmonthCounter > 1)
+				{
+					int num24 = num23;
+					if (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj4 = WPFData.PrivateData[WriteCount].PSmonth;
+							int num25 = num24 + 1;
+							WPFData.PrivateData[WriteCount].PSmonth[num24] = obj4[num25];
+							num24 = num25;
+						}
+						while (num24 < WPFData.PrivateData[WriteCount].PSmonthCounter - 1);
+					}
+				}
+				int num26 = WPFData.PrivateData[WriteCount].PSmonthCounter - 1;
+				WPFData.PrivateData[WriteCount].PSmonthCounter = num26;
+				if (WPFData.PrivateData[WriteCount].PSmonthCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psmonth.msd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].PSmonth, WPFData.PrivateData[WriteCount].PSmonthCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psmonth.msd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].PSmonth[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSmonth);
+					fileStream.Close();
+				}
+				int num27 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSmonth.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSmonth[num27].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionPSmonth.RemoveAt(num27);
+							break;
+						}
+						num27++;
+					}
+					while (num27 < WPFData.PrivateData[WriteCount].ListCollectionPSmonth.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "年一") == 0)
+		{
+			int num28 = 0;
+			while (num28 < WPFData.PrivateData[WriteCount].PSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSyear[num28].B1) != 0)
+			{
+				num28++;
+			}
+			if (num28 < WPFData.PrivateData[WriteCount].PSyearCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].PSyearCounter > 1)
+				{
+					int num29 = num28;
+					if (num28 < WPFData.PrivateData[WriteCount].PSyearCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj5 = WPFData.PrivateData[WriteCount].PSyear;
+							int num30 = num29 + 1;
+							WPFData.PrivateData[WriteCount].PSyear[num29] = obj5[num30];
+							num29 = num30;
+						}
+						while (num29 < WPFData.PrivateData[WriteCount].PSyearCounter - 1);
+					}
+				}
+				int num31 = WPFData.PrivateData[WriteCount].PSyearCounter - 1;
+				WPFData.PrivateData[WriteCount].PSyearCounter = num31;
+				if (WPFData.PrivateData[WriteCount].PSyearCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psyear.ysd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].PSyear, WPFData.PrivateData[WriteCount].PSyearCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psyear.ysd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].PSyear[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSyear);
+					fileStream.Close();
+				}
+				int num32 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSyear.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSyear[num32].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionPSyear.RemoveAt(num32);
+							break;
+						}
+						num32++;
+					}
+					while (num32 < WPFData.PrivateData[WriteCount].ListCollectionPSyear.Count);
+				}
+			}
+		}
+		int num33 = 0;
+		if (0 >= WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Count)
+		{
+			return;
+		}
+		do
+		{
+			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSsearch[num33].Number) == 0)
+			{
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.RemoveAt(num33);
+				break;
+			}
+			num33++;
+		}
+		while (num33 < WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Count);
+	}
+
+	internal static void DeleteMSExecutionPM(int WriteCount, ListClass2 TempListData)
+	{
+		FileStream fileStream;
+		XmlSerializer xmlSerializer;
+		string text;
+		if (string.Compare(TempListData.Type, "指定") == 0)
+		{
+			text = TempListData.ListData1;
+			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			text = TempListData.ListData2;
+			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			text = text.Substring(text.IndexOf("年") + 1);
+			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			text = text.Substring(text.IndexOf("月") + 1);
+			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(num, num2, num3);
+			DateTime value = d;
+			do
+			{
+				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+				fileStream.Close();
+				int num7 = WPFData.PrivateData[WriteCount].MSselect.Length;
+				WPFData.PrivateData[WriteCount].MSselectCounter = num7;
+				int num8 = 0;
+				while (num8 < WPFData.PrivateData[WriteCount].MSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSselect[num8].B1) != 0)
+				{
+					num8++;
+				}
+				if (num8 < WPFData.PrivateData[WriteCount].MSselectCounter)
+				{
+					if (WPFData.PrivateData[WriteCount].MSselectCounter > 1)
+					{
+						int num9 = num8;
+						if (num8 < WPFData.PrivateData[WriteCount].MSselectCounter - 1)
+						{
+							do
+							{
+								PMSD[] obj = WPFData.PrivateData[WriteCount].MSselect;
+								WPFData.PrivateData[WriteCount].MSselect[num9] = obj[num9 + 1];
+								num9++;
+							}
+							while (num9 < WPFData.PrivateData[WriteCount].MSselectCounter - 1);
+						}
+					}
+					int num10 = WPFData.PrivateData[WriteCount].MSselectCounter - 1;
+					WPFData.PrivateData[WriteCount].MSselectCounter = num10;
+					if (WPFData.PrivateData[WriteCount].MSselectCounter == 0)
+					{
+						File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd");
+					}
+					else
+					{
+						Array.Resize(ref WPFData.PrivateData[WriteCount].MSselect, WPFData.PrivateData[WriteCount].MSselectCounter);
+						xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+						fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+						WPFData.PrivateData[WriteCount].MSselect[0].A1 = 1;
+						xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSselect);
+						fileStream.Close();
+					}
+				}
+				value = value.AddDays(1.0);
+				d = new DateTime(num4, num5, num6);
+			}
+			while (DateTime.Compare(value, d) <= 0);
+			WPFData.PrivateData[WriteCount].MSselectCounter = 0;
+			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd"))
+			{
+				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+				fileStream.Close();
+				int num11 = WPFData.PrivateData[WriteCount].MSselect.Length;
+				WPFData.PrivateData[WriteCount].MSselectCounter = num11;
+			}
+			else
+			{
+				WPFData.PrivateData[WriteCount].MSselect[0] = new PMSD();
+			}
+			int num12 = 0;
+			if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSselect.Count)
+			{
+				do
+				{
+					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSselect[num12].Number) == 0)
+					{
+						WPFData.PrivateData[WriteCount].ListCollectionMSselect.RemoveAt(num12);
+						break;
+					}
+					num12++;
+				}
+				while (num12 < WPFData.PrivateData[WriteCount].ListCollectionMSselect.Count);
+			}
+		}
+		else if (string.Compare(TempListData.Type, "毎日") == 0)
+		{
+			int num13 = 0;
+			while (num13 < WPFData.PrivateData[WriteCount].MSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSday[num13].B1) != 0)
+			{
+				num13++;
+			}
+			if (num13 < WPFData.PrivateData[WriteCount].MSdayCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].MSdayCounter > 1)
+				{
+					int num14 = num13;
+					if (num13 < WPFData.PrivateData[WriteCount].MSdayCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj2 = WPFData.PrivateData[WriteCount].MSday;
+							int num15 = num14 + 1;
+							WPFData.PrivateData[WriteCount].MSday[num14] = obj2[num15];
+							num14 = num15;
+						}
+						while (num14 < WPFData.PrivateData[WriteCount].MSdayCounter - 1);
+					}
+				}
+				int num16 = WPFData.PrivateData[WriteCount].MSdayCounter - 1;
+				WPFData.PrivateData[WriteCount].MSdayCounter = num16;
+				if (WPFData.PrivateData[WriteCount].MSdayCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msday.dsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].MSday, WPFData.PrivateData[WriteCount].MSdayCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msday.dsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].MSday[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSday);
+					fileStream.Close();
+				}
+				int num17 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSday.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSday[num17].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionMSday.RemoveAt(num17);
+							break;
+						}
+						num17++;
+					}
+					while (num17 < WPFData.PrivateData[WriteCount].ListCollectionMSday.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "週一") == 0)
+		{
+			int num18 = 0;
+			while (num18 < WPFData.PrivateData[WriteCount].MSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSweek[num18].B1) != 0)
+			{
+				num18++;
+			}
+			if (num18 < WPFData.PrivateData[WriteCount].MSweekCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].MSweekCounter > 1)
+				{
+					int num19 = num18;
+					if (num18 < WPFData.PrivateData[WriteCount].MSweekCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj3 = WPFData.PrivateData[WriteCount].MSweek;
+							int num20 = num19 + 1;
+							WPFData.PrivateData[WriteCount].MSweek[num19] = obj3[num20];
+							num19 = num20;
+						}
+						while (num19 < WPFData.PrivateData[WriteCount].MSweekCounter - 1);
+					}
+				}
+				int num21 = WPFData.PrivateData[WriteCount].MSweekCounter - 1;
+				WPFData.PrivateData[WriteCount].MSweekCounter = num21;
+				if (WPFData.PrivateData[WriteCount].MSweekCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msweek.wsd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].MSweek, WPFData.PrivateData[WriteCount].MSweekCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msweek.wsd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].MSweek[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSweek);
+					fileStream.Close();
+				}
+				int num22 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSweek.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSweek[num22].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionMSweek.RemoveAt(num22);
+							break;
+						}
+						num22++;
+					}
+					while (num22 < WPFData.PrivateData[WriteCount].ListCollectionMSweek.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "月一") == 0)
+		{
+			int num23 = 0;
+			while (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSmonth[num23].B1) != 0)
+			{
+				num23++;
+			}
+			if (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].MSmonthCounter > 1)
+				{
+					int num24 = num23;
+					if (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj4 = WPFData.PrivateData[WriteCount].MSmonth;
+							int num25 = num24 + 1;
+							WPFData.PrivateData[WriteCount].MSmonth[num24] = obj4[num25];
+							num24 = num25;
+						}
+						while (num24 < WPFData.PrivateData[WriteCount].MSmonthCounter - 1);
+					}
+				}
+				int num26 = WPFData.PrivateData[WriteCount].MSmonthCounter - 1;
+				WPFData.PrivateData[WriteCount].MSmonthCounter = num26;
+				if (WPFData.PrivateData[WriteCount].MSmonthCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msmonth.msd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].MSmonth, WPFData.PrivateData[WriteCount].MSmonthCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msmonth.msd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].MSmonth[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSmonth);
+					fileStream.Close();
+				}
+				int num27 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSmonth.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSmonth[num27].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionMSmonth.RemoveAt(num27);
+							break;
+						}
+						num27++;
+					}
+					while (num27 < WPFData.PrivateData[WriteCount].ListCollectionMSmonth.Count);
+				}
+			}
+		}
+		else if (string.Compare(TempListData.Type, "年一") == 0)
+		{
+			int num28 = 0;
+			while (num28 < WPFData.PrivateData[WriteCount].MSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSyear[num28].B1) != 0)
+			{
+				num28++;
+			}
+			if (num28 < WPFData.PrivateData[WriteCount].MSyearCounter)
+			{
+				if (WPFData.PrivateData[WriteCount].MSyearCounter > 1)
+				{
+					int num29 = num28;
+					if (num28 < WPFData.PrivateData[WriteCount].MSyearCounter - 1)
+					{
+						do
+						{
+							PMSD[] obj5 = WPFData.PrivateData[WriteCount].MSyear;
+							int num30 = num29 + 1;
+							WPFData.PrivateData[WriteCount].MSyear[num29] = obj5[num30];
+							num29 = num30;
+						}
+						while (num29 < WPFData.PrivateData[WriteCount].MSyearCounter - 1);
+					}
+				}
+				int num31 = WPFData.PrivateData[WriteCount].MSyearCounter - 1;
+				WPFData.PrivateData[WriteCount].MSyearCounter = num31;
+				if (WPFData.PrivateData[WriteCount].MSyearCounter == 0)
+				{
+					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msyear.ysd");
+				}
+				else
+				{
+					Array.Resize(ref WPFData.PrivateData[WriteCount].MSyear, WPFData.PrivateData[WriteCount].MSyearCounter);
+					xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+					fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msyear.ysd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+					WPFData.PrivateData[WriteCount].MSyear[0].A1 = 1;
+					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSyear);
+					fileStream.Close();
+				}
+				int num32 = 0;
+				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSyear.Count)
+				{
+					do
+					{
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSyear[num32].Number) == 0)
+						{
+							WPFData.PrivateData[WriteCount].ListCollectionMSyear.RemoveAt(num32);
+							break;
+						}
+						num32++;
+					}
+					while (num32 < WPFData.PrivateData[WriteCount].ListCollectionMSyear.Count);
+				}
+			}
+		}
+		int num33 = 0;
+		if (0 >= WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count)
+		{
+			return;
+		}
+		do
+		{
+			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[num33].Number) == 0)
+			{
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.RemoveAt(num33);
+				break;
+			}
+			num33++;
+		}
+		while (num33 < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count);
+	}
+
+	internal unsafe static void SetTimerData(APPDATA.TimerData* CheckTime, ulong Time)
+	{
+		*(long*)((nint)CheckTime + 8) = (long)Time;
+		*(long*)((nint)CheckTime + 16) = 0L;
+		long num2 = Environment.TickCount;
+		*(long*)((nint)CheckTime + 24) = num2;
+		*(int*)CheckTime = 1;
+	}
+
+	internal unsafe static int TimeChecker(APPDATA.TimerData* CheckTime)
+	{
+		if (*(int*)CheckTime == 0)
+		{
+			return 0;
+		}
+		long num = Environment.TickCount - *(long*)((nint)CheckTime + 24);
+		long num2 = Environment.TickCount;
+		*(long*)((nint)CheckTime + 24) = num2;
+		if (num < 0)
+		{
+			num += 4294967296L;
+		}
+		*(long*)((nint)CheckTime + 16) += num;
+		if ((ulong)(*(long*)((nint)CheckTime + 8)) > (ulong)(*(long*)((nint)CheckTime + 16)))
+		{
+			return 0;
+		}
+		*(int*)CheckTime = 0;
+		return 1;
+	}
+
+	internal static void LegalProgramComparison(int lParam)
+	{
+	}
+
+	internal static void CreateWPF(string WindowTitle, double WindowX, double WindowY, double ClientWidth, double ClientHeight)
+	{
+		WPFData.WindowData = new WPF(WindowTitle, WindowX, WindowY, ClientWidth, ClientHeight);
+		WPFData.WindowData.ResizeMode = ResizeMode.CanResize;
+		WPFData.WindowData.MainWindowShow(ClientWidth, ClientHeight);
+	}
+
+	internal static Label Init_Label(Canvas WindowCanvas, string Name)
+	{
+		Label label = new Label();
+		label.Name = Name;
+		WindowCanvas.RegisterName(label.Name, label);
+		label.BeginInit();
+		return label;
+	}
+
+	internal static TextBlock Init_TextBlock(Canvas WindowCanvas, string Name)
+	{
+		TextBlock textBlock = new TextBlock();
+		textBlock.Name = Name;
+		WindowCanvas.RegisterName(textBlock.Name, textBlock);
+		textBlock.BeginInit();
+		return textBlock;
+	}
+
+	internal static Canvas Init_Canvas(Canvas WindowCanvas, string Name)
+	{
+		Canvas canvas = new Canvas();
+		canvas.Name = Name;
+		WindowCanvas.RegisterName(canvas.Name, canvas);
+		canvas.BeginInit();
+		canvas.EndInit();
+		return canvas;
+	}
+
+	internal static GroupBox Init_GroupBox(Canvas WindowCanvas, string Name)
+	{
+		GroupBox groupBox = new GroupBox();
+		groupBox.Name = Name;
+		WindowCanvas.RegisterName(groupBox.Name, groupBox);
+		groupBox.BeginInit();
+		return groupBox;
+	}
+
+	internal static Button Init_Button(Canvas WindowCanvas, string Name)
+	{
+		Button button = new Button();
+		button.Name = Name;
+		WindowCanvas.RegisterName(button.Name, button);
+		button.BeginInit();
+		return button;
+	}
+
+	internal static CheckBox Init_CheckBox(Canvas WindowCanvas, string Name)
+	{
+		CheckBox checkBox = new CheckBox();
+		checkBox.Name = Name;
+		WindowCanvas.RegisterName(checkBox.Name, checkBox);
+		checkBox.BeginInit();
+		return checkBox;
+	}
+
+	internal static Border Init_Border(Canvas WindowCanvas, string Name)
+	{
+		Border border = new Border();
+		border.Name = Name;
+		WindowCanvas.RegisterName(border.Name, border);
+		border.BeginInit();
+		return border;
+	}
+
+	internal static ComboBox Init_ComboBox(Canvas WindowCanvas, string Name)
+	{
+		ComboBox comboBox = new ComboBox();
+		comboBox.Name = Name;
+		WindowCanvas.RegisterName(comboBox.Name, comboBox);
+		((ItemsControl)comboBox).BeginInit();
+		return comboBox;
+	}
+
+	internal static void Add_ComboBoxItem(ComboBox Combobox, string Name)
+	{
+		ComboBoxItem comboBoxItem = new ComboBoxItem();
+		comboBoxItem.BeginInit();
+		comboBoxItem.Content = Name;
+		comboBoxItem.EndInit();
+		Combobox.Items.Add(comboBoxItem);
+	}
+
+	internal static Image Init_Image(Canvas WindowCanvas, string Name)
+	{
+		Image image = new Image();
+		image.Name = Name;
+		WindowCanvas.RegisterName(image.Name, image);
+		image.BeginInit();
+		return image;
+	}
+
+	internal static TextBox Init_TextBox(Canvas WindowCanvas, string Name)
+	{
+		TextBox textBox = new TextBox();
+		textBox.Name = Name;
+		WindowCanvas.RegisterName(textBox.Name, textBox);
+		textBox.BeginInit();
+		return textBox;
+	}
+
+	internal static ListBox Init_ListBox(Canvas WindowCanvas, string Name)
+	{
+		ListBox listBox = new ListBox();
+		listBox.Name = Name;
+		WindowCanvas.RegisterName(listBox.Name, listBox);
+		((ItemsControl)listBox).BeginInit();
+		return listBox;
+	}
+
+	internal static void Add_ListBoxItem(ListBox Listbox, string Name)
+	{
+		ListBoxItem listBoxItem = new ListBoxItem();
+		listBoxItem.BeginInit();
+		listBoxItem.Content = Name;
+		listBoxItem.EndInit();
+		Listbox.Items.Add(listBoxItem);
+	}
+
+	internal static void Insert_ListBoxItem(ListBox Listbox, string Name, uint newindex)
+	{
+		ListBoxItem listBoxItem = new ListBoxItem();
+		listBoxItem.BeginInit();
+		listBoxItem.Content = Name;
+		listBoxItem.EndInit();
+		Listbox.Items.Insert((int)newindex, listBoxItem);
+	}
+
+	internal static ListView Init_ListView(Canvas WindowCanvas, string Name)
+	{
+		ListView listView = new ListView();
+		listView.Name = Name;
+		WindowCanvas.RegisterName(listView.Name, listView);
+		((ItemsControl)listView).BeginInit();
+		return listView;
+	}
+
+	internal static GridView Init_GridView(SolidColorBrush Color, [MarshalAs(UnmanagedType.U1)] bool Move)
+	{
+		GridView gridView = new GridView();
+		gridView.AllowsColumnReorder = Move;
+		gridView.ColumnHeaderContainerStyle = new Style(typeof(GridViewColumnHeader));
+		if (Color != null)
+		{
+			gridView.ColumnHeaderContainerStyle.Setters.Add(new Setter(Control.BackgroundProperty, Color));
+		}
+		gridView.ColumnHeaderContainerStyle.Setters.Add(new Setter(Control.HorizontalContentAlignmentProperty, HorizontalAlignment.Left));
+		return gridView;
+	}
+
+	internal static GridViewColumn Init_GridViewColumn(Canvas WindowCanvas, string Name, string BindingName, string HeaderName, double Width)
+	{
+		GridViewColumn gridViewColumn = new GridViewColumn();
+		WindowCanvas.RegisterName(Name, gridViewColumn);
+		gridViewColumn.DisplayMemberBinding = new Binding(BindingName);
+		gridViewColumn.Header = HeaderName;
+		gridViewColumn.Width = Width;
+		return gridViewColumn;
+	}
+
+	internal static Rectangle Init_Rectangle(Canvas WindowCanvas, string Name)
+	{
+		Rectangle rectangle = new Rectangle();
+		rectangle.Name = Name;
+		WindowCanvas.RegisterName(rectangle.Name, rectangle);
+		rectangle.BeginInit();
+		return rectangle;
+	}
+
+	internal static Line Init_Line(Canvas WindowCanvas, string Name)
+	{
+		Line line = new Line();
+		line.Name = Name;
+		WindowCanvas.RegisterName(line.Name, line);
+		line.BeginInit();
+		return line;
+	}
+}
