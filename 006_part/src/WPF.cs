@@ -326,6 +326,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		Button2.EndInit();
 		Button2.Click += ClickButton2;
 		WindowCanvas.Children.Add(Button2);
+		this.Closing += CloseCancelEvent;
 	}
 	
 	private void ReleaseCanvas() {
@@ -472,5 +473,27 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		Module1.CheckBox_SetEnabled(WindowCanvas, "Check1", false);
 		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", false);
 		Module1.ComboBox_SetEnabled(WindowCanvas, "Combo3", true);
+	}
+	/// <summary>
+	/// 作成: a password of the length in Combo1 in the format of the checked radio, shown in
+	/// LabelText5; Copy is enabled.
+	/// </summary>
+	public void ClickButton1(object sender, System.Windows.RoutedEventArgs e) {
+		int Format = 5;
+		for (int i = 4; i >= 1; i--) {
+			if (Module1.RadioButton_GetChecked(WindowCanvas, "Radio" + i)) Format = i;
+		}
+		string Password = Module1.CreatePassword(Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1") + 4, Format,
+			Module1.CheckBox_GetChecked(WindowCanvas, "Check1"),
+			Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo2") + 1,
+			Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo3") + 1);
+		Module1.Label_SetContent(WindowCanvas, "LabelText5", Password);
+		Module1.Button_SetEnabled(WindowCanvas, "Button2", true);
+	}
+	/// <summary>
+	/// コピー: the shown password to the clipboard.
+	/// </summary>
+	public void ClickButton2(object sender, System.Windows.RoutedEventArgs e) {
+		System.Windows.Clipboard.SetDataObject((WindowCanvas.FindName("LabelText5") as System.Windows.Controls.Label).Content, true);
 	}
 }

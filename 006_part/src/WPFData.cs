@@ -1,0 +1,6 @@
+//
+// The program's static state
+//
+internal class WPFData {
+	public static WPF WindowData;
+}
