@@ -82,7 +82,7 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		{
 			do
 			{
-				data = new ListData(WPFData.LIData[i].G, WPFData.LIData[i].N, WPFData.LIData[i].U, WPFData.LIData[i].K);
+				data = new ListData(i, WPFData.LIData[i].G, WPFData.LIData[i].N, WPFData.LIData[i].U, WPFData.LIData[i].K, null);
 				WPFData.ListCollection.Add(data);
 
 				i = i + 1;
@@ -460,5 +460,99 @@ internal class WPF : System.Windows.Window, System.IDisposable
 	public WPF()
 	{
 		___Constructor();
+
+		//
+		// レジストリからフォントを読み込む
+		//
+		LoadFontFamily();
+
+		//
+		// ウィンドウの初期化
+		//
+		WindowCanvas = new System.Windows.Controls.Canvas();
+		System.Windows.NameScope.SetNameScope(WindowCanvas, new System.Windows.NameScope());
+		WindowCanvas.Width = 900.0;
+		WindowCanvas.Height = 600.0;
+		WindowCanvas.Background = System.Windows.SystemColors.MenuBarBrush;
+		this.Title = "ホームページランチャー";
+		this.Icon = System.Windows.Media.Imaging.BitmapFrame.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
+		this.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+		if (UIFontFamily != null)
+		{
+			this.FontFamily = UIFontFamily;
+		}
+		this.FontSize = 12.0;
+		this.Content = WindowCanvas;
+		this.SizeToContent = System.Windows.SizeToContent.WidthAndHeight;
+
+		//
+		// コマンドボタン: Button1 から Button10 は行 (あ から わ)、Button11 から Button20 はページ 1 から 10
+		//
+		string[] Caption = { "あ", "か", "さ", "た", "な", "は", "ま", "や", "ら", "わ" };
+		System.Windows.RoutedEventHandler[] Click = { ClickButton1, ClickButton2, ClickButton3, ClickButton4, ClickButton5, ClickButton6, ClickButton7, ClickButton8, ClickButton9, ClickButton10,
+			ClickButton11, ClickButton12, ClickButton13, ClickButton14, ClickButton15, ClickButton16, ClickButton17, ClickButton18, ClickButton19, ClickButton20 };
+		for (int n = 0; n < 20; n++)
+		{
+			System.Windows.Controls.Button Cmd = Module1.Init_Button(WindowCanvas, "Button" + (n + 1));
+			Cmd.Content = (n < 10) ? Caption[n] : (n - 9).ToString();
+			Cmd.Width = 30.0;
+			Cmd.Height = 23.0;
+			System.Windows.Controls.Canvas.SetLeft(Cmd, ((n < 10) ? 10.0 : 347.0) + (n % 10) * 33.0);
+			System.Windows.Controls.Canvas.SetTop(Cmd, (n < 10) ? 10.0 : 300.0);
+			Cmd.EndInit();
+			Cmd.Click += Click[n];
+			WindowCanvas.Children.Add(Cmd);
+		}
+
+		//
+		// キーワード: 読みの最初の文字で行を読み込み (Keyword1)、入力した読みで選ぶ (Keyword2)
+		//
+		System.Windows.Controls.TextBox Txt = Module1.Init_TextBox(WindowCanvas, "Keyword");
+		Txt.Width = 327.0;
+		Txt.Height = 23.0;
+		System.Windows.Controls.Canvas.SetLeft(Txt, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Txt, 43.0);
+		Txt.EndInit();
+		Txt.TextChanged += Keyword1;
+		// TextBox marks TextInput handled, so the handler is added for handled events too.
+		Txt.AddHandler(System.Windows.Input.TextCompositionManager.TextInputEvent, new System.Windows.Input.TextCompositionEventHandler(Keyword2), true);
+		WindowCanvas.Children.Add(Txt);
+
+		//
+		// リストボックス
+		//
+		System.Windows.Controls.ListBox List = Module1.Init_ListBox(WindowCanvas, "List1");
+		List.ItemsSource = WPFData.ListCollection;
+		List.DisplayMemberPath = "ListData1";
+		List.Width = 327.0;
+		List.Height = 514.0;
+		System.Windows.Controls.Canvas.SetLeft(List, 10.0);
+		System.Windows.Controls.Canvas.SetTop(List, 76.0);
+		List.EndInit();
+		List.SelectionChanged += SelectChange;
+		WindowCanvas.Children.Add(List);
+
+		//
+		// ブラウザ: browser は選んだサイトの紹介ページ、browser2 はサイトのページ
+		//
+		System.Windows.Controls.WebBrowser Web = Module1.Init_WebBrowser(WindowCanvas, "browser");
+		Web.Width = 543.0;
+		Web.Height = 280.0;
+		System.Windows.Controls.Canvas.SetLeft(Web, 347.0);
+		System.Windows.Controls.Canvas.SetTop(Web, 10.0);
+		Web.Navigating += HtmlNavigating;
+		Web.LoadCompleted += HtmlLoadCompleted;
+		Web.EndInit();
+		WindowCanvas.Children.Add(Web);
+
+		System.Windows.Controls.WebBrowser Web2 = Module1.Init_WebBrowser(WindowCanvas, "browser2");
+		Web2.Width = 543.0;
+		Web2.Height = 257.0;
+		System.Windows.Controls.Canvas.SetLeft(Web2, 347.0);
+		System.Windows.Controls.Canvas.SetTop(Web2, 333.0);
+		Web2.Navigating += HtmlNavigating2;
+		Web2.EndInit();
+		Web2.Source = new System.Uri("http://launcher.example/homepagelauncher/site/init.pl", System.UriKind.Absolute);
+		WindowCanvas.Children.Add(Web2);
 	}
 }
