@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Security;
 using System.Security.Permissions;
@@ -15,6 +17,57 @@ using System.Xml.Schema;
 /// </summary>
 internal static unsafe partial class Module1
 {
+    [STAThread]
+    internal static void Main()
+    {
+        Application app = new Application();
+        WPFData.LabelData = LabelLoad(WPFData.BFormatter);
+        CreateWPF("ラベルポット");
+        foreach (var ld in WPFData.LabelData)
+        {
+            WPFData.WindowData.LabelDraw(ld);
+        }
+        app.Run();
+    }
+
+    //ラベルファイル
+    internal static string LabelFile()
+    {
+        return SAppFolder() + "label.lpd";
+    }
+
+    //ラベルの読み込み（WPFData.LabelData へ）
+    internal static LABELDATA[] LabelLoad(BinaryFormatter BFormatter)
+    {
+        var LabelData = new LABELDATA[0];
+        if (File.Exists(LabelFile()))
+        {
+            var fs = new FileStream(LabelFile(), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+            LabelData = BFormatter.Deserialize(fs) as LABELDATA[];
+            fs.Close();
+        }
+
+        //ラベルが無ければ最初のラベル（ボードはラベルの上でしか右クリックできない）
+        if (LabelData.Length == 0)
+        {
+            var ld = new LABELDATA();
+            ld.Color = 1;
+            ld.lp = new Point(100, 100);
+            ld.Text = "ラベルポット";
+            LabelData = new LABELDATA[] { ld };
+        }
+        return LabelData;
+    }
+
+    //ラベルの保存（WPFData.LabelData を）
+    internal static void LabelSave(LABELDATA[] LabelData, BinaryFormatter BFormatter)
+    {
+        Directory.CreateDirectory(SAppFolder());
+        var fs = new FileStream(LabelFile(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+        BFormatter.Serialize(fs, LabelData);
+        fs.Close();
+    }
+
     /// <summary>
     /// WPF系统
     /// </summary>

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
@@ -201,8 +202,8 @@ internal partial class WPF : Window, IDisposable
     //-------------------
     public void LoadFontFamily()
     {
-        // Font choices are read from the current user's saved settings. If the key is absent, both
-        // font fields stay null.
+        // Font choices are read from the current user's saved settings. If the key is absent, the
+        // default fonts are taken.
         var Key1 = Registry.CurrentUser.OpenSubKey(@"Software\Timer and Time Alarm\Data");
 
         if(Key1 != null)
@@ -246,6 +247,11 @@ internal partial class WPF : Window, IDisposable
             // Closed only on the path where the key was opened.
             Key1.Close();
         }
+        else
+        {
+            UIFontFamily = new FontFamily("MS UI Gothic");
+            GothicFontFamily = new FontFamily("MS Gothic");
+        }
     }
 
     //-------------------
@@ -273,6 +279,118 @@ internal partial class WPF : Window, IDisposable
     {
         Left = 0;
         Top = 0;
+    }
+
+    //メインウインドウの有効化
+    public void ActivatedEvent(object sender, EventArgs args)
+    {
+        WindowMoveEvent(sender, args);
+    }
+
+    //メインウインドウを閉じる
+    public void CloseEvent(object sender, EventArgs args)
+    {
+        Module1.LabelSave(WPFData.LabelData, WPFData.BFormatter);
+    }
+
+    //メニューを開いた位置
+    public Point ClickPoint;
+
+    //ラベルの右クリック
+    public void LabelClick(object sender, MouseButtonEventArgs args)
+    {
+        ClickLabel = sender as Rectangle;
+        ClickText = WindowCanvas.FindName("ClickText" + (ClickLabel.Tag as LABELDATA).LabelNumber) as TextBlock;
+        ClickPoint = args.GetPosition(WindowCanvas);
+    }
+
+    //ラベルの描画
+    public void LabelDraw(LABELDATA ld)
+    {
+        var Name1 = "ClickLabel" + ld.LabelNumber;
+        var Name2 = "ClickText" + ld.LabelNumber;
+
+        if (WindowCanvas.FindName(Name1) == null)
+        {
+            var Label1 = Module1.Init_Rectangle(WindowCanvas, Name1);
+            Label1.Tag = ld;
+            Label1.EndInit();
+            Label1.MouseRightButtonDown += this.LabelClick;
+            WindowCanvas.Children.Add(Label1);
+
+            var Text1 = Module1.Init_TextBlock(WindowCanvas, Name2);
+            Text1.IsHitTestVisible = false;
+            Text1.EndInit();
+            WindowCanvas.Children.Add(Text1);
+        }
+
+        Module1.TextBlock_SetText(WindowCanvas, Name2, ld.Text);
+        Module1.TextBlock_SetPosition(WindowCanvas, Name2, ld.lp.X + 5, ld.lp.Y + 5);
+        Module1.Rectangle_SetColor(WindowCanvas, Name1, Brushes.Gray, new Brush[] { Gradient1, Gradient2, Gradient3, Gradient4 }[ld.Color - 1]);
+        Module1.Rectangle_SetPosition(WindowCanvas, Name1, ld.lp.X, ld.lp.Y);
+
+        //ラベルの大きさはテキストに合わせる
+        var Text2 = WindowCanvas.FindName(Name2) as TextBlock;
+        var Label2 = WindowCanvas.FindName(Name1) as Rectangle;
+        Text2.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+        Label2.Width = Text2.DesiredSize.Width + 10;
+        Label2.Height = Text2.DesiredSize.Height + 10;
+    }
+
+    //削除
+    public void PopupClick1(object sender, RoutedEventArgs args)
+    {
+        Module1.MessageDialogReturn = 0;
+        new MessageDialog(this, Title, "このラベルを削除しますか？", "Logo", "YesNo").DialogShow();
+
+        if (Module1.MessageDialogReturn == 1)
+        {
+            WPFData.LabelData = Array.FindAll(WPFData.LabelData, x => x != ClickLabel.Tag);
+            WindowCanvas.Children.Remove(ClickLabel);
+            WindowCanvas.Children.Remove(ClickText);
+            WindowCanvas.UnregisterName(ClickLabel.Name);
+            WindowCanvas.UnregisterName(ClickText.Name);
+            Module1.LabelSave(WPFData.LabelData, WPFData.BFormatter);
+        }
+    }
+
+    //修正
+    public void PopupClick2(object sender, RoutedEventArgs args)
+    {
+        var ld = ClickLabel.Tag as LABELDATA;
+        new DialogBox1(this, "修正", ld).DialogShow();
+
+        LabelDraw(ld);
+        Module1.LabelSave(WPFData.LabelData, WPFData.BFormatter);
+    }
+
+    //ラベルの追加
+    public void PopupClick3(object sender, RoutedEventArgs args)
+    {
+        var ld = new LABELDATA();
+        ld.Color = 1;
+        ld.lp = ClickPoint;
+        new DialogBox1(this, "ラベルの追加", ld).DialogShow();
+
+        //ＯＫでテキストが入る
+        if (ld.Text != null)
+        {
+            foreach (var ld2 in WPFData.LabelData)
+            {
+                ld.LabelNumber = Math.Max(ld.LabelNumber, ld2.LabelNumber + 1);
+            }
+            Array.Resize(ref WPFData.LabelData, WPFData.LabelData.Length + 1);
+            WPFData.LabelData[WPFData.LabelData.Length - 1] = ld;
+
+            LabelDraw(ld);
+            Module1.LabelSave(WPFData.LabelData, WPFData.BFormatter);
+        }
+    }
+
+    //テキストのコピー
+    public void PopupClick4(object sender, RoutedEventArgs args)
+    {
+        Clipboard.SetText(ClickText.Text);
     }
 }
 
@@ -566,10 +684,10 @@ internal class MessageDialog : Window, IDisposable
             //閉じるボタンの無効化
             var Wih1 = new WindowInteropHelper(this);
 
-            var SysMenu1 = Module1.GetSystemMenu((void*)Wih1.Handle, 0);
+            var SysMenu1 = Module1.GetSystemMenu((HWND__*)Wih1.Handle, 0);
 
             Module1.EnableMenuItem(SysMenu1, 0x0F060, 1);
-            Module1.DeleteMenu(Module1.GetSystemMenu((void*)Wih1.Handle, 0), 0x0F060, 0);
+            Module1.DeleteMenu(Module1.GetSystemMenu((HWND__*)Wih1.Handle, 0), 0x0F060, 0);
         }
 
         //このアプリを最前面に
@@ -781,8 +899,81 @@ internal class MessageDialog : Window, IDisposable
 [SuppressMessageAttribute("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "No Problem")]
 internal class DialogBox1 : Window, IDisposable
 {
+    //配置ダイアログボックス初期化
+    public DialogBox1(Window owner, string WindowTitle, LABELDATA ld)
+    {
+        Data = ld;
+
+        BeginInit();
+
+        //ウィンドウキャンバス
+        var WindowCanvas1 = new Canvas();
+        WindowCanvas = WindowCanvas1;
+        WindowCanvas1.BeginInit();
+        NameScope.SetNameScope(WindowCanvas, new NameScope());
+        WindowCanvas.Width = 250.0;
+        WindowCanvas.Height = 145.0;
+        WindowCanvas.Background = SystemColors.MenuBarBrush;
+        WindowCanvas.EndInit();
+
+        //テキスト
+        var TextBox1 = Module1.Init_TextBox(WindowCanvas, "TextBox1");
+        TextBox1.Width = 230.0;
+        TextBox1.Height = 60.0;
+        TextBox1.AcceptsReturn = true;
+        TextBox1.Text = ld.Text;
+        Canvas.SetLeft(TextBox1, 10.0);
+        Canvas.SetTop(TextBox1, 10.0);
+        TextBox1.EndInit();
+        WindowCanvas.Children.Add(TextBox1);
+
+        //色(1)～(4)はGradient1～4
+        string[] ColorName = { "黄", "ピンク", "水色", "緑" };
+        for (int i = 1; i <= 4; i++)
+        {
+            var Radio1 = Module1.Init_RadioButton(WindowCanvas, "Radio" + i);
+            Radio1.Content = ColorName[i - 1];
+            Radio1.IsChecked = (ld.Color == i);
+            Canvas.SetLeft(Radio1, 10.0 + ((i - 1) * 60.0));
+            Canvas.SetTop(Radio1, 80.0);
+            Radio1.EndInit();
+            WindowCanvas.Children.Add(Radio1);
+        }
+
+        //ボタン(1)(2)
+        string[] ButtonName = { "ＯＫ", "キャンセル" };
+        for (int i = 1; i <= 2; i++)
+        {
+            var Button1 = Module1.Init_Button(WindowCanvas, "Button" + i);
+            Button1.Content = ButtonName[i - 1];
+            Button1.Width = 75.0;
+            Button1.Height = 23.0;
+            Canvas.SetLeft(Button1, 5.0 + (i * 80.0));
+            Canvas.SetTop(Button1, 110.0);
+            Button1.EndInit();
+            Button1.Click += this.ClickButton2;
+            WindowCanvas.Children.Add(Button1);
+        }
+
+        //ウィンドウ
+        Title = WindowTitle;
+        Icon = owner.Icon;
+        Owner = owner;
+        WindowStartupLocation = WindowStartupLocation.CenterOwner;
+        ResizeMode = ResizeMode.NoResize;
+        FontFamily = WPFData.WindowData.UIFontFamily;
+        FontSize = WPFData.WindowData.FontSize;
+        Content = WindowCanvas;
+        SizeToContent = SizeToContent.WidthAndHeight;
+
+        EndInit();
+    }
+
     //ウインドウキャンバス
     public Canvas WindowCanvas;
+
+    //入力するラベルデータ
+    public LABELDATA Data;
 
 
     //-------------------
@@ -835,6 +1026,15 @@ internal class DialogBox1 : Window, IDisposable
     //キャンセル・OK
     public void ClickButton2(object sender, RoutedEventArgs args)
     {
+        //ＯＫならテキストと色をラベルデータへ
+        if (sender == WindowCanvas.FindName("Button1"))
+        {
+            Data.Text = Module1.TextBox_GetText(WindowCanvas, "TextBox1");
+            for (int i = 1; i <= 4; i++)
+            {
+                if (Module1.RadioButton_GetChecked(WindowCanvas, "Radio" + i)) Data.Color = i;
+            }
+        }
         Close();
     }
 }
@@ -887,5 +1087,5 @@ internal class WPFData
     public static Random randint;
 
     //バイナリファイルの管理
-    public static BinaryFormatter BFormatter;
+    public static BinaryFormatter BFormatter = new BinaryFormatter();
 }

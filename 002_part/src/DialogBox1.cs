@@ -34,6 +34,62 @@ internal partial class DialogBox1 : Window, IDisposable
     public Button Button2;
     public Thread FileDeleteThread;
 
+    /// <summary>
+    /// ファイルの削除: List に WPFData.ListCollection1 を表示し、Button1 で削除、Button2 で閉じる。
+    /// </summary>
+    public DialogBox1()
+    {
+        this.BeginInit();
+        this.WindowCanvas = new Canvas();
+        this.WindowCanvas.BeginInit();
+        NameScope.SetNameScope(this.WindowCanvas, new NameScope());
+        this.WindowCanvas.Width = 400;
+        this.WindowCanvas.Height = 250;
+        this.WindowCanvas.Background = SystemColors.MenuBarBrush;
+        this.WindowCanvas.EndInit();
+        this.Title = "ファイルの削除";
+        this.Icon = WPFData.WindowData.Icon;
+        this.Owner = WPFData.WindowData;
+        this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+        this.ResizeMode = ResizeMode.NoResize;
+        this.FontFamily = WPFData.WindowData.UIFontFamily;
+        this.FontSize = WPFData.WindowData.FontSize;
+        this.Content = this.WindowCanvas;
+        this.SizeToContent = SizeToContent.WidthAndHeight;
+        this.EndInit();
+        this.List = Module1.Init_ListView(this.WindowCanvas, "List");
+        GridView View = Module1.Init_GridView(null, false);
+        View.Columns.Add(Module1.Init_GridViewColumn(this.WindowCanvas, "Column1", "ListData1", "ファイル名", 150));
+        View.Columns.Add(Module1.Init_GridViewColumn(this.WindowCanvas, "Column2", "ListData2", "フォルダ", 220));
+        this.List.View = View;
+        this.List.Width = 380;
+        this.List.Height = 200;
+        Canvas.SetLeft(this.List, 10);
+        Canvas.SetTop(this.List, 10);
+        this.List.EndInit();
+        this.WindowCanvas.Children.Add(this.List);
+        this.Button1 = Module1.Init_Button(this.WindowCanvas, "Button1");
+        this.Button1.Content = "削除";
+        this.Button2 = Module1.Init_Button(this.WindowCanvas, "Button2");
+        this.Button2.Content = "キャンセル";
+        foreach (Button Item in new Button[] { this.Button1, this.Button2 })
+        {
+            Item.Width = 75;
+            Item.Height = 23;
+            Canvas.SetLeft(Item, (Item == this.Button1) ? 235 : 315);
+            Canvas.SetTop(Item, 218);
+            Item.EndInit();
+            this.WindowCanvas.Children.Add(Item);
+        }
+        this.Button1.Click += new RoutedEventHandler(this.ClickButton1);
+        this.Button2.Click += delegate { this.Close(); };
+    }
+
+    public void InitEvent(object sender, RoutedEventArgs args)
+    {
+        this.List.ItemsSource = WPFData.ListCollection1;
+    }
+
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

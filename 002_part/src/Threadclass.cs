@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Security;
 using System.Security.Permissions;
 using System.Windows;
@@ -80,5 +82,54 @@ internal class Threadclass
     public void ButtonNonEnable()
     {
         Module1.Button_SetEnabled(null, "Button4", false);
+    }
+
+    /// <summary>
+    /// FileCopyThread: BackupPath のファイルとサブフォルダを SavePath へコピーする。途中経過は SetText、
+    /// 終わりは EndThread で UI スレッドに知らせる。
+    /// </summary>
+    public unsafe void FileCopy()
+    {
+        Dispatcher UI = WPFData.WindowData.Dispatcher;
+        try
+        {
+            this.ProgressMarquee1 = true;
+            this.ProgressMarquee2 = true;
+            UI.Invoke(new WPFDelegate(this.SetMarquee));
+            this.CopyFolder(new string(this.BackupPath), new string(this.SavePath), delegate { UI.Invoke(new WPFDelegate(this.SetText)); });
+            UI.Invoke(new WPFDelegate(this.ButtonNonEnable));
+            UI.Invoke(new WPFDelegate(WPFData.WindowData.CopyEnd));
+        }
+        catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
+        {
+            UI.Invoke(new WPFDelegate(delegate { new MessageDialog(WPFData.WindowData, WPFData.WindowData.Title, ex.Message, "Error", "OK").DialogShow(); }));
+        }
+        finally
+        {
+            this.ProgressMarquee1 = false;
+            this.ProgressMarquee2 = false;
+            UI.BeginInvoke(new WPFDelegate(this.SetMarquee));
+            UI.BeginInvoke(new WPFDelegate(this.EndThread));
+        }
+    }
+
+    /// <summary>
+    /// From のファイル（上書き）とサブフォルダを To へコピーする。ファイルごとに Text1（フォルダ）と
+    /// Text2（ファイル名）を決めて Report を呼ぶ。
+    /// </summary>
+    public void CopyFolder(string From, string To, WPFDelegate Report)
+    {
+        Directory.CreateDirectory(To);
+        foreach (string FileName in Directory.GetFiles(From))
+        {
+            this.Text1 = From;
+            this.Text2 = Path.GetFileName(FileName);
+            Report();
+            File.Copy(FileName, Path.Combine(To, this.Text2), true);
+        }
+        foreach (string Folder in Directory.GetDirectories(From))
+        {
+            this.CopyFolder(Folder, Path.Combine(To, Path.GetFileName(Folder)), Report);
+        }
     }
 }

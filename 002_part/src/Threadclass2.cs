@@ -26,6 +26,23 @@ using System.Runtime.ExceptionServices;
 internal class Threadclass2
 {
     /// <summary>
+    /// FileDeleteThread: ListCollection1 のファイルを削除して、ダイアログを閉じる。
+    /// </summary>
+    public void FileDelete()
+    {
+        this.DeleteFiles(WPFData.ListCollection1);
+        WPFData.DeleteFileDialog.Dispatcher.Invoke(new WPFDelegate(this.DeleteFileDialogClose));
+    }
+
+    public void DeleteFiles(System.Collections.Generic.IEnumerable<ListClass1> List)
+    {
+        foreach (ListClass1 Item in List)
+        {
+            System.IO.File.Delete(System.IO.Path.Combine(Item.ListData2, Item.ListData1));
+        }
+    }
+
+    /// <summary>
     /// Closes the delete dialog. Window.Close needs the dialog's thread, so the worker has to
     /// dispatch this call.
     /// </summary>

@@ -46,6 +46,221 @@ internal class WPF : Window, IDisposable
     public Thread FileCopyThread;
     public Thread CopyAnimationThread;
 
+    /// <summary>
+    /// メインウインドウ: Radio1/Radio2 でバックアップか復元を選び、Button1/Button2 でフォルダを選んで、
+    /// Button3 でコピーを始める。Button4 で中止。
+    /// </summary>
+    public WPF(string WindowTitle, double ClientWidth, double ClientHeight)
+    {
+        // レジストリに設定がない時のフォント
+        this.UIFontFamily = new FontFamily("MS UI Gothic");
+        this.GothicFontFamily = new FontFamily("MS Gothic");
+        this.LoadFontFamily();
+        this.BeginInit();
+        this.WindowCanvas = new Canvas();
+        this.WindowCanvas.BeginInit();
+        NameScope.SetNameScope(this.WindowCanvas, new NameScope());
+        this.WindowCanvas.Width = ClientWidth;
+        this.WindowCanvas.Height = ClientHeight;
+        this.WindowCanvas.Background = SystemColors.MenuBarBrush;
+        this.WindowCanvas.EndInit();
+        this.Title = WindowTitle;
+        this.Icon = Module1.Init_Picture(null, "icon1.ico", null);
+        this.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+        this.ResizeMode = ResizeMode.CanMinimize;
+        this.FontFamily = this.UIFontFamily;
+        this.FontSize = 12;
+        this.Content = this.WindowCanvas;
+        this.SizeToContent = SizeToContent.WidthAndHeight;
+        this.EndInit();
+
+        // モード
+        RadioButton Radio1 = Module1.Init_RadioButton(this.WindowCanvas, "Radio1");
+        Radio1.Content = "バックアップ";
+        Radio1.IsChecked = true;
+        Radio1.Checked += delegate { Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", true); };
+        this.Put(this.WindowCanvas, Radio1, 10, 12, 0);
+        RadioButton Radio2 = Module1.Init_RadioButton(this.WindowCanvas, "Radio2");
+        Radio2.Content = "復元";
+        Radio2.Checked += delegate { Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", false); };
+        this.Put(this.WindowCanvas, Radio2, 120, 12, 0);
+
+        // フォルダの選択
+        for (int i = 1; i <= 2; i++)
+        {
+            Image FolderPic = Module1.Init_Image(this.WindowCanvas, "FolderPic" + i);
+            FolderPic.Source = Module1.Init_Picture(null, "folder2.bmp", Color.FromRgb(1, 1, 1));
+            FolderPic.Height = 32;
+            this.Put(this.WindowCanvas, FolderPic, 10, i * 45 - 5, 32);
+            TextBox Textbox = Module1.Init_TextBox(this.WindowCanvas, "Textbox" + i);
+            Textbox.IsReadOnly = true;
+            Textbox.Height = 23;
+            this.Put(this.WindowCanvas, Textbox, 50, i * 45, 280);
+            Button Button = Module1.Init_Button(this.WindowCanvas, "Button" + i);
+            Button.Content = "参照...";
+            Button.IsEnabled = (i == 1);
+            Button.Height = 23;
+            Button.Click += (i == 1) ? new RoutedEventHandler(this.ClickButton1) : new RoutedEventHandler(this.ClickButton2);
+            this.Put(this.WindowCanvas, Button, 340, i * 45, 70);
+        }
+        this.FolderPic1 = (Image)this.WindowCanvas.FindName("FolderPic1");
+        this.FolderPic2 = (Image)this.WindowCanvas.FindName("FolderPic2");
+
+        // コピー中のアニメーション
+        this.IconPic1 = Module1.Init_Image(this.WindowCanvas, "IconPic1");
+        this.IconPic1.Source = Module1.Init_Picture(null, "icon1.ico", null);
+        this.LupePic = Module1.Init_Image(this.WindowCanvas, "LupePic");
+        this.LupePic.Source = Module1.Init_Picture(null, "lupe.bmp", Color.FromRgb(1, 1, 1));
+        this.IconPic2 = Module1.Init_Image(this.WindowCanvas, "IconPic2");
+        this.IconPic2.Source = Module1.Init_Picture(null, "icon1.ico", null);
+        Image[] Pics = { this.IconPic1, this.LupePic, this.IconPic2 };
+        for (int i = 0; i < 3; i++)
+        {
+            Pics[i].Height = 16;
+            Pics[i].Visibility = Visibility.Hidden;
+            this.Put(this.WindowCanvas, Pics[i], 50 + i * 25, 135, 16);
+        }
+
+        // 開始・中止
+        Button Button3 = Module1.Init_Button(this.WindowCanvas, "Button3");
+        Button3.Content = "開始";
+        Button3.IsEnabled = false;
+        Button3.Height = 23;
+        Button3.Click += new RoutedEventHandler(this.ClickButton3);
+        this.Put(this.WindowCanvas, Button3, 260, 132, 70);
+        Button Button4 = Module1.Init_Button(this.WindowCanvas, "Button4");
+        Button4.Content = "中止";
+        Button4.IsEnabled = false;
+        Button4.Height = 23;
+        Button4.Click += new RoutedEventHandler(this.ClickButton4);
+        this.Put(this.WindowCanvas, Button4, 340, 132, 70);
+
+        // 進行状況
+        this.LabelText4_2 = Module1.Init_Label(this.WindowCanvas, "LabelText4_2");
+        this.LabelText4_2.Content = "コピー中のファイル";
+        this.Put(this.WindowCanvas, this.LabelText4_2, 10, 160, 0);
+        this.Progress1 = new ProgressBar();
+        this.Progress1.BeginInit();
+        this.Progress1.Height = 15;
+        this.Put(this.WindowCanvas, this.Progress1, 10, 185, 400);
+        this.LabelText4 = Module1.Init_Label(this.WindowCanvas, "LabelText4");
+        this.Put(this.WindowCanvas, this.LabelText4, 10, 198, 400);
+        this.Progress2 = new ProgressBar();
+        this.Progress2.BeginInit();
+        this.Progress2.Height = 15;
+        this.Put(this.WindowCanvas, this.Progress2, 10, 222, 400);
+        this.LabelText5 = Module1.Init_Label(this.WindowCanvas, "LabelText5");
+        this.Put(this.WindowCanvas, this.LabelText5, 10, 235, 400);
+
+        // オプション（最後に置いて、開いた時に他の上に重ねる）
+        Expander Expand1 = Module1.Init_Expander(this.WindowCanvas, "Expand1");
+        Expand1.Header = "オプション";
+        Expand1.Background = Brushes.Transparent;
+        Expand1.BorderBrush = SystemColors.ActiveCaptionBrush;
+        Expand1.BorderThickness = new Thickness(0);
+        Expand1.MouseEnter += new MouseEventHandler(this.MouseEnter);
+        Expand1.MouseLeave += new MouseEventHandler(this.MouseLeave);
+        Expand1.Collapsed += new RoutedEventHandler(this.ExpandClose);
+        Canvas ExpandCanvas1 = Module1.Init_Canvas(this.WindowCanvas, "ExpandCanvas1");
+        ExpandCanvas1.Height = 30;
+        Expand1.Content = ExpandCanvas1;
+        CheckBox Check1 = Module1.Init_CheckBox(this.WindowCanvas, "Check1");
+        Check1.Content = "元のファイルを削除";
+        this.Put(ExpandCanvas1, Check1, 5, 8, 0);
+        this.Put(this.WindowCanvas, Expand1, 260, 5, 150);
+    }
+
+    /// <summary>
+    /// Init_* で作った部品の位置と幅（0 はそのまま）を決めて、Parent に追加する。
+    /// </summary>
+    private void Put(Canvas Parent, FrameworkElement Item, double X, double Y, double W)
+    {
+        if (W > 0)
+        {
+            Item.Width = W;
+        }
+        Canvas.SetLeft(Item, X);
+        Canvas.SetTop(Item, Y);
+        Item.EndInit();
+        Parent.Children.Add(Item);
+    }
+
+    /// <summary>
+    /// 開始: Textbox1 のフォルダのファイルとサブフォルダを Textbox2 のフォルダへ FileCopyThread でコピーする。
+    /// </summary>
+    public unsafe void ClickButton3(object sender, RoutedEventArgs e)
+    {
+        Module1.RadioButton_SetEnabled(this.WindowCanvas, "Radio1", false);
+        Module1.RadioButton_SetEnabled(this.WindowCanvas, "Radio2", false);
+        Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", false);
+        Module1.Button_SetEnabled(this.WindowCanvas, "Button1", false);
+        Module1.Button_SetEnabled(this.WindowCanvas, "Button2", false);
+        Module1.Button_SetEnabled(this.WindowCanvas, "Button3", false);
+        Module1.Button_SetEnabled(this.WindowCanvas, "Button4", true);
+        char* BPath = (char*)(Marshal.StringToHGlobalAuto(Module1.TextBox_GetText(this.WindowCanvas, "Textbox1"))).ToPointer();
+        char* SPath = (char*)(Marshal.StringToHGlobalAuto(Module1.TextBox_GetText(this.WindowCanvas, "Textbox2"))).ToPointer();
+        Threadclass classThread = new Threadclass(BPath, SPath);
+        this.FileCopyThread = new Thread(new ThreadStart(classThread.FileCopy));
+        this.FileCopyThread.IsBackground = true;
+        this.CopyAnimationThread = new Thread(new ThreadStart(this.CopyAnimation));
+        this.CopyAnimationThread.IsBackground = true;
+        this.FileCopyThread.Start();
+        this.CopyAnimationThread.Start();
+    }
+
+    /// <summary>
+    /// 中止: コピーのスレッドを止める。後始末（EndThread）はそのスレッドの finally が行う。
+    /// </summary>
+    public void ClickButton4(object sender, RoutedEventArgs e)
+    {
+        this.FileCopyThread.Abort();
+    }
+
+    /// <summary>
+    /// コピー中は IconPic1、LupePic、IconPic2 を順に表示する。
+    /// </summary>
+    public void CopyAnimation()
+    {
+        Image[] Pics = { this.IconPic1, this.LupePic, this.IconPic2 };
+        for (int i = 0; this.FileCopyThread.IsAlive; i++)
+        {
+            this.Dispatcher.Invoke(new WPFDelegate(delegate
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    Pics[j].Visibility = (j == i % 3) ? Visibility.Visible : Visibility.Hidden;
+                }
+            }));
+            Thread.Sleep(300);
+        }
+        this.Dispatcher.Invoke(new WPFDelegate(delegate
+        {
+            foreach (Image Pic in Pics)
+            {
+                Pic.Visibility = Visibility.Hidden;
+            }
+        }));
+    }
+
+    /// <summary>
+    /// コピー終了の知らせ。バックアップで Check1 がオンなら、元のファイルを DialogBox1 で削除する。
+    /// </summary>
+    public void CopyEnd()
+    {
+        bool Backup = Module1.RadioButton_GetChecked(this.WindowCanvas, "Radio1");
+        new MessageDialog(this, this.Title, Backup ? "バックアップが終了しました。" : "復元が終了しました。", "Information", "OK").DialogShow();
+        if (Backup && Module1.CheckBox_GetChecked(this.WindowCanvas, "Check1"))
+        {
+            WPFData.ListCollection1 = new System.Collections.ObjectModel.ObservableCollection<ListClass1>();
+            foreach (string FileName in System.IO.Directory.GetFiles(Module1.TextBox_GetText(this.WindowCanvas, "Textbox1"), "*", System.IO.SearchOption.AllDirectories))
+            {
+                WPFData.ListCollection1.Add(new ListClass1(System.IO.Path.GetFileName(FileName), System.IO.Path.GetDirectoryName(FileName)));
+            }
+            WPFData.DeleteFileDialog = new DialogBox1();
+            WPFData.DeleteFileDialog.DialogShow();
+        }
+    }
+
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
