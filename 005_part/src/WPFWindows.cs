@@ -176,14 +176,14 @@ internal class MessageDialog : Window, IDisposable {
 		GC.SuppressFinalize (this);
 	}
 
-	public void InitEvent (object sender, RoutedEventArgs args)
+	public unsafe void InitEvent (object sender, RoutedEventArgs args)
 	{
 		// Modes with no cancel choice also lose the system menu's Close item (61536), so the
 		// window can only be left through a button.
 		if (string.Compare (DButton, "OK") == 0 || string.Compare (DButton, "YesNo") == 0) {
 			System.Windows.Interop.WindowInteropHelper helper = new System.Windows.Interop.WindowInteropHelper (this);
-			Module1.EnableMenuItem (Module1.GetSystemMenu (helper.Handle, false), 61536, 1);
-			Module1.DeleteMenu (Module1.GetSystemMenu (helper.Handle, false), 61536, 0);
+			Module1.EnableMenuItem (Module1.GetSystemMenu ((HWND__*)helper.Handle, 0), 61536, 1);
+			Module1.DeleteMenu (Module1.GetSystemMenu ((HWND__*)helper.Handle, 0), 61536, 0);
 		}
 
 		// Setting Topmost on then off brings the dialog to the front without keeping it above
@@ -403,13 +403,13 @@ internal class DialogBox2 : Window, IDisposable {
 		GC.SuppressFinalize (this);
 	}
 
-	public void InitEvent (object sender, RoutedEventArgs args)
+	public unsafe void InitEvent (object sender, RoutedEventArgs args)
 	{
 		// This dialog always loses the system Close item, and closing is refused until a button
 		// sets a non-zero result.
 		System.Windows.Interop.WindowInteropHelper helper = new System.Windows.Interop.WindowInteropHelper (this);
-		Module1.EnableMenuItem (Module1.GetSystemMenu (helper.Handle, false), 61536, 1);
-		Module1.DeleteMenu (Module1.GetSystemMenu (helper.Handle, false), 61536, 0);
+		Module1.EnableMenuItem (Module1.GetSystemMenu ((HWND__*)helper.Handle, 0), 61536, 1);
+		Module1.DeleteMenu (Module1.GetSystemMenu ((HWND__*)helper.Handle, 0), 61536, 0);
 		msg.Text = Message;
 	}
 

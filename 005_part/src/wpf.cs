@@ -201,6 +201,7 @@ internal partial class WPF : Window, IDisposable
 		SWC.Canvas.SetLeft( Textbox2, 50 ) ;
 		SWC.Canvas.SetTop( Textbox2, 152 ) ;
 		Textbox2.EndInit () ;
+		Textbox2.TextChanged += new TextChangedEventHandler( AlphabetNumberOnly ) ;   // Создать обработчик события.
 		ExpandCanvas1.Children.Add( Textbox2 ) ;                           // Добавить объект в холст.
 
         // Создать объект класса Button (кнопка).

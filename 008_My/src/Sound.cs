@@ -6,4 +6,9 @@ internal partial class Sound : System.Windows.Media.MediaPlayer {
         Volume = 1d;
         MediaEnded += new System.EventHandler(RepeatSound);
     }
+    // 終わったら最初から繰り返す
+    public void RepeatSound(object sender, System.EventArgs args) {
+        Position = System.TimeSpan.Zero;
+        Play();
+    }
 }
