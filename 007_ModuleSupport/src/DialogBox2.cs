@@ -153,14 +153,14 @@ class DialogBox2 : Window, System.IDisposable
         }
     }
 
-    public void InitEvent(object sender, RoutedEventArgs args)
+    public unsafe void InitEvent(object sender, RoutedEventArgs args)
     {
         // ×ボタンを無効化する
         var hWnd = new WindowInteropHelper(this);
         // Removes the close item from the system menu unconditionally; together with
         // CloseCancelEvent, only the buttons can close this dialog.
-        Module1.EnableMenuItem(Module1.GetSystemMenu(hWnd.Handle, 0), SC_CLOSE, MF_GRAYED);
-        Module1.DeleteMenu(Module1.GetSystemMenu(hWnd.Handle, 0), SC_CLOSE, 0);
+        Module1.EnableMenuItem(Module1.GetSystemMenu((HWND__*)hWnd.Handle, 0), SC_CLOSE, MF_GRAYED);
+        Module1.DeleteMenu(Module1.GetSystemMenu((HWND__*)hWnd.Handle, 0), SC_CLOSE, 0);
 
         // メッセージ
         msg.Text = Message;

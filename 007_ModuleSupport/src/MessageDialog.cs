@@ -246,15 +246,15 @@ class MessageDialog : Window, IDisposable
     /// Loaded handler. For "OK" and "YesNo" the close item is greyed out and removed from the
     /// system menu, so those dialogs can only be left with a button.
     /// </summary>
-    public void InitEvent(object sender, RoutedEventArgs args)
+    public unsafe void InitEvent(object sender, RoutedEventArgs args)
     {
         // for modalless
         if (string.Compare(DButton, "OK") == 0 || string.Compare(DButton, "YesNo") == 0)
         {
             // ×ボタンを無効化する
             var hWnd = new WindowInteropHelper(this);
-            Module1.EnableMenuItem(Module1.GetSystemMenu(hWnd.Handle, 0), SC_CLOSE, MF_GRAYED);
-            Module1.DeleteMenu(Module1.GetSystemMenu(hWnd.Handle, 0), SC_CLOSE, 0);
+            Module1.EnableMenuItem(Module1.GetSystemMenu((HWND__*)hWnd.Handle, 0), SC_CLOSE, MF_GRAYED);
+            Module1.DeleteMenu(Module1.GetSystemMenu((HWND__*)hWnd.Handle, 0), SC_CLOSE, 0);
         }
 
         // Need It

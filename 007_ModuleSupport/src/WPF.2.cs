@@ -17,7 +17,10 @@ using System.Net.Mail;
 /// </summary>
 class WPFData
 {
-    public static WPF WindowData;
+    // The window is kept in an object field, so WPFData (and RAD/RUDD, which read it) also load where
+    // WPF is missing (Mono, the tests); a field of type WPF would make the whole class fail to load.
+    static object WindowObject;
+    public static WPF WindowData { get { return (WPF)WindowObject; } set { WindowObject = value; } }
     public static System.Random randint;
     public static BinaryFormatter BFormatter;
     public static ObservableCollection<ListData> ListCollection;

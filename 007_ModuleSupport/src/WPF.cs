@@ -14,6 +14,107 @@ class WPF : Window, System.IDisposable
     public FontFamily UIFontFamily;
     public FontFamily GothicFontFamily;
 
+    public WPF(string WindowTitle, double ClientWidth, double ClientHeight)
+    {
+        LoadFontFamily();
+        BeginInit();
+        WindowCanvas = new Canvas();
+        WindowCanvas.BeginInit();
+        NameScope.SetNameScope(WindowCanvas, new NameScope());
+        WindowCanvas.Width = ClientWidth;
+        WindowCanvas.Height = ClientHeight;
+        WindowCanvas.Background = SystemColors.MenuBarBrush;
+        WindowCanvas.EndInit();
+        Title = WindowTitle;
+        Icon = System.Windows.Media.Imaging.BitmapFrame.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
+        WindowStartupLocation = WindowStartupLocation.CenterScreen;
+        FontFamily = UIFontFamily;
+        FontSize = 12d;
+        Content = WindowCanvas;
+        SizeToContent = SizeToContent.WidthAndHeight;
+        EndInit();
+
+        // アラームの一覧
+        ListView List1 = Module1.Init_ListView(WindowCanvas, "List1");
+        WPFData.ListCollection = new System.Collections.ObjectModel.ObservableCollection<ListData>();
+        List1.ItemsSource = WPFData.ListCollection;
+        GridView Grid1 = Module1.Init_GridView(null, false);
+        // 列 (ListData の項目名, 見出し)
+        string[] Col = { "Number", "番号", "GroupName", "グループ", "ListData1", "名前", "ListData2", "アラーム", "ListData3", "アドレス", "ListData4", "メモ" };
+        for (int i = 0; i < Col.Length; i += 2) Grid1.Columns.Add(Module1.Init_GridViewColumn(WindowCanvas, "List1Column" + (i / 2 + 1), Col[i], Col[i + 1], 80d));
+        List1.View = Grid1;
+        List1.Width = ClientWidth - 20d;
+        List1.Height = ClientHeight - 40d;
+        Canvas.SetLeft(List1, 10d);
+        Canvas.SetTop(List1, 30d);
+        List1.EndInit();
+        WindowCanvas.Children.Add(List1);
+
+        ContextMenu Popup1 = Module1.Init_ContextMenu(WindowCanvas, "PopupMenu");
+        Popup1.EndInit();
+        Popup1.Closed += PopupClose;
+        List1.ContextMenu = Popup1;
+        MenuItem P2 = Module1.Init_MenuItem(WindowCanvas, "P2");
+        P2.Header = "削除";
+        P2.EndInit();
+        Popup1.Items.Add(P2);
+
+        // アラームの作成
+        Expander Expand1 = Module1.Init_Expander(WindowCanvas, "Expand1");
+        Expand1.Header = "アラームの作成";
+        Expand1.IsExpanded = true;
+        Expand1.Background = SystemColors.MenuBarBrush;
+        Expand1.BorderBrush = SystemColors.ActiveCaptionBrush;
+        Expand1.BorderThickness = new Thickness(1d);
+        Expand1.Width = ClientWidth;
+        Canvas.SetLeft(Expand1, 0d);
+        Canvas.SetTop(Expand1, 0d);
+        Expand1.EndInit();
+        Expand1.MouseEnter += MouseEnter;
+        Expand1.MouseLeave += MouseLeave;
+        Expand1.Collapsed += ExpandClose;
+        Canvas ExpandCanvas1 = Module1.Init_Canvas(WindowCanvas, "ExpandCanvas1");
+        ExpandCanvas1.Height = 70d;
+        Expand1.Content = ExpandCanvas1;
+
+        Label LabelText1 = Module1.Init_Label(WindowCanvas, "LabelText1");
+        Canvas.SetLeft(LabelText1, 10d);
+        Canvas.SetTop(LabelText1, 5d);
+        LabelText1.EndInit();
+        ExpandCanvas1.Children.Add(LabelText1);
+        // 時・分・秒 (選択番号がそのまま時刻になる)
+        string[] Unit = { "時", "分", "秒" };
+        for (int i = 0; i < 3; i++)
+        {
+            ComboBox Combo = Module1.Init_ComboBox(WindowCanvas, "Combo" + (i + 1));
+            Combo.Width = 65d;
+            Combo.Height = 21d;
+            Canvas.SetLeft(Combo, 200d + 70d * i);
+            Canvas.SetTop(Combo, 7d);
+            Combo.EndInit();
+            for (int ii = 0; ii < (i == 0 ? 24 : 60); ii++) Module1.Add_ComboBoxItem(Combo, ii + Unit[i]);
+            Combo.SelectedIndex = i == 0 ? System.DateTime.Now.Hour : i == 1 ? System.DateTime.Now.Minute : 0;
+            Combo.SelectionChanged += ComboSelectChange;
+            ExpandCanvas1.Children.Add(Combo);
+        }
+
+        Label LabelText2 = Module1.Init_Label(WindowCanvas, "LabelText2");
+        LabelText2.Content = "パスワード";
+        Canvas.SetLeft(LabelText2, 10d);
+        Canvas.SetTop(LabelText2, 35d);
+        LabelText2.EndInit();
+        ExpandCanvas1.Children.Add(LabelText2);
+        TextBox Textbox1 = Module1.Init_TextBox(WindowCanvas, "Textbox1");
+        Textbox1.Width = 200d;
+        Textbox1.Height = 23d;
+        Canvas.SetLeft(Textbox1, 100d);
+        Canvas.SetTop(Textbox1, 37d);
+        Textbox1.EndInit();
+        Textbox1.TextChanged += AlphabetNumberOnly;
+        ExpandCanvas1.Children.Add(Textbox1);
+        WindowCanvas.Children.Add(Expand1);
+    }
+
     public void LoadFontFamily()
     {
         RegistryKey RK;
