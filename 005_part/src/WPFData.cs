@@ -1,11 +1,12 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 
-internal class WPFData {
-	// The window is kept in an object field, so WPFData (and RAD/RUDD, which read it) also load where
-	// WPF is missing (Mono, the tests); a field of type WPF would make the whole class fail to load.
-	static object WindowObject;
-	public static WPF WindowData { get { return (WPF)WindowObject; } set { WindowObject = value; } }
+internal class WPFData : WPFStaticData {
+	public static WPF WindowData;
+}
+
+// WPF の型を持たない状態（WPF の無いところでも読み込める）
+internal class WPFStaticData {
 	/// <summary>
 	/// One-element arrays; the remote readers only ever use element 0, so it must be set before
 	/// they are called.

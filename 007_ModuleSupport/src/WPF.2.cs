@@ -15,12 +15,14 @@ using System.Net.Mail;
 /// Process-wide state shared by the window and the remoting classes below; every member is static,
 /// so all callers see one copy.
 /// </summary>
-class WPFData
+class WPFData : WPFStaticData
 {
-    // The window is kept in an object field, so WPFData (and RAD/RUDD, which read it) also load where
-    // WPF is missing (Mono, the tests); a field of type WPF would make the whole class fail to load.
-    static object WindowObject;
-    public static WPF WindowData { get { return (WPF)WindowObject; } set { WindowObject = value; } }
+    public static WPF WindowData;
+}
+
+// WPF の型を持たない状態（WPF の無いところでも読み込める）
+class WPFStaticData
+{
     public static System.Random randint;
     public static BinaryFormatter BFormatter;
     public static ObservableCollection<ListData> ListCollection;

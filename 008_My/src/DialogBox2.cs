@@ -426,6 +426,13 @@ internal partial class DialogBox2 : Window, IDisposable
 		WPFData.ListCollection.Remove(SelectData);
 	}
 	
+	// 開くときは見出しの帯を広げて右側をラベルで覆う（ExpandClose1 の逆）
+	public void ExpandOpen1(object sender, RoutedEventArgs args)
+	{
+		Module1.Label_SetVisible(WindowCanvas, "BlankLabel", true);
+		(sender as Expander).Width = WindowCanvas.Width;
+	}
+	
 	public void ExpandClose1(object sender, RoutedEventArgs args)
 	{
 		

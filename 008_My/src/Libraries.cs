@@ -63,23 +63,6 @@ public class SPSD
     public bool C2;
 }
 
-[Serializable()]
-public class PM
-{
-    public string A1;
-    public string B1;
-    public string B2;
-    public string B3;
-    public string B4;
-    public string B5;
-    public string B6;
-    public string B7;
-    public string B8;
-    public string B9;
-    public string B10;
-    public int C1;
-}
-
 internal class ListData
 {
     private string _ListData1;
@@ -107,9 +90,15 @@ internal class ApplicationData
 
 // ウインドウ
 // プログラムの基準フォルダー
-internal class WPFData
+internal class WPFData : WPFStaticData
 {
     public static WPF WindowData;
+    public static Sound player;
+}
+
+// WPF の型を持たない状態（WPF の無いところでも読み込める）
+internal class WPFStaticData
+{
     public static string ProgramFolder;
     /// <summary>
     /// Holds 31 slots, all null until filled; readers must expect null entries.
@@ -141,7 +130,6 @@ internal class WPFData
     public static ApplicationData subapp2;
     public static ApplicationData subapp3;
     public static ApplicationData subapp4;
-    public static Sound player;
     public static ObservableCollection<ListData> ListCollection;
 
     public static UseConditions UCData;
@@ -466,6 +454,18 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
     {
         Module1.Label_SetEnabled(WindowCanvas, "LabelText2", false);
         Module1.ComboBox_SetEnabled(WindowCanvas, "Combo2", false);
+    }
+
+    // 登録：設定をレジストリに書き、保存する時間を掛け直す
+    public void ClickButton1(object e, RoutedEventArgs t)
+    {
+        Microsoft.Win32.RegistryKey keydata = Registry.CurrentUser.CreateSubKey("Software\\Timer and Time Alarm\\Data");
+        keydata.SetValue("UseConditionsTime", Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1"), RegistryValueKind.DWord);
+        keydata.SetValue("UseConditionsPercentage", Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo2"), RegistryValueKind.DWord);
+        keydata.SetValue("UseConditionsTRUE", Module1.CheckBox_GetChecked(WindowCanvas, "Check1") ? 1 : 0, RegistryValueKind.DWord);
+        keydata.Close();
+        WPFData.WindowData.SetUCTimer();
+        this.Close();
     }
 
     public void ClickButton2(object e, RoutedEventArgs t)
@@ -864,6 +864,24 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
     private void DisposalCoreEX()
     {
         this.DisposalCore();
+    }
+
+    // 作成：PM を保存先の PrivateMode.uii に書く
+    public void ClickButton1(object e, RoutedEventArgs t)
+    {
+        PM data = new PM();
+        data.A1 = Module1.TextBox_GetText(WindowCanvas, "Textbox1");
+        data.B1 = (WindowCanvas.FindName("Combo1") as ComboBox).Text;
+        data.B2 = Module1.TextBox_GetText(WindowCanvas, "Textbox2");
+        data.B3 = Module1.TextBox_GetText(WindowCanvas, "Textbox3");
+        data.B4 = Module1.TextBox_GetText(WindowCanvas, "Textbox4");
+        data.B5 = Module1.TextBox_GetText(WindowCanvas, "Textbox5");
+        XmlSerializer S = new XmlSerializer(typeof(PM));
+        System.IO.FileStream fs = new FileStream(SavePath + "PrivateMode.uii", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+        S.Serialize(fs, data);
+        fs.Close();
+        WPFData.PrivateData = data;
+        this.Close();
     }
 
 

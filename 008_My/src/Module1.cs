@@ -330,6 +330,7 @@ internal static partial class Module1
 
 	internal static void ShowDialogBox2()
 	{
+		LoadServerData();
 		DialogBox2 val = new DialogBox2();
 		val.ResizeMode = System.Windows.ResizeMode.NoResize;
 		val.DialogShow();
@@ -658,7 +659,7 @@ internal static partial class Module1
 		// month. When the file exists, the deserialized array replaces these values.
 		for (int i = 0; i < 31; i++)
 		{
-			WPFData.ACData[i].use = false;
+			WPFData.ACData[i] = new COUNTDATA();
 		}
 		int day;
 		System.IO.FileStream fileStream;
@@ -1321,5 +1322,124 @@ internal static partial class Module1
 		WPFData.WindowData.ResizeMode = System.Windows.ResizeMode.CanMinimize;
 		LoadINIFile2();
 		WPFData.WindowData.MainWindowShow(ClientWidth, ClientHeight);
+	}
+
+	[STAThread]
+	internal static void Main()
+	{
+		System.Windows.Application app = new System.Windows.Application();
+		System.IO.Directory.CreateDirectory(SAppFolder());
+		WPFData.BFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+		WPFData.WClient = new System.Net.WebClient();
+		LoadUCData();
+		RegisterRUCD();
+		CreateWPF("Timer and Time Alarm", 0.0, 0.0, 360.0, 300.0);
+		ApplicationCounterTRUE();
+		app.Run(WPFData.WindowData);
+	}
+
+	// 前回描いた秒
+	internal static int hf = -1;
+	internal static int Combo1SelectedIndex;
+	internal static int areacounter;
+
+	/// <summary>
+	/// Reads back what SaveINIFile writes. The window position is set only when it was saved.
+	/// </summary>
+	internal static void LoadINIFile2()
+	{
+		RegistryKey val = Registry.CurrentUser.CreateSubKey("Software\\Timer and Time Alarm\\Data");
+		CheckBox_SetChecked(null, "Tab1_Check1", (int)val.GetValue("MinimizedHidden", 0) == 1);
+		CheckBox_SetChecked(null, "Tab1_Check2", (int)val.GetValue("NTP-HTTP", 0) == 1);
+		ComboBox_SetSelectedIndex(null, "Tab6_Combo1", (int)val.GetValue("WeatherPrefecture", 0));
+		ComboBox_SetSelectedIndex(null, "Tab6_Combo2", (int)val.GetValue("WeatherArea", 0));
+		val.Close();
+		val = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Timer and Time Alarm", false);
+		if (val != null)
+		{
+			WPFData.WindowData.Top = (int)val.GetValue("WindowTop", 0);
+			WPFData.WindowData.Left = (int)val.GetValue("WindowLeft", 0);
+			val.Close();
+		}
+	}
+
+	// ニュースの設定：速報する・しない (Radio1-2)、速報の種類 (Radio3-6)、Check1-12、ニュースのジャンル (Radio7-17)
+	internal static readonly string[] NewsSettingName = { "NewsPrompt", "NewsPromptType", "NewsCheck1", "NewsCheck2", "NewsCheck3", "NewsCheck4", "NewsCheck5", "NewsCheck6", "NewsCheck7", "NewsCheck8", "NewsCheck9", "NewsCheck10", "NewsCheck11", "NewsCheck12", "NewsGenre" };
+	internal static int[] NewsSetting = new int[15];
+
+	internal static void DialogLoadNewsSetting()
+	{
+		RegistryKey val = Registry.CurrentUser.CreateSubKey("Software\\Timer and Time Alarm\\Data");
+		for (int i = 0; i < 15; i++)
+			NewsSetting[i] = (int)val.GetValue(NewsSettingName[i], 0);
+		val.Close();
+	}
+
+	internal static void SaveNewsSetting()
+	{
+		RegistryKey val = Registry.CurrentUser.CreateSubKey("Software\\Timer and Time Alarm\\Data");
+		for (int i = 0; i < 15; i++)
+			val.SetValue(NewsSettingName[i], NewsSetting[i], RegistryValueKind.DWord);
+		val.Close();
+	}
+
+	/// <summary>
+	/// The password text as kept in Spsama.sai: Base64 of its UTF-8 bytes (Mail Barrier reads it back).
+	/// </summary>
+	internal static string Convertpsd(System.Windows.Controls.Canvas WindowCanvas, string name)
+	{
+		return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(TextBox_GetText(WindowCanvas, name)));
+	}
+
+	// 登録したサーバーを Spsama.sai から読む
+	internal static void LoadServerData()
+	{
+		WPFData.ServerData = new SPSD[0];
+		if (System.IO.File.Exists(SAppFolder() + "Spsama.sai"))
+		{
+			System.IO.FileStream fs = new System.IO.FileStream(SAppFolder() + "Spsama.sai", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+			WPFData.ServerData = new System.Xml.Serialization.XmlSerializer(typeof(SPSD[])).Deserialize(fs) as SPSD[];
+			fs.Close();
+		}
+		WPFData.ListCollection = new System.Collections.ObjectModel.ObservableCollection<ListData>();
+		foreach (SPSD data in WPFData.ServerData)
+			WPFData.ListCollection.Add(new ListData(data.A1));
+	}
+
+	// ユーザー作成：保存先のフォルダーを選んで開く
+	internal static void ShowDialogBox5()
+	{
+		System.Windows.Forms.FolderBrowserDialog folder = new System.Windows.Forms.FolderBrowserDialog();
+		folder.Description = "ユーザー情報（PrivateMode.uii）の保存先";
+		if (folder.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+		{
+			LoadServerData();
+			DialogBox5 val = new DialogBox5(folder.SelectedPath.TrimEnd('\\') + "\\");
+			val.ResizeMode = System.Windows.ResizeMode.NoResize;
+			val.DialogShow();
+		}
+	}
+
+	// 学習機能のデータを読む（無ければ作る）
+	internal static void LoadUCData()
+	{
+		if (System.IO.File.Exists(SAppFolder() + "upuc.ucd"))
+		{
+			System.IO.FileStream fs = new System.IO.FileStream(SAppFolder() + "upuc.ucd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+			WPFData.UCData = WPFData.BFormatter.Deserialize(fs) as UseConditions;
+			fs.Close();
+		}
+		else
+		{
+			WPFData.UCData = new UseConditions();
+			InitUseConditionsFile();
+		}
+	}
+
+	// RUCD を ipc://TimerAndTimeAlarm/RUCD で公開する
+	internal static void RegisterRUCD()
+	{
+		System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Ipc.IpcChannel("TimerAndTimeAlarm"), false);
+		System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownServiceType(typeof(RUCD), "RUCD", System.Runtime.Remoting.WellKnownObjectMode.Singleton);
 	}
 }
