@@ -765,6 +765,15 @@ internal static unsafe partial class Module1
 		}
 	}
 
+	internal static System.Windows.Controls.Primitives.ToggleButton Init_ToggleButton(System.Windows.Controls.Canvas WindowCanvas, string Name)
+	{
+		System.Windows.Controls.Primitives.ToggleButton val = new System.Windows.Controls.Primitives.ToggleButton();
+		val.Name = Name;
+		WindowCanvas.RegisterName(val.Name, val);
+		val.BeginInit();
+		return val;
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ToggleButton_GetChecked(System.Windows.Controls.Canvas WindowCanvas, string name)
 	{

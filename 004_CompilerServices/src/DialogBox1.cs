@@ -418,6 +418,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		String boundary = null;
 		Int32 plainPartNumber;
 		Int32 htmlQuoteOffset;
+		Int32 htmlStart;
 		Int32 plainQuoteOffset;
 
 		if (TextDataType.Contains("\""))
@@ -543,23 +544,25 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 
 		if (1 == plainPartNumber)
 		{
+			htmlStart = secondPart.Contains("<") ? secondPart.IndexOf("<") : secondPart.IndexOf("\r\n\r\n") + 4;
 
-			if (0 != secondPart.IndexOf("<"))
+			if (0 != htmlStart)
 			{
-				htmlHeader = secondPart.Substring(0, secondPart.IndexOf("<"));
+				htmlHeader = secondPart.Substring(0, htmlStart);
 			}
 
-			htmlText = secondPart.Substring(secondPart.IndexOf("<"));
+			htmlText = secondPart.Substring(htmlStart);
 		}
 		else
 		{
+			htmlStart = firstPart.Contains("<") ? firstPart.IndexOf("<") : firstPart.IndexOf("\r\n\r\n") + 4;
 
-			if (0 != firstPart.IndexOf("<"))
+			if (0 != htmlStart)
 			{
-				htmlHeader = firstPart.Substring(0, firstPart.IndexOf("<"));
+				htmlHeader = firstPart.Substring(0, htmlStart);
 			}
 
-			htmlText = firstPart.Substring(firstPart.IndexOf("<"));
+			htmlText = firstPart.Substring(htmlStart);
 		}
 
 		if (htmlHeader.Contains("7bit"))

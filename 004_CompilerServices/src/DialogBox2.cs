@@ -10,6 +10,56 @@ internal class DialogBox2 : System.Windows.Window, IDisposable
 
 	public System.Windows.Controls.Canvas WindowCanvas;
 
+	public DialogBox2(Window Owner, String[] AttachFile) : base()
+	{
+		SendAttachFile = AttachFile;
+		this.BeginInit();
+		WindowCanvas = new Canvas();
+		WindowCanvas.BeginInit();
+		NameScope.SetNameScope(WindowCanvas, new NameScope());
+		WindowCanvas.Width = 400;
+		WindowCanvas.Height = 200;
+		WindowCanvas.Background = SystemColors.MenuBarBrush;
+		WindowCanvas.EndInit();
+		this.Title = "Mail Barrier - 添付ファイル";
+		this.Icon = System.Windows.Media.Imaging.BitmapFrame.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
+		this.Owner = Owner;
+		this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+		this.FontFamily = WPFData.WindowData.UIFontFamily;
+		this.FontSize = WPFData.WindowData.FontSize;
+		this.Content = WindowCanvas;
+		this.SizeToContent = SizeToContent.WidthAndHeight;
+		this.EndInit();
+
+		// 右クリックで追加と削除
+		ListBox fileList = Module1.Init_ListBox(WindowCanvas, "FileList");
+		fileList.Width = 380;
+		fileList.Height = 180;
+		Canvas.SetLeft(fileList, 10);
+		Canvas.SetTop(fileList, 10);
+		foreach (String file in SendAttachFile)
+		{
+			if (file != "") Module1.Add_ListBoxItem(fileList, file);
+		}
+		ContextMenu popup = Module1.Init_ContextMenu(WindowCanvas, "PopupMenu1");
+		popup.EndInit();
+		popup.Opened += PopupOpen;
+		popup.Closed += PopupClose;
+		fileList.ContextMenu = popup;
+		String[] headers = { "追加", "削除" };
+		for (Int32 i = 0; i < 2; i++)
+		{
+			MenuItem menuItem = Module1.Init_MenuItem(WindowCanvas, "MenuItem" + (i + 1));
+			menuItem.Header = headers[i];
+			menuItem.IsEnabled = false;
+			menuItem.EndInit();
+			menuItem.Click += i == 0 ? new RoutedEventHandler(PopupClick1) : new RoutedEventHandler(PopupClick2);
+			popup.Items.Add(menuItem);
+		}
+		fileList.EndInit();
+		WindowCanvas.Children.Add(fileList);
+	}
+
 	private void ClearReferences()
 	{
 		this.WindowCanvas = null;

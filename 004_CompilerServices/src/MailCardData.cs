@@ -84,3 +84,38 @@ public class PMCD
 	public bool C1;
 	#endregion
 }
+
+/// <summary>
+/// Attachment of a mail being read: file name and decoded bytes.
+/// </summary>
+class ATTACHDATA
+{
+	public string name;
+	public byte[] data;
+}
+
+/// <summary>
+/// Mail record for private-mode mailboxes (mail.mhd). A1 = 1 on the first record marks a file
+/// written by this program, B1 = read; C1 number, C2 subject, C3 sender's card number, C4 sender
+/// name, C5 addressee card number, C6 addressee name, C7 to, C8 reply-to, C9 time, C10 from,
+/// C11 Content-Type, C12 Content-Transfer-Encoding, C13 body.
+/// </summary>
+[Serializable]
+public class PMMD
+{
+	public int A1;
+	public bool B1;
+	public string C1;
+	public string C2;
+	public string C3;
+	public string C4;
+	public string C5;
+	public string C6;
+	public string C7;
+	public string C8;
+	public string C9;
+	public string C10;
+	public string C11;
+	public string C12;
+	public string C13;
+}

@@ -30,39 +30,6 @@ using Microsoft.Win32;
 
 	partial class DialogBox1 : Window, IDisposable
 	{
-		public int WriteCount;
-		public CalendarSelect SelectDay;
-
-		public Canvas WindowCanvas2;
-		public Label WPF2DayText;
-		public Label WPF2LabelText1;
-		public Label WPF2LabelText2;
-		public Label WPF2LabelText3;
-		public Label WPF2LabelText4;
-		public Label WPF2LabelText5;
-
-		public Label WPF2RText1;
-		public Label WPF2RText2;
-		public Label WPF2RText3;
-
-		public Label WPF2GText1;
-		public Label WPF2GText2;
-		public Label WPF2GText3;
-
-		public Label WPF2BText1;
-		public Label WPF2BText2;
-		public Label WPF2BText3;
-
-		public Button WPF2Button1;
-		public Button WPF2Button2;
-		public Button WPF2Button3;
-		public Button WPF2Button4;
-		public Button WPF2Button5;
-		public Button WPF2Button6;
-		public Button WPF2Button7;
-
-		public CheckBox WPF2Check1;
-		public TextBox WPF2Textbox1;
 
 
 

@@ -14,7 +14,6 @@ using Microsoft.VisualBasic;
 using Microsoft.CSharp;
 using System.IO;
 using System.Windows.Media.Media3D;
-using WPF4.Properties;
 
 
 internal partial class DialogBox1: Window,IDisposable

@@ -6,9 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Runtime.CompilerServices;
+using Désérialiseur_Unification_Winforms;
 
 
-internal class DialogBox1 : Window, IDisposable
+internal partial class DialogBox1 : Window, IDisposable
 {
 	public int WriteCount;
 

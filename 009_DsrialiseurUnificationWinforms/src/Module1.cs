@@ -11,6 +11,14 @@ using System.Xml.Serialization;
 
 internal static partial class Module1
 {
+	[STAThread]
+	internal static void Main()
+	{
+		Application application = new Application();
+		CreateWPF("Unification calendar", 100.0, 50.0, 740.0, 640.0);
+		application.Run();
+	}
+
 	internal static string CreateScheduleNumber()
 	{
 		string text = "";
@@ -66,7 +74,7 @@ internal static partial class Module1
 		{
 			do
 			{
-				if (WPFData.PrivateData[num].Dialog != null && string.Compare(PFN, WPFData.PrivateData[num].PMFN) == 0)
+				if (WPFData.PrivateData[num]?.Dialog != null && string.Compare(PFN, WPFData.PrivateData[num].PMFN) == 0)
 				{
 					WPFData.PrivateData[num].Dialog.Topmost = true;
 					WPFData.PrivateData[num].Dialog.Topmost = false;
@@ -79,7 +87,7 @@ internal static partial class Module1
 		XmlSerializer xmlSerializer = new XmlSerializer(typeof(PM));
 		FileStream fileStream = new FileStream(PFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 		int num2 = 0;
-		while (num2 < WPFData.PrivateData.Length && WPFData.PrivateData[num2].Dialog != null)
+		while (num2 < WPFData.PrivateData.Length && WPFData.PrivateData[num2]?.Dialog != null)
 		{
 			num2++;
 		}
@@ -2025,5 +2033,120 @@ internal static partial class Module1
 		WPFData.WindowData = new WPF(WindowTitle, WindowX, WindowY, ClientWidth, ClientHeight);
 		WPFData.WindowData.ResizeMode = ResizeMode.CanResize;
 		WPFData.WindowData.MainWindowShow(ClientWidth, ClientHeight);
+	}
+
+	/// <summary>
+	/// プライベートモードのスケジュールを書き込む（Head は "ps" か "ms"）。指定は開始日から終了日までの
+	/// 日ファイル、ほかは繰り返しの一覧ファイル。どちらも先頭レコードの A1 を 1 にして保存する
+	/// </summary>
+	internal static void AddScheduleExecutionPM(int WriteCount, string Head, PMSD Data)
+	{
+		PrivateModeClass privateData = WPFData.PrivateData[WriteCount];
+		XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+		if (string.Compare(Data.B3, "指定") == 0)
+		{
+			DateTime value = new DateTime(Data.D1, Data.D2, Data.D3);
+			do
+			{
+				string folder = privateData.PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\";
+				PMSD[] array = new PMSD[0];
+				if (File.Exists(folder + Head + value.Day + ".psd"))
+				{
+					FileStream fileStream = new FileStream(folder + Head + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+					array = xmlSerializer.Deserialize(fileStream) as PMSD[];
+					fileStream.Close();
+					if (array[0].A1 != 1)
+					{
+						array = new PMSD[0];
+					}
+				}
+				Array.Resize(ref array, array.Length + 1);
+				array[array.Length - 1] = Data;
+				Directory.CreateDirectory(folder);
+				FileStream fileStream2 = new FileStream(folder + Head + value.Day + ".psd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+				array[0].A1 = 1;
+				xmlSerializer.Serialize(fileStream2, array);
+				fileStream2.Close();
+				value = value.AddDays(1.0);
+			}
+			while (DateTime.Compare(value, new DateTime(Data.E1, Data.E2, Data.E3)) <= 0);
+			return;
+		}
+		switch (Head + Data.B3)
+		{
+		case "ps毎日":
+			AddScheduleListPM(privateData, ref privateData.PSday, ref privateData.PSdayCounter, privateData.ListCollectionPSday, "psday.dsd", Data);
+			break;
+		case "ps週一":
+			AddScheduleListPM(privateData, ref privateData.PSweek, ref privateData.PSweekCounter, privateData.ListCollectionPSweek, "psweek.wsd", Data);
+			break;
+		case "ps月一":
+			AddScheduleListPM(privateData, ref privateData.PSmonth, ref privateData.PSmonthCounter, privateData.ListCollectionPSmonth, "psmonth.msd", Data);
+			break;
+		case "ps年一":
+			AddScheduleListPM(privateData, ref privateData.PSyear, ref privateData.PSyearCounter, privateData.ListCollectionPSyear, "psyear.ysd", Data);
+			break;
+		case "ms毎日":
+			AddScheduleListPM(privateData, ref privateData.MSday, ref privateData.MSdayCounter, privateData.ListCollectionMSday, "msday.dsd", Data);
+			break;
+		case "ms週一":
+			AddScheduleListPM(privateData, ref privateData.MSweek, ref privateData.MSweekCounter, privateData.ListCollectionMSweek, "msweek.wsd", Data);
+			break;
+		case "ms月一":
+			AddScheduleListPM(privateData, ref privateData.MSmonth, ref privateData.MSmonthCounter, privateData.ListCollectionMSmonth, "msmonth.msd", Data);
+			break;
+		case "ms年一":
+			AddScheduleListPM(privateData, ref privateData.MSyear, ref privateData.MSyearCounter, privateData.ListCollectionMSyear, "msyear.ysd", Data);
+			break;
+		}
+	}
+
+	internal static void AddScheduleListPM(PrivateModeClass privateData, ref PMSD[] List, ref int Counter, ObservableCollection<ListClass2> ListCollection, string FileName, PMSD Data)
+	{
+		Array.Resize(ref List, Counter + 1);
+		List[Counter] = Data;
+		Counter++;
+		List[0].A1 = 1;
+		Directory.CreateDirectory(privateData.PMF + "Unification calendar\\");
+		XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
+		FileStream fileStream = new FileStream(privateData.PMF + "Unification calendar\\" + FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+		xmlSerializer.Serialize(fileStream, List);
+		fileStream.Close();
+		string text = Data.B6;
+		if (text.IndexOf("\r\n") != -1)
+		{
+			text = text.Substring(0, text.IndexOf("\r\n"));
+		}
+		else if (text.IndexOf("\n") != -1)
+		{
+			text = text.Substring(0, text.IndexOf("\n"));
+		}
+		ListCollection.Add(new ListClass2(Data.B1, Data.B2, Data.B3, Data.B4, Data.B5, text));
+	}
+
+	/// <summary>
+	/// 一覧に出す開始・終了の文字列（指定は「年月日」で始まる。DeletePSExecutionPM がこれを読む）
+	/// </summary>
+	internal static string ScheduleTimeString(string Type, int Year, int Month, int Day, int Week, int Hour, int Minute)
+	{
+		string[] WeekName = { "日曜", "月曜", "火曜", "水曜", "木曜", "金曜", "土曜" };
+		string text = Hour + "時" + Minute + "分";
+		if (string.Compare(Type, "指定") == 0)
+		{
+			return Year + "年" + Month + "月" + Day + "日 " + text;
+		}
+		if (string.Compare(Type, "週一") == 0)
+		{
+			return WeekName[Week] + " " + text;
+		}
+		if (string.Compare(Type, "月一") == 0)
+		{
+			return Day + "日 " + text;
+		}
+		if (string.Compare(Type, "年一") == 0)
+		{
+			return Month + "月" + Day + "日 " + text;
+		}
+		return text;
 	}
 }

@@ -65,5 +65,7 @@ class PrivateModeClass
     /// </summary>
     public CompDataClassPM[] CompData;
 
-    public DialogBox1 Dialog;
+    // Kept in an object field for the same reason as WPFData.WindowData.
+    object DialogObject;
+    public DialogBox1 Dialog { get { return (DialogBox1)DialogObject; } set { DialogObject = value; } }
 }

@@ -7,7 +7,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 /// </summary>
 class WPFData
 {
-    public static WPF WindowData;
+    // The window is kept in an object field, so WPFData also loads where WPF is missing (Mono, the
+    // tests); a field of type WPF would make the whole class fail to load.
+    static object WindowObject;
+    public static WPF WindowData { get { return (WPF)WindowObject; } set { WindowObject = value; } }
     public static System.Random randint;
     public static BinaryFormatter BFormatter;
     public static SD STData;

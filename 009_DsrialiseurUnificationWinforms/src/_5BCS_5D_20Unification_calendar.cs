@@ -18,6 +18,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Shapes;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
+using Désérialiseur_Unification_Winforms;
 
 internal partial class DialogBox1 : Window
 {
@@ -496,6 +497,8 @@ internal partial class DialogBox1 : Window
 
             do
             {
+                // 日ごとに別の CalendarSelect を渡す（スレッドが動いている間にループが書き換えないように）
+                TempCS = new CalendarSelect();
                 TempCS.Year = ChartDate.Year;
                 TempCS.Month = ChartDate.Month;
                 TempCS.Day = ChartDate.Day;

@@ -1,0 +1,108 @@
+extern alias UnificationCalendar;
+using System;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
+using Xunit;
+using U = UnificationCalendar;
+
+// The delete methods (Module1.Delete*Execution*) read the window's SelectDay, a WPF type, so Mono
+// cannot compile them; the store formats, the save path and the searches are tested here.
+public class UnificationCalendarTests
+{
+    static ObservableCollection<U::ListClass2> NewList() { return new ObservableCollection<U::ListClass2>(); }
+
+    [Fact]
+    public void ScheduleNumberIsTheUtcTimeToTheMillisecond()
+    {
+        string number = U::Module1.CreateScheduleNumber();
+        DateTime time = DateTime.ParseExact(number, "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture);
+        Assert.InRange((DateTime.UtcNow - time).TotalSeconds, 0, 5);
+    }
+
+    // Shared store: plus schedules are found by number in memory, minus schedules by owner in
+    // memory and in every <year>\<month>\ms*.psd file, each number once, first memo line shown.
+    [Fact]
+    public void SharedStoreSearchFindsPlusAndMinusSchedules()
+    {
+        U::WPFData.BFormatter = new BinaryFormatter();
+        U::WPFData.ListCollectionPSsearch = NewList();
+        U::WPFData.ListCollectionMSsearch = NewList();
+        U::WPFData.PSselectCounter = U::WPFData.PSdayCounter = U::WPFData.PSweekCounter = U::WPFData.PSmonthCounter = 0;
+        U::WPFData.PSyear = new[] { new U::SCHEDULEDATA { number = "P1", type = "年一", memo = "会議\r\n3階" } };
+        U::WPFData.PSyearCounter = 1;
+        U::WPFData.MSdayCounter = U::WPFData.MSweekCounter = U::WPFData.MSmonthCounter = U::WPFData.MSyearCounter = 0;
+        string month = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Timer and Time Alarm", "Unification calendar", "9990", "5");
+        Directory.CreateDirectory(month);
+        var minus = new U::SCHEDULEDATA { FileVer = 1, number = "M1", owner = "P1", type = "指定", memo = "休み" };
+        foreach (string day in new[] { "ms3.psd", "ms4.psd" })
+            using (var stream = File.Create(Path.Combine(month, day)))
+                new BinaryFormatter().Serialize(stream, new[] { minus, new U::SCHEDULEDATA { number = "M2", owner = "P9", memo = "" } });
+        try
+        {
+            U::Module1.SearchPSExecution("P1\r\n");
+            U::Module1.SearchMSExecution("P1\r\n");
+        }
+        finally { Directory.Delete(Path.GetDirectoryName(month), true); }
+
+        Assert.Equal("会議", Assert.Single(U::WPFData.ListCollectionPSsearch).ListData3);
+        Assert.Equal("M1", Assert.Single(U::WPFData.ListCollectionMSsearch).Number);
+    }
+
+    static U::PrivateModeClass NewPrivateStore()
+    {
+        var store = new U::PrivateModeClass { PMF = Path.Combine(Path.GetTempPath(), "uc" + Guid.NewGuid().ToString("N")) + "/" };
+        store.PSday = new U::PMSD[1];
+        store.ListCollectionPSday = NewList();
+        store.ListCollectionPSsearch = NewList();
+        store.ListCollectionMSsearch = NewList();
+        U::WPFData.PrivateData = new[] { store };
+        return store;
+    }
+
+    static U::PMSD[] ReadStore(U::PrivateModeClass store, params string[] path)
+    {
+        using (var stream = File.OpenRead(Path.Combine(store.PMF + "Unification calendar", Path.Combine(path))))
+            return (U::PMSD[])new XmlSerializer(typeof(U::PMSD[])).Deserialize(stream);
+    }
+
+    // Private store: a daily plus schedule goes to psday.dsd (record 0 flagged A1 = 1) and its list,
+    // and the code's own search finds it by number.
+    [Fact]
+    public void SavedDailyPlusScheduleIsStoredAndFound()
+    {
+        var store = NewPrivateStore();
+        var plus = new U::PMSD { B1 = U::Module1.CreateScheduleNumber(), B2 = "", B3 = "毎日", B4 = "9時0分", B5 = "10時0分", B6 = "朝会\nメモ", D5 = 9, E5 = 10 };
+        U::Module1.AddScheduleExecutionPM(0, "ps", plus);
+
+        U::PMSD[] file = ReadStore(store, "psday.dsd");
+        Assert.Equal(1, file[0].A1);
+        Assert.Equal(plus.B1, Assert.Single(file).B1);
+        Assert.Equal("朝会", Assert.Single(store.ListCollectionPSday).ListData3);
+        U::Module1.SearchPSExecutionPM(0, plus.B1);
+        Assert.Equal(plus.B1, Assert.Single(store.ListCollectionPSsearch).Number);
+        Directory.Delete(store.PMF, true);
+    }
+
+    // A specified-date minus schedule is written into each day file from start to end, after what
+    // the file already holds, and the minus search over those files lists it once.
+    [Fact]
+    public void SavedSpecifiedMinusScheduleSpansItsDaysAndIsFoundOnce()
+    {
+        var store = NewPrivateStore();
+        var earlier = new U::PMSD { B1 = "M0", B2 = "P0", B3 = "指定", B6 = "", D1 = 2031, D2 = 1, D3 = 31, E1 = 2031, E2 = 1, E3 = 31 };
+        var minus = new U::PMSD { B1 = "M1", B2 = "P1", B3 = "指定", B6 = "休み", D1 = 2031, D2 = 1, D3 = 31, E1 = 2031, E2 = 2, E3 = 1 };
+        U::Module1.AddScheduleExecutionPM(0, "ms", earlier);
+        U::Module1.AddScheduleExecutionPM(0, "ms", minus);
+
+        U::PMSD[] first = ReadStore(store, "2031", "1", "ms31.psd");
+        Assert.Equal(new[] { "M0", "M1" }, new[] { first[0].B1, first[1].B1 });
+        Assert.Equal(1, first[0].A1);
+        Assert.Equal("M1", Assert.Single(ReadStore(store, "2031", "2", "ms1.psd")).B1);
+        U::Module1.SearchMSExecutionPM(0, "P1");
+        Assert.Equal("M1", Assert.Single(store.ListCollectionMSsearch).Number);
+        Directory.Delete(store.PMF, true);
+    }
+}
