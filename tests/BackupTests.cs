@@ -32,16 +32,20 @@ public class BackupTests
     }
 
     [Fact]
-    public void DeleteRemovesOnlyTheListedFiles()
+    public void DeleteRemovesBackupFilesGoneFromTheSource()
     {
-        string folder = NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "Sub"));
-        File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
-        File.WriteAllText(Path.Combine(folder, "Sub", "b.txt"), "b");
-        File.WriteAllText(Path.Combine(folder, "keep.txt"), "k");
-        new Threadclass2().DeleteFiles(new[] { new ListClass1("a.txt", folder), new ListClass1("b.txt", Path.Combine(folder, "Sub")) });
-        Assert.False(File.Exists(Path.Combine(folder, "a.txt")));
-        Assert.False(File.Exists(Path.Combine(folder, "Sub", "b.txt")));
-        Assert.True(File.Exists(Path.Combine(folder, "keep.txt")));
+        string from = NewFolder(), to = NewFolder();
+        Directory.CreateDirectory(Path.Combine(to, "Sub"));
+        File.WriteAllText(Path.Combine(from, "keep.txt"), "k");
+        File.WriteAllText(Path.Combine(to, "keep.txt"), "k");
+        File.WriteAllText(Path.Combine(to, "a.txt"), "a");
+        File.WriteAllText(Path.Combine(to, "Sub", "b.txt"), "b");
+        var list = new System.Collections.Generic.List<ListClass1>();
+        new Threadclass2().FindFiles(from, to, list);
+        new Threadclass2().DeleteFiles(list);
+        Assert.False(File.Exists(Path.Combine(to, "a.txt")));
+        Assert.False(File.Exists(Path.Combine(to, "Sub", "b.txt")));
+        Assert.True(File.Exists(Path.Combine(to, "keep.txt")));
+        Assert.True(File.Exists(Path.Combine(from, "keep.txt")));
     }
 }

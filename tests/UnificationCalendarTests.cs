@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 using Xunit;
 using U = UnificationCalendar;
 
-// The delete methods (Module1.Delete*Execution*) read the window's SelectDay, a WPF type, so Mono
-// cannot compile them; the store formats, the save path and the searches are tested here.
 public class UnificationCalendarTests
 {
     static ObservableCollection<U::ListClass2> NewList() { return new ObservableCollection<U::ListClass2>(); }
@@ -23,20 +21,22 @@ public class UnificationCalendarTests
     }
 
     // Shared store: plus schedules are found by number in memory, minus schedules by owner in
-    // memory and in every <year>\<month>\ms*.psd file, each number once, first memo line shown.
+    // memory and in every <year>\<month>\ms*.psd file, each number once, first memo line shown;
+    // deleting a specified-date minus schedule rewrites each of its day files without it.
     [Fact]
-    public void SharedStoreSearchFindsPlusAndMinusSchedules()
+    public void SharedStoreSearchFindsAndDeleteRemovesSchedules()
     {
         U::WPFData.BFormatter = new BinaryFormatter();
         U::WPFData.ListCollectionPSsearch = NewList();
         U::WPFData.ListCollectionMSsearch = NewList();
+        U::WPFData.ListCollectionMSselect = NewList();
         U::WPFData.PSselectCounter = U::WPFData.PSdayCounter = U::WPFData.PSweekCounter = U::WPFData.PSmonthCounter = 0;
         U::WPFData.PSyear = new[] { new U::SCHEDULEDATA { number = "P1", type = "年一", memo = "会議\r\n3階" } };
         U::WPFData.PSyearCounter = 1;
         U::WPFData.MSdayCounter = U::WPFData.MSweekCounter = U::WPFData.MSmonthCounter = U::WPFData.MSyearCounter = 0;
         string month = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Timer and Time Alarm", "Unification calendar", "9990", "5");
         Directory.CreateDirectory(month);
-        var minus = new U::SCHEDULEDATA { FileVer = 1, number = "M1", owner = "P1", type = "指定", memo = "休み" };
+        var minus = new U::SCHEDULEDATA { FileVer = 1, number = "M1", owner = "P1", type = "指定", Sstring = "9990年5月3日 9時0分", Estring = "9990年5月4日 9時0分", memo = "休み" };
         foreach (string day in new[] { "ms3.psd", "ms4.psd" })
             using (var stream = File.Create(Path.Combine(month, day)))
                 new BinaryFormatter().Serialize(stream, new[] { minus, new U::SCHEDULEDATA { number = "M2", owner = "P9", memo = "" } });
@@ -44,20 +44,26 @@ public class UnificationCalendarTests
         {
             U::Module1.SearchPSExecution("P1\r\n");
             U::Module1.SearchMSExecution("P1\r\n");
+            Assert.Equal("会議", Assert.Single(U::WPFData.ListCollectionPSsearch).ListData3);
+            U::Module1.DeleteMSExecution(Assert.Single(U::WPFData.ListCollectionMSsearch));
+            using (var stream = File.OpenRead(Path.Combine(month, "ms4.psd")))
+            {
+                var left = Assert.Single((U::SCHEDULEDATA[])new BinaryFormatter().Deserialize(stream));
+                Assert.Equal("M2", left.number);
+                Assert.Equal(1, left.FileVer);
+            }
         }
         finally { Directory.Delete(Path.GetDirectoryName(month), true); }
-
-        Assert.Equal("会議", Assert.Single(U::WPFData.ListCollectionPSsearch).ListData3);
-        Assert.Equal("M1", Assert.Single(U::WPFData.ListCollectionMSsearch).Number);
     }
 
     static U::PrivateModeClass NewPrivateStore()
     {
-        var store = new U::PrivateModeClass { PMF = Path.Combine(Path.GetTempPath(), "uc" + Guid.NewGuid().ToString("N")) + "/" };
+        var store = new U::PrivateModeClass { PMF = Path.Combine(Path.GetTempPath(), "uc" + Guid.NewGuid().ToString("N")) + "/", SelectDay = new U::CalendarSelect() };
         store.PSday = new U::PMSD[1];
         store.ListCollectionPSday = NewList();
         store.ListCollectionPSsearch = NewList();
         store.ListCollectionMSsearch = NewList();
+        store.ListCollectionMSselect = NewList();
         U::WPFData.PrivateData = new[] { store };
         return store;
     }
@@ -69,9 +75,9 @@ public class UnificationCalendarTests
     }
 
     // Private store: a daily plus schedule goes to psday.dsd (record 0 flagged A1 = 1) and its list,
-    // and the code's own search finds it by number.
+    // the code's own search finds it by number, and its delete removes the last entry with the file.
     [Fact]
-    public void SavedDailyPlusScheduleIsStoredAndFound()
+    public void SavedDailyPlusScheduleIsFoundAndDeleted()
     {
         var store = NewPrivateStore();
         var plus = new U::PMSD { B1 = U::Module1.CreateScheduleNumber(), B2 = "", B3 = "毎日", B4 = "9時0分", B5 = "10時0分", B6 = "朝会\nメモ", D5 = 9, E5 = 10 };
@@ -82,18 +88,21 @@ public class UnificationCalendarTests
         Assert.Equal(plus.B1, Assert.Single(file).B1);
         Assert.Equal("朝会", Assert.Single(store.ListCollectionPSday).ListData3);
         U::Module1.SearchPSExecutionPM(0, plus.B1);
-        Assert.Equal(plus.B1, Assert.Single(store.ListCollectionPSsearch).Number);
+        U::Module1.DeletePSExecutionPM(0, Assert.Single(store.ListCollectionPSsearch));
+        Assert.False(File.Exists(store.PMF + "Unification calendar/psday.dsd"));
+        Assert.Empty(store.ListCollectionPSday);
         Directory.Delete(store.PMF, true);
     }
 
     // A specified-date minus schedule is written into each day file from start to end, after what
-    // the file already holds, and the minus search over those files lists it once.
+    // the file already holds; the minus search over those files lists it once, and its delete takes
+    // it out of each day file (a file left empty goes).
     [Fact]
-    public void SavedSpecifiedMinusScheduleSpansItsDaysAndIsFoundOnce()
+    public void SavedSpecifiedMinusScheduleSpansItsDaysAndIsFoundOnceAndDeleted()
     {
         var store = NewPrivateStore();
         var earlier = new U::PMSD { B1 = "M0", B2 = "P0", B3 = "指定", B6 = "", D1 = 2031, D2 = 1, D3 = 31, E1 = 2031, E2 = 1, E3 = 31 };
-        var minus = new U::PMSD { B1 = "M1", B2 = "P1", B3 = "指定", B6 = "休み", D1 = 2031, D2 = 1, D3 = 31, E1 = 2031, E2 = 2, E3 = 1 };
+        var minus = new U::PMSD { B1 = "M1", B2 = "P1", B3 = "指定", B4 = "2031年1月31日 0時0分", B5 = "2031年2月1日 0時0分", B6 = "休み", D1 = 2031, D2 = 1, D3 = 31, E1 = 2031, E2 = 2, E3 = 1 };
         U::Module1.AddScheduleExecutionPM(0, "ms", earlier);
         U::Module1.AddScheduleExecutionPM(0, "ms", minus);
 
@@ -102,7 +111,9 @@ public class UnificationCalendarTests
         Assert.Equal(1, first[0].A1);
         Assert.Equal("M1", Assert.Single(ReadStore(store, "2031", "2", "ms1.psd")).B1);
         U::Module1.SearchMSExecutionPM(0, "P1");
-        Assert.Equal("M1", Assert.Single(store.ListCollectionMSsearch).Number);
+        U::Module1.DeleteMSExecutionPM(0, Assert.Single(store.ListCollectionMSsearch));
+        Assert.Equal("M0", Assert.Single(ReadStore(store, "2031", "1", "ms31.psd")).B1);
+        Assert.False(File.Exists(store.PMF + "Unification calendar/2031/2/ms1.psd"));
         Directory.Delete(store.PMF, true);
     }
 }

@@ -34,6 +34,20 @@ internal class Threadclass2
         WPFData.DeleteFileDialog.Dispatcher.Invoke(new WPFDelegate(this.DeleteFileDialogClose));
     }
 
+    /// <summary>
+    /// To（バックアップ先）のファイルのうち、From（元のフォルダ）の同じ場所にないものを List に加える。
+    /// </summary>
+    public void FindFiles(string From, string To, System.Collections.Generic.ICollection<ListClass1> List)
+    {
+        foreach (string FileName in System.IO.Directory.GetFiles(To, "*", System.IO.SearchOption.AllDirectories))
+        {
+            if (!System.IO.File.Exists(From + FileName.Substring(To.Length)))
+            {
+                List.Add(new ListClass1(System.IO.Path.GetFileName(FileName), System.IO.Path.GetDirectoryName(FileName)));
+            }
+        }
+    }
+
     public void DeleteFiles(System.Collections.Generic.IEnumerable<ListClass1> List)
     {
         foreach (ListClass1 Item in List)

@@ -165,7 +165,7 @@ internal class WPF : Window, IDisposable
         ExpandCanvas1.Height = 30;
         Expand1.Content = ExpandCanvas1;
         CheckBox Check1 = Module1.Init_CheckBox(this.WindowCanvas, "Check1");
-        Check1.Content = "元のファイルを削除";
+        Check1.Content = "余分なファイルを削除";
         this.Put(ExpandCanvas1, Check1, 5, 8, 0);
         this.Put(this.WindowCanvas, Expand1, 260, 5, 150);
     }
@@ -243,7 +243,8 @@ internal class WPF : Window, IDisposable
     }
 
     /// <summary>
-    /// コピー終了の知らせ。バックアップで Check1 がオンなら、元のファイルを DialogBox1 で削除する。
+    /// コピー終了の知らせ。バックアップで Check1 がオンなら、元のフォルダにないバックアップ先のファイル
+    /// （元のフォルダで削除されたファイル）を DialogBox1 で削除する。
     /// </summary>
     public void CopyEnd()
     {
@@ -252,10 +253,7 @@ internal class WPF : Window, IDisposable
         if (Backup && Module1.CheckBox_GetChecked(this.WindowCanvas, "Check1"))
         {
             WPFData.ListCollection1 = new System.Collections.ObjectModel.ObservableCollection<ListClass1>();
-            foreach (string FileName in System.IO.Directory.GetFiles(Module1.TextBox_GetText(this.WindowCanvas, "Textbox1"), "*", System.IO.SearchOption.AllDirectories))
-            {
-                WPFData.ListCollection1.Add(new ListClass1(System.IO.Path.GetFileName(FileName), System.IO.Path.GetDirectoryName(FileName)));
-            }
+            new Threadclass2().FindFiles(Module1.TextBox_GetText(this.WindowCanvas, "Textbox1"), Module1.TextBox_GetText(this.WindowCanvas, "Textbox2"), WPFData.ListCollection1);
             WPFData.DeleteFileDialog = new DialogBox1();
             WPFData.DeleteFileDialog.DialogShow();
         }

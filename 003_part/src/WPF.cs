@@ -425,7 +425,7 @@ internal class WPF : System.Windows.Window, System.IDisposable
 
 		buf = args.Uri.OriginalString;
 
-		// The init page is allowed here although no handler in this class navigates to it.
+		// The init page is the one the constructor opens browser2 on.
 		if (string.Compare(buf, "http://launcher.example/homepagelauncher/site/init.pl") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/1.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/2.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/3.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/4.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/5.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/6.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/7.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/8.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/9.htm") != 0 && string.Compare(buf, "http://launcher.example/homepagelauncher/site/10.htm") != 0)
 		{
 			args.Cancel = true;

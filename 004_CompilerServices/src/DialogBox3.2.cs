@@ -223,7 +223,10 @@ internal partial class DialogBox3
         {
             data.MailData = new PMMD[] { new PMMD() };
         }
-        data.MailData[0].A1 = 1;
+        else
+        {
+            data.MailData[0].A1 = 1;
+        }
         FileStream stream = new FileStream(data.PMF + "Mail Barrier\\mail.mhd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
         new XmlSerializer(typeof(PMMD[])).Serialize(stream, data.MailData);
         stream.Close();
@@ -253,7 +256,10 @@ internal partial class DialogBox3
         {
             data.CardData = new PMCD[] { new PMCD() };
         }
-        data.CardData[0].A1 = 1;
+        else
+        {
+            data.CardData[0].A1 = 1;
+        }
         FileStream stream = new FileStream(data.PMF + "Mail Barrier\\card.csd", FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
         new XmlSerializer(typeof(PMCD[])).Serialize(stream, data.CardData);
         stream.Close();

@@ -292,7 +292,7 @@ internal partial class WPF : Window, IDisposable
 
 	/// <summary>
 	/// Reads font choices from the registry. Unknown numbers fall to the default case. If the Data
-	/// key is missing, neither family is set and both stay null.
+	/// key is missing, the default fonts are taken.
 	/// </summary>
 	public void LoadFontFamily ()
 	{
@@ -317,6 +317,11 @@ internal partial class WPF : Window, IDisposable
 				case 4: GothicFontFamily = new FontFamily("メイリオ"); break;
 			}
 			Subkey.Close();
+		}
+		else
+		{
+			UIFontFamily = new FontFamily("MS UI Gothic");
+			GothicFontFamily = new FontFamily("MS Gothic");
 		}
 	}
 

@@ -36,8 +36,8 @@ class DialogBox2 : Window, System.IDisposable
             WPFData.WindowData.Dispatcher.Invoke(DispatcherPriority.Normal, new WPFDelegate(Module1.GetMainWindowPosition));
         }
 
-        // Must run before the fonts are applied below; if the registry key is missing, both
-        // families stay null.
+        // Must run before the fonts are applied below; if the registry key is missing, the
+        // default fonts are taken.
         LoadFontFamily();
         Message = WindowMessage;
         DButton = WindowButton;
@@ -303,6 +303,11 @@ class DialogBox2 : Window, System.IDisposable
             }
 
             RK.Close();
+        }
+        else
+        {
+            UIFontFamily = new FontFamily("MS UI Gothic");
+            GothicFontFamily = new FontFamily("MS Gothic");
         }
     }
 

@@ -119,8 +119,7 @@ class WPF : Window, System.IDisposable
     {
         RegistryKey RK;
 
-        // Opened read-only; when the key is absent both font fields stay unset, so callers must
-        // allow for null font families.
+        // Opened read-only; when the key is absent the default fonts are taken.
         RK = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
         if (RK is null == false)
         {
@@ -182,6 +181,11 @@ class WPF : Window, System.IDisposable
             }
 
             RK.Close();
+        }
+        else
+        {
+            UIFontFamily = new FontFamily("MS UI Gothic");
+            GothicFontFamily = new FontFamily("MS Gothic");
         }
     }
 

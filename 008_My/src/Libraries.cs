@@ -101,7 +101,7 @@ internal class WPFStaticData
 {
     public static string ProgramFolder;
     /// <summary>
-    /// Holds 31 slots, all null until filled; readers must expect null entries.
+    /// Holds 31 slots, all null until Module1.ApplicationCounterTRUE fills them.
     /// </summary>
     public static COUNTDATA[] ACData = new COUNTDATA[31];
     public static string TimeTextColorData;
@@ -698,8 +698,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         Combo1.EndInit();
         WindowCanvas.Children.Add(Combo1);
 
-        // Every ServerData entry must be non-null, because A1 is read from each one. With the
-        // one-slot array above, an unassigned slot throws here.
+        // Every ServerData entry must be non-null, because A1 is read from each one.
         for (i = 0; i <= WPFData.ServerData.Length - 1; i += 1)
         {
             Module1.Add_ComboBoxItem(Combo1, WPFData.ServerData[i].A1);

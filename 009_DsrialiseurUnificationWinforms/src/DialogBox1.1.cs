@@ -19,7 +19,7 @@ internal partial class DialogBox1 : Window, IDisposable
 		WPFData.PrivateData[WriteCount].PMFN = PFN;
 		WPFData.PrivateData[WriteCount].PMF = System.IO.Path.GetDirectoryName(PFN) + "\\";
 
-		SelectDay = new CalendarSelect();
+		SelectDay = WPFData.PrivateData[WriteCount].SelectDay = new CalendarSelect();
 		CalendarDay = new CalendarSelect();
 		SelectDay.Year = CalendarDay.Year = DateTime.Now.Year;
 		SelectDay.Month = CalendarDay.Month = DateTime.Now.Month;

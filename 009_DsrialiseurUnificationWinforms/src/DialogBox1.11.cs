@@ -63,6 +63,7 @@ internal partial class DialogBox1 : Window, IDisposable
 		if (WPF3Listview1.SelectedIndex > -1)
 		{
 			Module1.DeletePSExecutionPM(WriteCount, WPF3Listview1.SelectedItem as ListClass2);
+			WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Clear();
 			WPFData.PrivateData[WriteCount].ListCollectionPSselect.Clear();
 			WPFData.PrivateData[WriteCount].ListCollectionMSselect.Clear();
 			WPF3VisibleEvent(null, new DependencyPropertyChangedEventArgs());
@@ -77,6 +78,7 @@ internal partial class DialogBox1 : Window, IDisposable
 		if (WPF3Listview2.SelectedIndex > -1)
 		{
 			Module1.DeleteMSExecutionPM(WriteCount, WPF3Listview2.SelectedItem as ListClass2);
+			WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Clear();
 			WPFData.PrivateData[WriteCount].ListCollectionPSselect.Clear();
 			WPFData.PrivateData[WriteCount].ListCollectionMSselect.Clear();
 			WPF3VisibleEvent(null, new DependencyPropertyChangedEventArgs());

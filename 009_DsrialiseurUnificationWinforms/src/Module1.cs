@@ -533,9 +533,9 @@ internal static partial class Module1
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PSselectCounter = 0;
-			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ps" + WPFData.WindowData.SelectDay.Day + ".psd"))
+			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.SelectDay.Year + "\\" + WPFData.SelectDay.Month + "\\ps" + WPFData.SelectDay.Day + ".psd"))
 			{
-				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ps" + WPFData.WindowData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.SelectDay.Year + "\\" + WPFData.SelectDay.Month + "\\ps" + WPFData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 				fileStream.Close();
 				WPFData.PSselectCounter = WPFData.PSselect.Length;
@@ -854,9 +854,9 @@ internal static partial class Module1
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.MSselectCounter = 0;
-			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ms" + WPFData.WindowData.SelectDay.Day + ".psd"))
+			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.SelectDay.Year + "\\" + WPFData.SelectDay.Month + "\\ms" + WPFData.SelectDay.Day + ".psd"))
 			{
-				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.WindowData.SelectDay.Year + "\\" + WPFData.WindowData.SelectDay.Month + "\\ms" + WPFData.WindowData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				fileStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + WPFData.SelectDay.Year + "\\" + WPFData.SelectDay.Month + "\\ms" + WPFData.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 				fileStream.Close();
 				WPFData.MSselectCounter = WPFData.MSselect.Length;
@@ -1396,10 +1396,10 @@ internal static partial class Module1
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PrivateData[WriteCount].PSselectCounter = 0;
-			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd"))
+			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd"))
 			{
 				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
-				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
 				int num11 = WPFData.PrivateData[WriteCount].PSselect.Length;
@@ -1732,10 +1732,10 @@ internal static partial class Module1
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PrivateData[WriteCount].MSselectCounter = 0;
-			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd"))
+			if (File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd"))
 			{
 				xmlSerializer = new XmlSerializer(typeof(PMSD[]));
-				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
 				int num11 = WPFData.PrivateData[WriteCount].MSselect.Length;

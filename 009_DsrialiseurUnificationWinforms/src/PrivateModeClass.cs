@@ -65,7 +65,11 @@ class PrivateModeClass
     /// </summary>
     public CompDataClassPM[] CompData;
 
-    // Kept in an object field for the same reason as WPFData.WindowData.
+    // 開いているカレンダーの選択した日（Dialog.SelectDay と同じもの）
+    public CalendarSelect SelectDay;
+
+    // The dialog is kept in an object field, so PrivateModeClass also loads where WPF is missing
+    // (Mono, the tests); a field of type DialogBox1 would make the whole class fail to load.
     object DialogObject;
     public DialogBox1 Dialog { get { return (DialogBox1)DialogObject; } set { DialogObject = value; } }
 }

@@ -18,7 +18,7 @@ internal class WPF : Window
 	public Canvas WindowCanvas;
 	public FontFamily UIFontFamily = new FontFamily("Meiryo UI");
 	public FontFamily GothicFontFamily = new FontFamily("MS Gothic");
-	public CalendarSelect SelectDay = new CalendarSelect();
+	public CalendarSelect SelectDay = WPFData.SelectDay;
 	public ChartClass DayChart = new ChartClass();
 	public ChartCompClass[] CompChart = new ChartCompClass[31];
 	public int WPF6ComparisonGroupNumber = -1;
@@ -289,6 +289,7 @@ internal class WPF : Window
 		if (Listview1.SelectedIndex > -1)
 		{
 			Module1.DeletePSExecution(Listview1.SelectedItem as ListClass2);
+			WPFData.ListCollectionPSsearch.RemoveAt(Listview1.SelectedIndex);
 			ChartRenewal();
 		}
 	}
@@ -298,6 +299,7 @@ internal class WPF : Window
 		if (Listview2.SelectedIndex > -1)
 		{
 			Module1.DeleteMSExecution(Listview2.SelectedItem as ListClass2);
+			WPFData.ListCollectionMSsearch.RemoveAt(Listview2.SelectedIndex);
 			ChartRenewal();
 		}
 	}

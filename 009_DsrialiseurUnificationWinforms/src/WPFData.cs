@@ -5,12 +5,16 @@ using System.Runtime.Serialization.Formatters.Binary;
 /// Process-wide static state shared by every window; all members are static, so any assignment is
 /// visible everywhere at once.
 /// </summary>
-class WPFData
+class WPFData : WPFStaticData
 {
-    // The window is kept in an object field, so WPFData also loads where WPF is missing (Mono, the
-    // tests); a field of type WPF would make the whole class fail to load.
-    static object WindowObject;
-    public static WPF WindowData { get { return (WPF)WindowObject; } set { WindowObject = value; } }
+    public static WPF WindowData;
+}
+
+// WPF の型を持たない状態（WPF の無いところでも読み込める）
+class WPFStaticData
+{
+    // 選択した日（WindowData.SelectDay と同じもの）
+    public static CalendarSelect SelectDay = new CalendarSelect();
     public static System.Random randint;
     public static BinaryFormatter BFormatter;
     public static SD STData;
