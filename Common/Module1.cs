@@ -144,7 +144,7 @@ internal static unsafe partial class Module1
             }
             bs = BitmapSource.Create(fc.PixelWidth, fc.PixelHeight, fc.DpiX, fc.DpiY, PixelFormats.Bgra32, null, px, stride);
         }
-        bs.Freeze();
+        if (bs.CanFreeze) bs.Freeze();
         return bs;
     }
 
