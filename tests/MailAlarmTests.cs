@@ -16,8 +16,8 @@ public class MailAlarmTests
         M::WPFData.UDD = new[] { new M::UseDayData { Year = 2026, Month = 12, Day = 13 }, new M::UseDayData { Year = 2027, Month = 1, Day = 2 } };
         M::Module1.RemotingStart();
 
-        var rad = (M::RAD)Activator.GetObject(typeof(M::RAD), "ipc://MailAlarm/RAD");
-        var rudd = (M::RUDD)Activator.GetObject(typeof(M::RUDD), "ipc://MailAlarm/RUDD");
+        var rad = (M::RAD)Activator.GetObject(typeof(M::RAD), "ipc://MailAlarm/MailAlarmRAD");
+        var rudd = (M::RUDD)Activator.GetObject(typeof(M::RUDD), "ipc://MailAlarm/MailAlarmRUDD");
         Assert.Equal(new[] { 3, 7 }, rad.ReceiveNumber());
         Assert.Equal(new[] { 638000000000000000UL, 638000000100000000UL }, rad.ReceiveAlarmTime());
         Assert.Equal(new[] { "朝", "mail" }, rad.ReceiveName());

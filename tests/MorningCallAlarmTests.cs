@@ -32,8 +32,8 @@ public class MorningCallAlarmTests
     {
         Module1.SetAlarm("Morning call Alarm", "Memo2", At, 0);
         Module1.ServeAlarm();
-        RAD rad = (RAD)Activator.GetObject(typeof(RAD), "ipc://MorningCallAlarm/RAD");
-        RUDD rudd = (RUDD)Activator.GetObject(typeof(RUDD), "ipc://MorningCallAlarm/RUDD");
+        RAD rad = (RAD)Activator.GetObject(typeof(RAD), "ipc://MorningCallAlarm/MorningCallAlarmRAD");
+        RUDD rudd = (RUDD)Activator.GetObject(typeof(RUDD), "ipc://MorningCallAlarm/MorningCallAlarmRUDD");
         Assert.True(System.Runtime.Remoting.RemotingServices.IsTransparentProxy(rad));
         Assert.Equal("Memo2", rad.ReceiveMemo()[0]);
         Assert.Equal((ulong)At.ToFileTime(), rad.ReceiveAlarmTime()[0]);

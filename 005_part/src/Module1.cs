@@ -38,7 +38,7 @@ internal static unsafe partial class Module1
 	}
 
 	//
-	// RAD と RUDD を IPC チャンネルで公開する (ipc://MorningCallAlarm/RAD, ipc://MorningCallAlarm/RUDD)
+	// RAD と RUDD を IPC チャンネル "MorningCallAlarm" で公開する
 	//
 	internal static void ServeAlarm()
 	{
@@ -46,8 +46,8 @@ internal static unsafe partial class Module1
 		props["name"] = "MorningCallAlarm";
 		props["portName"] = "MorningCallAlarm";
 		ChannelServices.RegisterChannel(new IpcChannel(props, null, null), false);
-		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RAD), "RAD", WellKnownObjectMode.Singleton);
-		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RUDD), "RUDD", WellKnownObjectMode.Singleton);
+		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RAD), "MorningCallAlarmRAD", WellKnownObjectMode.Singleton);
+		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RUDD), "MorningCallAlarmRUDD", WellKnownObjectMode.Singleton);
 	}
 
 	//

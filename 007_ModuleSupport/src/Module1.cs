@@ -25,15 +25,15 @@ internal static partial class Module1
 	}
 
 	//
-	// RAD と RUDD を IPC チャンネルで公開する (ipc://MailAlarm/RAD, ipc://MailAlarm/RUDD)
+	// RAD と RUDD を IPC チャンネルで公開する (ipc://MailAlarm/MailAlarmRAD, ipc://MailAlarm/MailAlarmRUDD)
 	//
 	internal static void RemotingStart()
 	{
 		System.Collections.Hashtable Props = new System.Collections.Hashtable();
 		Props["name"] = Props["portName"] = "MailAlarm";
 		ChannelServices.RegisterChannel(new IpcChannel(Props, null, null), false);
-		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RAD), "RAD", WellKnownObjectMode.Singleton);
-		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RUDD), "RUDD", WellKnownObjectMode.Singleton);
+		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RAD), "MailAlarmRAD", WellKnownObjectMode.Singleton);
+		RemotingConfiguration.RegisterWellKnownServiceType(typeof(RUDD), "MailAlarmRUDD", WellKnownObjectMode.Singleton);
 	}
 
 	//

@@ -131,6 +131,27 @@ class RUCD : MarshalByRefObject
 }
 class Threadclass
 {
-	
+	/// <summary>
+	/// Once a second, each alarm in use whose AlarmTime (a FILETIME) has come is shown in DialogBox2,
+	/// on this thread, centred on the main window even when it is minimised. A once-only alarm is
+	/// then out of use; any other comes again a day later.
+	/// </summary>
+	public void AlarmCheck()
+	{
+		while (true)
+		{
+			foreach (ALARMDATA Alarm in WPFData.AlarmData)
+			{
+				if (Alarm != null && Alarm.use && Alarm.AlarmTime <= (ulong)DateTime.Now.ToFileTime())
+				{
+					if (Alarm.alarmOnce) Alarm.use = false;
+					else Alarm.AlarmTime += (ulong)TimeSpan.FromDays(1).Ticks;
+					Module1.DialogBox2Return = 0;
+					new DialogBox2(Alarm.name, Alarm.memo, "OK").DialogShow();
+				}
+			}
+			System.Threading.Thread.Sleep(1000);
+		}
+	}
 }
 internal delegate void WPFDelegate();

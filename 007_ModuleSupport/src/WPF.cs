@@ -113,6 +113,12 @@ class WPF : Window, System.IDisposable
         Textbox1.TextChanged += AlphabetNumberOnly;
         ExpandCanvas1.Children.Add(Textbox1);
         WindowCanvas.Children.Add(Expand1);
+
+        // アラームの監視スレッド (DialogBox2 はこのスレッドで表示する)
+        System.Threading.Thread AlarmThread = new System.Threading.Thread(new Threadclass().AlarmCheck);
+        AlarmThread.SetApartmentState(System.Threading.ApartmentState.STA);
+        AlarmThread.IsBackground = true;
+        AlarmThread.Start();
     }
 
     public void LoadFontFamily()

@@ -218,7 +218,7 @@ internal partial class DialogBox1 : Window, IDisposable
 		// 32 番目は月全体の書き込み欄（最終行の右 5 マス）
 		Day32.Width = DayWidth * 5 + 8;
 		Day32.Height = DayHeight;
-		Canvas.SetLeft(Day32, Line4.X1 + 1);
+		Canvas.SetLeft(Day32, Line3.X1 + 1);
 		Canvas.SetTop(Day32, Line15.Y1 + 1);
 	}
 
