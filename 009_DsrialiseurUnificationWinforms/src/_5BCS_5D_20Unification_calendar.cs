@@ -369,6 +369,8 @@ internal partial class DialogBox1 : Window
 
         Canvas.SetTop(WPF6ScrollViewer, 55);
 
+        WPF6ScrollViewer.EndInit();
+
         WindowCanvas6.Children.Add(WPF6ScrollViewer);
 
         // ScrollCanvas
