@@ -289,7 +289,6 @@ internal class WPF : Window
 		if (Listview1.SelectedIndex > -1)
 		{
 			Module1.DeletePSExecution(Listview1.SelectedItem as ListClass2);
-			WPFData.ListCollectionPSsearch.RemoveAt(Listview1.SelectedIndex);
 			ChartRenewal();
 		}
 	}
@@ -299,7 +298,6 @@ internal class WPF : Window
 		if (Listview2.SelectedIndex > -1)
 		{
 			Module1.DeleteMSExecution(Listview2.SelectedItem as ListClass2);
-			WPFData.ListCollectionMSsearch.RemoveAt(Listview2.SelectedIndex);
 			ChartRenewal();
 		}
 	}
