@@ -82,7 +82,7 @@ internal partial class DialogBox1 : Window, IDisposable
             this.WindowCanvas.Children.Add(Item);
         }
         this.Button1.Click += new RoutedEventHandler(this.ClickButton1);
-        this.Button2.Click += delegate { this.Close(); };
+        this.Button2.Click += new RoutedEventHandler(this.ClickButton2);
     }
 
     public void InitEvent(object sender, RoutedEventArgs args)
@@ -138,5 +138,10 @@ internal partial class DialogBox1 : Window, IDisposable
         // second click would throw.
         this.Button1.IsEnabled = false;
         this.FileDeleteThread.Start();
+    }
+
+    public void ClickButton2(object sender, RoutedEventArgs e)
+    {
+        this.Close();
     }
 }

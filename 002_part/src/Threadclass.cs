@@ -33,6 +33,7 @@ internal class Threadclass
     private bool ProgressMarquee2;
     private string Text1;
     private string Text2;
+    private string ErrorText;
 
     /// <summary>
     /// Keeps the raw unmanaged path pointers, and this class does not free them.
@@ -79,6 +80,19 @@ internal class Threadclass
         Module1.Image_ChangePicture(null, "FolderPic2", null, "folder2.bmp", Color.FromRgb(1, 1, 1));
     }
 
+    /// <summary>
+    /// CopyFolder の Report: SetText を UI スレッドで呼ぶ。
+    /// </summary>
+    public void ReportText()
+    {
+        WPFData.WindowData.Dispatcher.Invoke(new WPFDelegate(this.SetText));
+    }
+
+    public void ShowError()
+    {
+        new MessageDialog(WPFData.WindowData, WPFData.WindowData.Title, this.ErrorText, "Error", "OK").DialogShow();
+    }
+
     public void ButtonNonEnable()
     {
         Module1.Button_SetEnabled(null, "Button4", false);
@@ -96,13 +110,14 @@ internal class Threadclass
             this.ProgressMarquee1 = true;
             this.ProgressMarquee2 = true;
             UI.Invoke(new WPFDelegate(this.SetMarquee));
-            this.CopyFolder(new string(this.BackupPath), new string(this.SavePath), delegate { UI.Invoke(new WPFDelegate(this.SetText)); });
+            this.CopyFolder(new string(this.BackupPath), new string(this.SavePath), new WPFDelegate(this.ReportText));
             UI.Invoke(new WPFDelegate(this.ButtonNonEnable));
             UI.Invoke(new WPFDelegate(WPFData.WindowData.CopyEnd));
         }
         catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
         {
-            UI.Invoke(new WPFDelegate(delegate { new MessageDialog(WPFData.WindowData, WPFData.WindowData.Title, ex.Message, "Error", "OK").DialogShow(); }));
+            this.ErrorText = ex.Message;
+            UI.Invoke(new WPFDelegate(this.ShowError));
         }
         finally
         {

@@ -45,6 +45,7 @@ internal class WPF : Window, IDisposable
     public Label LabelText5;
     public Thread FileCopyThread;
     public Thread CopyAnimationThread;
+    private int AnimationCount;
 
     /// <summary>
     /// メインウインドウ: Radio1/Radio2 でバックアップか復元を選び、Button1/Button2 でフォルダを選んで、
@@ -78,11 +79,11 @@ internal class WPF : Window, IDisposable
         RadioButton Radio1 = Module1.Init_RadioButton(this.WindowCanvas, "Radio1");
         Radio1.Content = "バックアップ";
         Radio1.IsChecked = true;
-        Radio1.Checked += delegate { Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", true); };
+        Radio1.Checked += new RoutedEventHandler(this.Radio1TRUE);
         this.Put(this.WindowCanvas, Radio1, 10, 12, 0);
         RadioButton Radio2 = Module1.Init_RadioButton(this.WindowCanvas, "Radio2");
         Radio2.Content = "復元";
-        Radio2.Checked += delegate { Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", false); };
+        Radio2.Checked += new RoutedEventHandler(this.Radio2TRUE);
         this.Put(this.WindowCanvas, Radio2, 120, 12, 0);
 
         // フォルダの選択
@@ -221,25 +222,35 @@ internal class WPF : Window, IDisposable
     /// </summary>
     public void CopyAnimation()
     {
-        Image[] Pics = { this.IconPic1, this.LupePic, this.IconPic2 };
-        for (int i = 0; this.FileCopyThread.IsAlive; i++)
+        for (this.AnimationCount = 0; this.FileCopyThread.IsAlive; this.AnimationCount++)
         {
-            this.Dispatcher.Invoke(new WPFDelegate(delegate
-            {
-                for (int j = 0; j < 3; j++)
-                {
-                    Pics[j].Visibility = (j == i % 3) ? Visibility.Visible : Visibility.Hidden;
-                }
-            }));
+            this.Dispatcher.Invoke(new WPFDelegate(this.AnimationShow));
             Thread.Sleep(300);
         }
-        this.Dispatcher.Invoke(new WPFDelegate(delegate
+        this.AnimationCount = -1;
+        this.Dispatcher.Invoke(new WPFDelegate(this.AnimationShow));
+    }
+
+    /// <summary>
+    /// AnimationCount の順の絵だけを表示する（-1 ならどれも隠す）。
+    /// </summary>
+    public void AnimationShow()
+    {
+        Image[] Pics = { this.IconPic1, this.LupePic, this.IconPic2 };
+        for (int j = 0; j < 3; j++)
         {
-            foreach (Image Pic in Pics)
-            {
-                Pic.Visibility = Visibility.Hidden;
-            }
-        }));
+            Pics[j].Visibility = (j == this.AnimationCount % 3) ? Visibility.Visible : Visibility.Hidden;
+        }
+    }
+
+    public void Radio1TRUE(object sender, RoutedEventArgs e)
+    {
+        Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", true);
+    }
+
+    public void Radio2TRUE(object sender, RoutedEventArgs e)
+    {
+        Module1.CheckBox_SetEnabled(this.WindowCanvas, "Check1", false);
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ internal partial class DialogBox1
         Button1.IsDefault = true;
         Button1.Width = 75;
         Button1.Height = 23;
-        Button1.Click += (s, a) => { ButtonClick = 1; Close(); };
+        Button1.Click += ClickButton1;
         Put(Button1, 127, 262);
 
         ((RadioButton)WindowCanvas.FindName("Radio1")).Checked += RadioTRUE;
@@ -76,6 +76,12 @@ internal partial class DialogBox1
         Canvas.SetTop(Item, Y);
         Item.EndInit();
         WindowCanvas.Children.Add(Item);
+    }
+
+    public void ClickButton1(object e, System.Windows.RoutedEventArgs t)
+    {
+        ButtonClick = 1;
+        Close();
     }
 
     public void CloseEvent(object sender, System.EventArgs args)

@@ -67,15 +67,13 @@ internal partial class WPF : Window
 		Check2.Content = "時刻合わせに NTP を使う（オフは HTTP）";
 		Put(Tab1, Check2, 10, 35);
 		string[] ButtonText = { "ニュースの設定", "サーバー登録", "学習機能の設定", "ユーザー作成", "Yahoo!辞書" };
-		Action[] ButtonJob = { Module1.ShowDialogBox1, Module1.ShowDialogBox2, Module1.ShowDialogBox4, Module1.ShowDialogBox5, Module1.ShowDialogBox6 };
 		for (int i = 0; i < 5; i++)
 		{
 			Button B = Module1.Init_Button(WindowCanvas, "Tab1_Button" + (i + 1));
 			B.Content = ButtonText[i];
 			B.Width = 150;
 			B.Height = 23;
-			Action job = ButtonJob[i];
-			B.Click += (s, a) => job();
+			B.Click += Tab1ButtonClick;
 			Put(Tab1, B, 10 + 160 * (i % 2), 65 + 30 * (i / 2));
 		}
 
@@ -113,8 +111,7 @@ internal partial class WPF : Window
 			Label L = Module1.Init_Label(WindowCanvas, NewsData.ID_STATIC[i]);
 			L.Cursor = Cursors.Hand;
 			L.Padding = new Thickness(2);
-			int n = i;
-			L.MouseLeftButtonUp += (s, a) => OpenURL(new string[] { WPFData.NewsURL1, WPFData.NewsURL2, WPFData.NewsURL3, WPFData.NewsURL4, WPFData.NewsURL5, WPFData.NewsURL6, WPFData.NewsURL7, WPFData.NewsURL8, WPFData.NewsURL9, WPFData.NewsURL10 }[n]);
+			L.MouseLeftButtonUp += NewsClick;
 			Put(Tab7, L, 5, 3 + 19 * i);
 		}
 
@@ -127,7 +124,7 @@ internal partial class WPF : Window
 		Tab8Pic = Module1.Init_Image(WindowCanvas, "Tab8Pic");
 		Tab8Pic.Width = Tab.Width - 10;
 		Tab8Pic.Height = Tab.Height - 35;
-		Tab8Pic.MouseLeftButtonUp += (s, a) => OpenURL(WPFData.TabBannerURL);
+		Tab8Pic.MouseLeftButtonUp += BannerClick;
 		Put(Tab8, Tab8Pic, 0, 0);
 
 		StateChanged += StateChange;
@@ -152,13 +149,13 @@ internal partial class WPF : Window
 		Tray = new System.Windows.Forms.NotifyIcon();
 		Tray.Icon = new System.Drawing.Icon(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
 		Tray.Text = Title;
-		Tray.Click += (s, a) => Module1.VisibleMainWindow(-1);
+		Tray.Click += TrayClick;
 		Tray.Visible = true;
 
 		Module1.SystemTimeDraw();
 		ClockTimer = new DispatcherTimer();
 		ClockTimer.Interval = TimeSpan.FromSeconds(1);
-		ClockTimer.Tick += (s, a) => Module1.SystemTimeDraw();
+		ClockTimer.Tick += ClockTimerTick;
 		ClockTimer.Start();
 		Module1.ChangeLogo();
 		NewsData.DrawText();
@@ -169,7 +166,7 @@ internal partial class WPF : Window
 
 		// 学習機能：電源 ON までの時間は未使用として書く
 		UCTimer = new DispatcherTimer();
-		UCTimer.Tick += (s, a) => Module1.WriteUseConditions(true, true);
+		UCTimer.Tick += UCTimerTick;
 		SetUCTimer();
 		Module1.WriteUseConditions(false, UCTime == 4);
 	}
@@ -192,6 +189,45 @@ internal partial class WPF : Window
 	{
 		if (!string.IsNullOrEmpty(URL))
 			System.Diagnostics.Process.Start(Module1.GetDefaultBrowser(), URL);
+	}
+
+	// オプションのボタン Tab1_Button1..5
+	public void Tab1ButtonClick(object sender, RoutedEventArgs args)
+	{
+		switch (((Button)sender).Name)
+		{
+			case "Tab1_Button1": Module1.ShowDialogBox1(); break;
+			case "Tab1_Button2": Module1.ShowDialogBox2(); break;
+			case "Tab1_Button3": Module1.ShowDialogBox4(); break;
+			case "Tab1_Button4": Module1.ShowDialogBox5(); break;
+			case "Tab1_Button5": Module1.ShowDialogBox6(); break;
+		}
+	}
+
+	// ニュースの見出し Tab7_LabelText1..10 のリンクを開く
+	public void NewsClick(object sender, MouseButtonEventArgs args)
+	{
+		OpenURL(new string[] { WPFData.NewsURL1, WPFData.NewsURL2, WPFData.NewsURL3, WPFData.NewsURL4, WPFData.NewsURL5, WPFData.NewsURL6, WPFData.NewsURL7, WPFData.NewsURL8, WPFData.NewsURL9, WPFData.NewsURL10 }[Array.IndexOf(NewsData.ID_STATIC, ((Label)sender).Name)]);
+	}
+
+	public void BannerClick(object sender, MouseButtonEventArgs args)
+	{
+		OpenURL(WPFData.TabBannerURL);
+	}
+
+	public void TrayClick(object sender, EventArgs args)
+	{
+		Module1.VisibleMainWindow(-1);
+	}
+
+	public void ClockTimerTick(object sender, EventArgs args)
+	{
+		Module1.SystemTimeDraw();
+	}
+
+	public void UCTimerTick(object sender, EventArgs args)
+	{
+		Module1.WriteUseConditions(true, true);
 	}
 
 	public void Combo1Change(object sender, SelectionChangedEventArgs args)
