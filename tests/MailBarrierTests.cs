@@ -58,8 +58,7 @@ public class MailBarrierTests
 	[Fact]
 	public void Base64BodyKeepsOnlyBase64Characters()
 	{
-		string body = M.DisposeBase64("44GT44KT\r\n44Gr44Gh\r\n44Gv\r\n");
-		Assert.Equal("こんにちは", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
+		Assert.Equal("44GT44KT44Gr44Gh44Gv", M.DisposeBase64("44GT44KT\r\n44Gr44Gh\r\n\t44Gv\r\n"));
 	}
 
 	[Fact]

@@ -17,7 +17,6 @@ internal partial class DialogBox1
 		String to;
 		String subject;
 		String sender;
-		String[] text;
 		SD sd = PMopen ? WPFData.PrivateData[PCount].STData : WPFData.WindowData.STData;
 
 		this.PMopen = PMopen;
@@ -39,7 +38,8 @@ internal partial class DialogBox1
 			subject = mail.C2;
 			sender = mail.C7;
 			CardData = new String[] { mail.C5, mail.C6, mail.C7 };
-			text = new String[] { mail.C11, mail.C12, mail.C13 };
+			// XmlSerializer は本文の CRLF を LF にするので、パートと見出しを分けられるよう CRLF に戻す
+			MailText = new String[] { mail.C11, mail.C12, mail.C13 == null ? null : System.Text.RegularExpressions.Regex.Replace(mail.C13, "(?<!\r)\n", "\r\n") };
 		}
 		else
 		{
@@ -50,7 +50,7 @@ internal partial class DialogBox1
 			subject = mail.subject;
 			sender = mail.to;
 			CardData = new String[] { mail.AddresseeId, mail.AddresseeName, mail.to };
-			text = new String[] { WPFData.MailTextData[LoadNumber].type, WPFData.MailTextData[LoadNumber].encoding, WPFData.MailTextData[LoadNumber].text };
+			MailText = new String[] { WPFData.MailTextData[LoadNumber].type, WPFData.MailTextData[LoadNumber].encoding, WPFData.MailTextData[LoadNumber].text };
 		}
 
 		this.BeginInit();
@@ -195,7 +195,12 @@ internal partial class DialogBox1
 		BodySizeChang();
 
 		// WebBrowser は表示されてから本文を読み込む
-		this.Loaded += delegate { LoadText(text[0] ?? "", text[1] ?? "", text[2] ?? ""); };
+		this.Loaded += LoadEvent;
+	}
+
+	public void LoadEvent(Object sender, RoutedEventArgs args)
+	{
+		LoadText(MailText[0] ?? "", MailText[1] ?? "", MailText[2] ?? "");
 	}
 
 	//

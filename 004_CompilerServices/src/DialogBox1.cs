@@ -28,6 +28,8 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 
 	public String[] CardData;
 
+	public String[] MailText;
+
 	public String PMFN;
 
 	public Boolean PMopen;
