@@ -116,4 +116,22 @@ public class UnificationCalendarTests
         Assert.False(File.Exists(store.PMF + "Unification calendar/2031/2/ms1.psd"));
         Directory.Delete(store.PMF, true);
     }
+
+    // A monthly or yearly minus schedule whose range runs past the month's or the year's end
+    // cancels the days and months in between, in the shared store and in a private store alike.
+    [Fact]
+    public void MinusRangesRunningPastTheMonthOrYearEndCoverTheDaysBetween()
+    {
+        var day = new U::CalendarSelect { Year = 2031, Month = 1, Day = 2 };
+        U::WPFData.CompData[0] = new U::CompDataClass { MSmonth = new[] { new U::SCHEDULEDATA { owner = "P1", Sday = 25, Eday = 5 } }, MSyear = new[] { new U::SCHEDULEDATA { owner = "P2", Smonth = 11, Emonth = 2 } }, MSselect = new U::SCHEDULEDATA[0] };
+        var shared = new U::ChartCompThreadclass(0, 0, day);
+        Assert.Equal(0, shared.SearchMinusSchedule(3, "P1", 9, 0, 0));
+        Assert.Equal(0, shared.SearchMinusSchedule(4, "P2", 9, 0, 0));
+
+        var store = NewPrivateStore();
+        store.CompData = new[] { new U::CompDataClassPM { MSmonth = new[] { new U::PMSD { B2 = "P1", D3 = 25, E3 = 5 } }, MSyear = new[] { new U::PMSD { B2 = "P2", D2 = 11, E2 = 2 } }, MSselect = new U::PMSD[0] } };
+        Assert.Equal(0, new U::ChartCompThreadclassPM(0, 0, 0, day).SearchMinusSchedulePM(3, "P1", 9, 0, 0));
+        Assert.Equal(0, new U::ChartCompThreadclassPM(0, 0, 0, day).SearchMinusSchedulePM(4, "P2", 9, 0, 0));
+        Assert.Equal(1, new U::ChartCompThreadclassPM(0, 0, 0, new U::CalendarSelect { Year = 2031, Month = 6, Day = 15 }).SearchMinusSchedulePM(3, "P1", 9, 0, 0));
+    }
 }

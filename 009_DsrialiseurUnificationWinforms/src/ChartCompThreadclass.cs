@@ -669,13 +669,14 @@ class ChartCompThreadclass
 
             // Yearly entries are matched on month, day, hour and minute, with no year, so they
             // repeat every year. A month strictly between Smonth and Emonth counts for the whole
-            // day. In the start month the entry counts from Sday Shour:Sminute onward, and in the
-            // end month it counts up to but not including Eday Ehour:Eminute.
+            // day; when Smonth is later than Emonth the range runs on past December. In the start
+            // month the entry counts from Sday Shour:Sminute onward, and in the end month it
+            // counts up to but not including Eday Ehour:Eminute.
             for (Comp = 0; Comp < WPFData.CompData[ChartNumber].PSyear.Length; Comp++)
             {
                 // The strict comparisons leave out the start and end months. The later branches
                 // handle those months at day and minute precision.
-                if (WPFData.CompData[ChartNumber].PSyear[Comp].Smonth < SelectDay.Month && WPFData.CompData[ChartNumber].PSyear[Comp].Emonth > SelectDay.Month)
+                if ((WPFData.CompData[ChartNumber].PSyear[Comp].Smonth < SelectDay.Month && WPFData.CompData[ChartNumber].PSyear[Comp].Emonth > SelectDay.Month) || (WPFData.CompData[ChartNumber].PSyear[Comp].Smonth > WPFData.CompData[ChartNumber].PSyear[Comp].Emonth && (WPFData.CompData[ChartNumber].PSyear[Comp].Smonth < SelectDay.Month || SelectDay.Month < WPFData.CompData[ChartNumber].PSyear[Comp].Emonth)))
                 {
                     // Yearly entries pass Type 1, so daily, weekly, monthly, yearly and one-off
                     // exceptions can all cancel them.
@@ -741,12 +742,13 @@ class ChartCompThreadclass
             }
 
             // Monthly entries repeat on the same day numbers every month, compared only against
-            // SelectDay.Day. A day strictly between Sday and Eday counts all day. The start day
+            // SelectDay.Day. A day strictly between Sday and Eday counts all day; when Sday is
+            // later than Eday the range runs on into the next month. The start day
             // counts from Shour:Sminute, and the end day counts up to but not including
             // Ehour:Eminute.
             for (Comp = 0; Comp < WPFData.CompData[ChartNumber].PSmonth.Length; Comp++)
             {
-                if (WPFData.CompData[ChartNumber].PSmonth[Comp].Sday < SelectDay.Day && WPFData.CompData[ChartNumber].PSmonth[Comp].Eday > SelectDay.Day)
+                if ((WPFData.CompData[ChartNumber].PSmonth[Comp].Sday < SelectDay.Day && WPFData.CompData[ChartNumber].PSmonth[Comp].Eday > SelectDay.Day) || (WPFData.CompData[ChartNumber].PSmonth[Comp].Sday > WPFData.CompData[ChartNumber].PSmonth[Comp].Eday && (WPFData.CompData[ChartNumber].PSmonth[Comp].Sday < SelectDay.Day || SelectDay.Day < WPFData.CompData[ChartNumber].PSmonth[Comp].Eday)))
                 {
                     // Monthly entries pass Type 3, so only monthly, yearly and one-off exceptions
                     // are consulted, and daily and weekly exceptions do not cancel them.
@@ -1012,7 +1014,7 @@ class ChartCompThreadclass
                 {
                     // Monthly exceptions use the same day and time bounds as monthly entries:
                     // start inclusive, end exclusive.
-                    if (WPFData.CompData[ChartNumber].MSmonth[Comp].Sday < SelectDay.Day && WPFData.CompData[ChartNumber].MSmonth[Comp].Eday > SelectDay.Day)
+                    if ((WPFData.CompData[ChartNumber].MSmonth[Comp].Sday < SelectDay.Day && WPFData.CompData[ChartNumber].MSmonth[Comp].Eday > SelectDay.Day) || (WPFData.CompData[ChartNumber].MSmonth[Comp].Sday > WPFData.CompData[ChartNumber].MSmonth[Comp].Eday && (WPFData.CompData[ChartNumber].MSmonth[Comp].Sday < SelectDay.Day || SelectDay.Day < WPFData.CompData[ChartNumber].MSmonth[Comp].Eday)))
                     {
                         return 0;
                     }
@@ -1049,7 +1051,7 @@ class ChartCompThreadclass
                 {
                     // Yearly exceptions mirror the yearly entry rules, including the same-month
                     // case being tested before the start-month-only and end-month-only cases.
-                    if (WPFData.CompData[ChartNumber].MSyear[Comp].Smonth < SelectDay.Month && WPFData.CompData[ChartNumber].MSyear[Comp].Emonth > SelectDay.Month)
+                    if ((WPFData.CompData[ChartNumber].MSyear[Comp].Smonth < SelectDay.Month && WPFData.CompData[ChartNumber].MSyear[Comp].Emonth > SelectDay.Month) || (WPFData.CompData[ChartNumber].MSyear[Comp].Smonth > WPFData.CompData[ChartNumber].MSyear[Comp].Emonth && (WPFData.CompData[ChartNumber].MSyear[Comp].Smonth < SelectDay.Month || SelectDay.Month < WPFData.CompData[ChartNumber].MSyear[Comp].Emonth)))
                     {
                         return 0;
                     }

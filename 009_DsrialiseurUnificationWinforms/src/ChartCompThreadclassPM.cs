@@ -1029,7 +1029,7 @@ class ChartCompThreadclassPM
             //表示セルとの一致フラグ
             bool HitFlag = false;
 
-            if (PSyearData.D2 < SelectDay.Month && PSyearData.E2 > SelectDay.Month)
+            if ((PSyearData.D2 < SelectDay.Month && PSyearData.E2 > SelectDay.Month) || (PSyearData.D2 > PSyearData.E2 && (PSyearData.D2 < SelectDay.Month || SelectDay.Month < PSyearData.E2)))
             {
                 HitFlag = true;
             }
@@ -1097,7 +1097,7 @@ class ChartCompThreadclassPM
             //表示セルとの一致フラグ
             bool HitFlag = false;
 
-            if (PSmonthData.D3 < SelectDay.Day && PSmonthData.E3 > SelectDay.Day)
+            if ((PSmonthData.D3 < SelectDay.Day && PSmonthData.E3 > SelectDay.Day) || (PSmonthData.D3 > PSmonthData.E3 && (PSmonthData.D3 < SelectDay.Day || SelectDay.Day < PSmonthData.E3)))
             {
                 HitFlag = true;
             }
@@ -1357,7 +1357,7 @@ class ChartCompThreadclassPM
                     bool StartCheck = (MSmonthData.D5 == Hour && MSmonthData.D6 <= Minute) || MSmonthData.D5 < Hour;
                     bool EndCheck = MSmonthData.E5 > Hour || (MSmonthData.E5 == Hour && MSmonthData.E6 > Minute);
 
-                    if (MSmonthData.D3 < SelectDay.Day && MSmonthData.E3 > SelectDay.Day)
+                    if ((MSmonthData.D3 < SelectDay.Day && MSmonthData.E3 > SelectDay.Day) || (MSmonthData.D3 > MSmonthData.E3 && (MSmonthData.D3 < SelectDay.Day || SelectDay.Day < MSmonthData.E3)))
                     {
                         return 0;
                     }
@@ -1395,7 +1395,7 @@ class ChartCompThreadclassPM
                     bool StartCheck = (MSyearData.D5 == Hour && MSyearData.D6 <= Minute) || MSyearData.D5 < Hour;
                     bool EndCheck = MSyearData.E5 > Hour || (MSyearData.E5 == Hour && MSyearData.E6 > Minute);
 
-                    if (MSyearData.D2 < SelectDay.Month && MSyearData.E2 > SelectDay.Month)
+                    if ((MSyearData.D2 < SelectDay.Month && MSyearData.E2 > SelectDay.Month) || (MSyearData.D2 > MSyearData.E2 && (MSyearData.D2 < SelectDay.Month || SelectDay.Month < MSyearData.E2)))
                     {
                         return 0;
                     }

@@ -216,7 +216,7 @@ class ChartThreadclassPM
         for(c2=0; c2<WPFData.PrivateData[WriteCount].PSyearCounter; c2++)
         {
             //該当する時間に入っていたら
-            if(WPFData.PrivateData[WriteCount].PSyear[c2].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month && WPFData.PrivateData[WriteCount].PSyear[c2].E2 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month)
+            if((WPFData.PrivateData[WriteCount].PSyear[c2].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month && WPFData.PrivateData[WriteCount].PSyear[c2].E2 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month) || (WPFData.PrivateData[WriteCount].PSyear[c2].D2 > WPFData.PrivateData[WriteCount].PSyear[c2].E2 && (WPFData.PrivateData[WriteCount].PSyear[c2].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month || WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month < WPFData.PrivateData[WriteCount].PSyear[c2].E2)))
             {
                 // Yearly entries pass type 1. That starts the exception search at the daily list
                 // and falls through every list after it.
@@ -329,7 +329,7 @@ class ChartThreadclassPM
         //m月
         for(c3=0; c3<WPFData.PrivateData[WriteCount].PSmonthCounter; c3++)
         {
-            if(WPFData.PrivateData[WriteCount].PSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day && WPFData.PrivateData[WriteCount].PSmonth[c3].E3 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day)
+            if((WPFData.PrivateData[WriteCount].PSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day && WPFData.PrivateData[WriteCount].PSmonth[c3].E3 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day) || (WPFData.PrivateData[WriteCount].PSmonth[c3].D3 > WPFData.PrivateData[WriteCount].PSmonth[c3].E3 && (WPFData.PrivateData[WriteCount].PSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day || WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day < WPFData.PrivateData[WriteCount].PSmonth[c3].E3)))
             {
                 // Type 3 starts the exception search at the monthly list, then falls through to
                 // the yearly and one-off lists.
@@ -660,7 +660,7 @@ class ChartThreadclassPM
                     {
                         // Monthly exceptions compare only the day of the month and the time. Any
                         // month is matched.
-                        if(WPFData.PrivateData[WriteCount].MSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day && WPFData.PrivateData[WriteCount].MSmonth[c3].E3 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day)
+                        if((WPFData.PrivateData[WriteCount].MSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day && WPFData.PrivateData[WriteCount].MSmonth[c3].E3 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day) || (WPFData.PrivateData[WriteCount].MSmonth[c3].D3 > WPFData.PrivateData[WriteCount].MSmonth[c3].E3 && (WPFData.PrivateData[WriteCount].MSmonth[c3].D3 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day || WPFData.PrivateData[WriteCount].Dialog.SelectDay.Day < WPFData.PrivateData[WriteCount].MSmonth[c3].E3)))
                         {
                             return 0;
                         }
@@ -698,7 +698,7 @@ class ChartThreadclassPM
                     {
                         // Yearly exceptions ignore the year. A month strictly between the start
                         // and end months cancels every slot of the selected day.
-                        if(WPFData.PrivateData[WriteCount].MSyear[c4].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month && WPFData.PrivateData[WriteCount].MSyear[c4].E2 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month)
+                        if((WPFData.PrivateData[WriteCount].MSyear[c4].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month && WPFData.PrivateData[WriteCount].MSyear[c4].E2 > WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month) || (WPFData.PrivateData[WriteCount].MSyear[c4].D2 > WPFData.PrivateData[WriteCount].MSyear[c4].E2 && (WPFData.PrivateData[WriteCount].MSyear[c4].D2 < WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month || WPFData.PrivateData[WriteCount].Dialog.SelectDay.Month < WPFData.PrivateData[WriteCount].MSyear[c4].E2)))
                         {
                             return 0;
                         }
