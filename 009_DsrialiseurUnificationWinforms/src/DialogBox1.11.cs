@@ -110,9 +110,10 @@ internal partial class DialogBox1 : Window, IDisposable
 			else
 			{
 				XmlSerializer SerializerMemoData = new XmlSerializer(typeof(String[]));
-				FileStream Fs = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-				SerializerMemoData.Serialize(Fs, WPFData.PrivateData[WriteCount].MemoData);
-				Fs.Close();
+				using (FileStream Fs = new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+				{
+					SerializerMemoData.Serialize(Fs, WPFData.PrivateData[WriteCount].MemoData);
+				}
 			}
 		}
 	}

@@ -24,9 +24,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 			XmlSerializer xs22 = new XmlSerializer(typeof(SD));
 			// FileShare.ReadWrite lets other handles keep the same file open for reading or
 			// writing while it is deserialized here.
-			System.IO.FileStream fs22 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "std.sdf", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].STData = (xs22.Deserialize(fs22) as SD);
-			fs22.Close();
+			using (System.IO.FileStream fs22 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "std.sdf", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].STData = (xs22.Deserialize(fs22) as SD);
+			}
 		}
 		else
 		{
@@ -51,9 +52,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psyear.ysd"))
 		{
 			XmlSerializer xs5 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs5 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psyear.ysd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].PSyear = (xs5.Deserialize(fs5) as PMSD[]);
-			fs5.Close();
+			using (System.IO.FileStream fs5 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psyear.ysd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].PSyear = (xs5.Deserialize(fs5) as PMSD[]);
+			}
 			
 			// A list is added to the view only when its first record has A1 equal to 1. Otherwise
 			// its counter stays at the 0 set above and nothing is listed, even though the array
@@ -107,9 +109,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psmonth.msd"))
 		{
 			XmlSerializer xs52 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs52 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psmonth.msd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].PSmonth = (xs52.Deserialize(fs52) as PMSD[]);
-			fs52.Close();
+			using (System.IO.FileStream fs52 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psmonth.msd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].PSmonth = (xs52.Deserialize(fs52) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].PSmonth[0].A1 == 1)
 			{
@@ -154,9 +157,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psweek.wsd"))
 		{
 			XmlSerializer xs53 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs53 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psweek.wsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].PSweek = (xs53.Deserialize(fs53) as PMSD[]);
-			fs53.Close();
+			using (System.IO.FileStream fs53 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psweek.wsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].PSweek = (xs53.Deserialize(fs53) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].PSweek[0].A1 == 1)
 			{
@@ -201,9 +205,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psday.dsd"))
 		{
 			XmlSerializer xs54 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs54 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psday.dsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].PSday = (xs54.Deserialize(fs54) as PMSD[]);
-			fs54.Close();
+			using (System.IO.FileStream fs54 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "psday.dsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].PSday = (xs54.Deserialize(fs54) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].PSday[0].A1 == 1)
 			{
@@ -248,9 +253,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msyear.ysd"))
 		{
 			XmlSerializer xs1 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs1 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msyear.ysd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].MSyear = (xs1.Deserialize(fs1) as PMSD[]);
-			fs1.Close();
+			using (System.IO.FileStream fs1 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msyear.ysd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].MSyear = (xs1.Deserialize(fs1) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].MSyear[0].A1 == 1)
 			{
@@ -295,9 +301,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msmonth.msd"))
 		{
 			XmlSerializer xs2 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs2 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msmonth.msd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].MSmonth = (xs2.Deserialize(fs2) as PMSD[]);
-			fs2.Close();
+			using (System.IO.FileStream fs2 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msmonth.msd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].MSmonth = (xs2.Deserialize(fs2) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].MSmonth[0].A1 == 1)
 			{
@@ -342,9 +349,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msweek.wsd"))
 		{
 			XmlSerializer xs3 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs3 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msweek.wsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].MSweek = (xs3.Deserialize(fs3) as PMSD[]);
-			fs3.Close();
+			using (System.IO.FileStream fs3 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msweek.wsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].MSweek = (xs3.Deserialize(fs3) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].MSweek[0].A1 == 1)
 			{
@@ -389,9 +397,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msday.dsd"))
 		{
 			XmlSerializer xs55 = new XmlSerializer(typeof(PMSD[]));
-			System.IO.FileStream fs55 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msday.dsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-			WPFData.PrivateData[WriteCount].MSday = (xs55.Deserialize(fs55) as PMSD[]);
-			fs55.Close();
+			using (System.IO.FileStream fs55 = new System.IO.FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + "msday.dsd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.PrivateData[WriteCount].MSday = (xs55.Deserialize(fs55) as PMSD[]);
+			}
 			
 			if (WPFData.PrivateData[WriteCount].MSday[0].A1 == 1)
 			{
@@ -520,7 +529,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 	
 	/// <summary>
 	/// TextChanged handler that keeps only the digits 0–9 in the TextBox and pulls the caret back
-	/// once for each removed character.
+	/// once for each removed character before it.
 	/// </summary>
 	public void NumberOnly(object sender, System.Windows.Controls.TextChangedEventArgs args)
 	{
@@ -544,7 +553,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 				{
 					builder.Append(text[i]);
 				}
-				else
+				else if (i < dialog.CaretIndex)
 				{
 					// For example, "12a3" with the caret at 4 becomes "123" with the caret at 3.
 					caretIndex--;

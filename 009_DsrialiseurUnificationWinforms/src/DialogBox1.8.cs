@@ -83,12 +83,11 @@ internal partial class DialogBox1: Window,IDisposable
 
             // The path is PMF + "Unification calendar\Year\Month\Day.mtd"; FileMode.Create
             // truncates, so the file always holds the full current array.
-            FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
-                                      FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-            
-            SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
-            Fs.Close();
+            using (FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
+                                      FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+            {
+                SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
+            }
 
             // The list row shows only the first line: text before "\r\n" if present, else before
             // "\n", else the whole memo. "\r\n" is tested first so a trailing '\r' is not left in
@@ -120,19 +119,19 @@ internal partial class DialogBox1: Window,IDisposable
 
         }else{
 
-            // Editing assumes the selection has not changed since the double-click, since the
-            // selected index decides which memo is overwritten.
-            int ListClick=WPF4Listview1.SelectedIndex;
+            // The memo opened by the double-click is overwritten, even if the selection has
+            // changed since.
+            int ListClick=EditMemo;
             WPFData.PrivateData[WriteCount].MemoData[ListClick]=WPF4Textbox1.Text;
             XmlSerializer  SerializerMemoData = new XmlSerializer(typeof(String[]));
 
             string S ="\\";
             
-            FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+"\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
-            FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-            
-            SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
-            Fs.Close();
+            using (FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+"\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
+            FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+            {
+                SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
+            }
 
             if((WPFData.PrivateData[WriteCount].MemoData[ListClick]).IndexOf("\r\n")==-1){
 
@@ -249,11 +248,11 @@ internal partial class DialogBox1: Window,IDisposable
                 XmlSerializer  SerializerMemoData = new XmlSerializer(typeof(String[]));
 
                 string S ="\\";
-                FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
-                FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-                
-                SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
-                Fs.Close();
+                using (FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
+                FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
+                }
 
             }
         }
@@ -305,11 +304,11 @@ internal partial class DialogBox1: Window,IDisposable
                 XmlSerializer  SerializerMemoData = new XmlSerializer(typeof(String[]));
 
                 string S ="\\";
-                FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
-                FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-                
-                SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
-                Fs.Close();
+                using (FileStream Fs= new FileStream(WPFData.PrivateData[WriteCount].PMF+"Unification calendar"+ "\\"+ CalendarDay.Year+S+ CalendarDay.Month + S +SelectDay.Day +".mtd",
+                FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    SerializerMemoData.Serialize(Fs,WPFData.PrivateData[WriteCount].MemoData);
+                }
 
             }
         }
@@ -329,6 +328,7 @@ internal partial class DialogBox1: Window,IDisposable
 
             // Makes the next save overwrite the selected memo instead of appending.
             NewMemo=false;
+            EditMemo=WPF4Listview1.SelectedIndex;
 
             // The column header shows the memo's first line, cut the same way as the list rows.
             if(System.Convert.ToString(WPFData.PrivateData[WriteCount].MemoData[WPF4Listview1.SelectedIndex]).IndexOf("\r\n")==-1){

@@ -380,7 +380,7 @@ partial class DialogBox1 : Window, IDisposable
 
 
 
-         WPF5Button2 = Module1.Init_Button(WindowCanvas2, "WPF5Button2");
+         WPF5Button2 = Module1.Init_Button(WindowCanvas5, "WPF5Button2");
          // The 追加 (add) button. A click runs WPF5Button2Event.
          WPF5Button2.Content = "追加";
          WPF5Button2.Width = 95;

@@ -46,6 +46,11 @@ internal partial class DialogBox1 : Window, IDisposable
 
 	public bool NewMemo = false;
 
+	/// <summary>
+	/// Row of the memo that WPF4ListDoubleClick opened for editing; the save overwrites this memo.
+	/// </summary>
+	public int EditMemo;
+
 	public Point LinePosition;
 
 	public CalendarSelect SelectDay;

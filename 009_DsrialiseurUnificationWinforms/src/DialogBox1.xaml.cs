@@ -27,10 +27,8 @@ partial class DialogBox1 : Window
             TodayLine.Width = DayWidth + 2;
             TodayLine.Height = DayHeight + 2;
 
-            // The switch index is the day minus 1, so cases 0 to 30 map to Day1 to Day31. Any
-            // other value matches no case. The frame then stays visible at wherever it was last
-            // placed.
-            switch(CalendarDay.Day -1)
+            // The switch index is today's day minus 1, so cases 0 to 30 map to Day1 to Day31.
+            switch(DateTime.Now.Day -1)
             {
                 case 0:
                     Canvas.SetLeft(TodayLine,Canvas.GetLeft(Day1) - 1);

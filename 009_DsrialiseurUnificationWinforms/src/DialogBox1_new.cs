@@ -10,7 +10,8 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 {
     /// <summary>
     /// The order matters here. Clearing first keeps the previous month's labels off. Colouring runs
-    /// before loading, so this method sees the layout left by the previous call.
+    /// before loading; every month change and resize runs MoveDay before this, so the holiday
+    /// columns are read from the shown month's layout.
     /// </summary>
     public void RefreshData()
     {

@@ -97,7 +97,10 @@ internal static partial class Module1
 			Array.Resize(ref WPFData.PrivateData, num2 + 1);
 		}
 		WPFData.PrivateData[num2] = new PrivateModeClass();
-		WPFData.PrivateData[num2].PData = xmlSerializer.Deserialize(fileStream) as PM;
+		using (fileStream)
+		{
+			WPFData.PrivateData[num2].PData = xmlSerializer.Deserialize(fileStream) as PM;
+		}
 		WPFData.PrivateData[num2].ListCollection1 = new ObservableCollection<ListClass1>();
 		WPFData.PrivateData[num2].ListCollectionPSyear = new ObservableCollection<ListClass2>();
 		WPFData.PrivateData[num2].ListCollectionPSmonth = new ObservableCollection<ListClass2>();
@@ -148,7 +151,6 @@ internal static partial class Module1
 		WPFData.PrivateData[num2].Dialog = new DialogBox1(PFN, num2);
 		WPFData.PrivateData[num2].Dialog.ResizeMode = ResizeMode.CanResize;
 		WPFData.PrivateData[num2].Dialog.DialogShow();
-		fileStream.Close();
 	}
 
 	internal static int ShowMessageDialog(Window Owner, string WindowTitle, string WindowMessage, string icon, string WindowButton)
@@ -428,9 +430,10 @@ internal static partial class Module1
 				string[] array = Directory.GetFiles(text2 + num6, "ms*.psd");
 				for (int num7 = 0; num7 < array.Length; num7++)
 				{
-					FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-					WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
-					fileStream.Close();
+					using (FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					{
+						WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
+					}
 					WPFData.MSselectCounter = WPFData.MSselect.Length;
 					for (int num8 = 0; num8 < WPFData.MSselectCounter; num8++)
 					{
@@ -1285,9 +1288,10 @@ internal static partial class Module1
 				for (int num7 = 0; num7 < array.Length; num7++)
 				{
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
-					FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-					WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
-					fileStream.Close();
+					using (FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					{
+						WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
+					}
 					int num8 = WPFData.PrivateData[WriteCount].MSselect.Length;
 					WPFData.PrivateData[WriteCount].MSselectCounter = num8;
 					for (int num9 = 0; num9 < WPFData.PrivateData[WriteCount].MSselectCounter; num9++)

@@ -540,44 +540,40 @@ internal partial class DialogBox1 : Window
                 {
                     XmlSerializer XmlSerializerPSY = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream PSY = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psyear.ysd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].PSyear = XmlSerializerPSY.Deserialize(PSY) as PMSD[];
-
-                    PSY.Close();
+                    using (FileStream PSY = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psyear.ysd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].PSyear = XmlSerializerPSY.Deserialize(PSY) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psmonth.msd") == true)
                 {
                     XmlSerializer XmlSerializerPSMo = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream PSMo = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psmonth.msd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].PSmonth = XmlSerializerPSMo.Deserialize(PSMo) as PMSD[];
-
-                    PSMo.Close();
+                    using (FileStream PSMo = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psmonth.msd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].PSmonth = XmlSerializerPSMo.Deserialize(PSMo) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psweek.wsd") == true)
                 {
                     XmlSerializer XmlSerializerPSWe = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream PSWe = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psweek.wsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].PSweek = XmlSerializerPSWe.Deserialize(PSWe) as PMSD[];
-
-                    PSWe.Close();
+                    using (FileStream PSWe = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psweek.wsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].PSweek = XmlSerializerPSWe.Deserialize(PSWe) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psday.dsd") == true)
                 {
                     XmlSerializer XmlSerializerPSD = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream PSD = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psday.dsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].PSday = XmlSerializerPSD.Deserialize(PSD) as PMSD[];
-
-                    PSD.Close();
+                    using (FileStream PSD = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\psday.dsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].PSday = XmlSerializerPSD.Deserialize(PSD) as PMSD[];
+                    }
                 }
 
                 // MS
@@ -586,44 +582,40 @@ internal partial class DialogBox1 : Window
                 {
                     XmlSerializer XmlSerializerMSY = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream MSY = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msyear.ysd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].MSyear = XmlSerializerMSY.Deserialize(MSY) as PMSD[];
-
-                    MSY.Close();
+                    using (FileStream MSY = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msyear.ysd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].MSyear = XmlSerializerMSY.Deserialize(MSY) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msmonth.msd") == true)
                 {
                     XmlSerializer XmlSerializerMSMo = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream MSMo = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msmonth.msd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].MSmonth = XmlSerializerMSMo.Deserialize(MSMo) as PMSD[];
-
-                    MSMo.Close();
+                    using (FileStream MSMo = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msmonth.msd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].MSmonth = XmlSerializerMSMo.Deserialize(MSMo) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msweek.wsd") == true)
                 {
                     XmlSerializer XmlSerializerMSWe = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream MSWe = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msweek.wsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].MSweek = XmlSerializerMSWe.Deserialize(MSWe) as PMSD[];
-
-                    MSWe.Close();
+                    using (FileStream MSWe = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msweek.wsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].MSweek = XmlSerializerMSWe.Deserialize(MSWe) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msday.dsd") == true)
                 {
                     XmlSerializer XmlSerializerMSD = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream MSD = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msday.dsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].MSday = XmlSerializerMSD.Deserialize(MSD) as PMSD[];
-
-                    MSD.Close();
+                    using (FileStream MSD = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\msday.dsd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].MSday = XmlSerializerMSD.Deserialize(MSD) as PMSD[];
+                    }
                 }
 
                 // Select
@@ -632,22 +624,20 @@ internal partial class DialogBox1 : Window
                 {
                     XmlSerializer XmlSerializerPS = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream PS = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\" + ChartDate.Year + @"\" + ChartDate.Month + @"\ps" + ChartDate.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].PSselect = XmlSerializerPS.Deserialize(PS) as PMSD[];
-
-                    PS.Close();
+                    using (FileStream PS = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\" + ChartDate.Year + @"\" + ChartDate.Month + @"\ps" + ChartDate.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].PSselect = XmlSerializerPS.Deserialize(PS) as PMSD[];
+                    }
                 }
 
                 if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\" + ChartDate.Year + @"\" + ChartDate.Month + @"\ms" + ChartDate.Day + ".psd") == true)
                 {
                     XmlSerializer XmlSerializerMS = new XmlSerializer(typeof(PMSD[]));
 
-                    FileStream MS = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\" + ChartDate.Year + @"\" + ChartDate.Month + @"\ms" + ChartDate.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                    WPFData.PrivateData[WriteCount].CompData[i].MSselect = XmlSerializerMS.Deserialize(MS) as PMSD[];
-
-                    MS.Close();
+                    using (FileStream MS = new FileStream(WPFData.PrivateData[WriteCount].PMF + @"Unification calendar\" + ChartDate.Year + @"\" + ChartDate.Month + @"\ms" + ChartDate.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        WPFData.PrivateData[WriteCount].CompData[i].MSselect = XmlSerializerMS.Deserialize(MS) as PMSD[];
+                    }
                 }
 
                 // ******
