@@ -137,9 +137,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist1.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist1.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -149,9 +150,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist2.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist2.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -161,9 +163,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist3.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist3.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -173,9 +176,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist4.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist4.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -185,9 +189,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist5.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist5.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -197,9 +202,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist6.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist6.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -209,9 +215,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist7.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist7.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -221,9 +228,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist8.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist8.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -233,9 +241,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist9.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist9.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
@@ -245,9 +254,10 @@ internal class WPF : System.Windows.Window, System.IDisposable
 		System.IO.FileStream fs;
 
 		serializer = new System.Xml.Serialization.XmlSerializer(typeof(LID[]));
-		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist10.hpl", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+		fs = new System.IO.FileStream(Module1.SAppFolder() + "hpl\\itemlist10.hpl", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
 		WPFData.LIData = serializer.Deserialize(fs) as LID[];
+		fs.Close();
 		RenewListItem();
 	}
 
