@@ -15,7 +15,7 @@ public class HomepageLauncherTests
         Module1.CopyItemList();
         for (int i = 1; i <= 10; i++)
         {
-            using (FileStream fs = new FileStream(folder + "itemlist" + i + ".hpl", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(folder + "itemlist" + i + ".hpl", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 Assert.Empty(new XmlSerializer(typeof(LID[])).Deserialize(fs) as LID[]);
         }
         File.WriteAllText(folder + "itemlist3.hpl", "own");

@@ -401,8 +401,9 @@ internal class WPF : Window, IDisposable
             {
                 if (fbd.SelectedPath[i] == '\\')
                 {
-                    // Each selection allocates a new HGlobal string, and nothing shown here frees
-                    // the previous one.
+                    // Each selection allocates a new HGlobal string; the previous one is freed
+                    // first (freeing the initial null pointer does nothing).
+                    Marshal.FreeHGlobal((IntPtr)Module1.folder);
                     Module1.folder = (char*)(Marshal.StringToHGlobalAuto(fbd.SelectedPath.Substring(i, fbd.SelectedPath.Length - i))).ToPointer();
                     break;
                 }
@@ -435,6 +436,7 @@ internal class WPF : Window, IDisposable
                 {
                     // The destination's last segment, including its leading backslash, goes into
                     // Sfolder the same way Module1.folder was built in ClickButton1.
+                    Marshal.FreeHGlobal((IntPtr)Module1.Sfolder);
                     Module1.Sfolder = (char*)(Marshal.StringToHGlobalAuto(fbd.SelectedPath.Substring(i, fbd.SelectedPath.Length - i))).ToPointer();
                     char* temp1 = Module1.Sfolder;
                     // Compares the first UTF-16 characters of folder and Sfolder as shorts. This
