@@ -300,9 +300,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 				{
 					XmlSerializer senderSerializer = new XmlSerializer(typeof(PM));
 
-					senderStream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-					Module1.CreateMailData(22, WPFData.MailData[LoadNumber].to, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, senderSerializer.Deserialize(senderStream) as PM, null);
-					senderStream.Close();
+					using (senderStream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					{
+						Module1.CreateMailData(22, WPFData.MailData[LoadNumber].to, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, senderSerializer.Deserialize(senderStream) as PM, null);
+					}
 				}
 
 			}
@@ -311,9 +312,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 				XmlSerializer cardSerializer;
 
 				cardSerializer = new XmlSerializer(typeof(PM));
-				cardStream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-				Module1.CreateMailData(32, WPFData.MailData[LoadNumber].to, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, cardSerializer.Deserialize(cardStream) as PM, CardData);
-				cardStream.Close();
+				using (cardStream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+				{
+					Module1.CreateMailData(32, WPFData.MailData[LoadNumber].to, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, cardSerializer.Deserialize(cardStream) as PM, CardData);
+				}
 			}
 
 		}
@@ -385,10 +387,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 
 			PMFN = openDialog.FileName;
 			serializer = new XmlSerializer(typeof(PM));
-			stream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-			senderInfo = serializer.Deserialize(stream) as PM;
-
-			stream.Close();
+			using (stream = new FileStream(PMFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+			{
+				senderInfo = serializer.Deserialize(stream) as PM;
+			}
 			Module1.Label_SetContent(WindowCanvas, "Expand1_Text2", senderInfo.A1);
 		}
 
@@ -503,7 +505,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 				bytes = Convert.FromBase64String(plainText);
 			}
 			catch (FormatException)
-			{}
+			{
+				// Malformed Base64 is shown as it stands, as the HTML part does.
+				bytes = System.Text.Encoding.ASCII.GetBytes(plainText);
+			}
 		}
 		else if (plainHeader.Contains("quoted-printable"))
 		{

@@ -51,9 +51,10 @@ internal partial class DialogBox3 : Window, IDisposable
         {
             int num2;
             XmlSerializer x = new XmlSerializer(typeof(PMCD[]));
-            FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-            WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
-            stream.Close();
+            using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+            {
+                WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
+            }
             // A1 on element 0 is set to 1 whenever this window writes a store, so a file whose
             // first record lacks it is read but not listed and leaves CardCounter untouched.
             if (WPFData.PrivateData[this.WriteCount].CardData[0].A1 == 1)
@@ -81,9 +82,10 @@ internal partial class DialogBox3 : Window, IDisposable
         {
             int num5;
             XmlSerializer serializer2 = new XmlSerializer(typeof(PMMD[]));
-            FileStream stream2 = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-            WPFData.PrivateData[this.WriteCount].MailData = serializer2.Deserialize(stream2) as PMMD[];
-            stream2.Close();
+            using (FileStream stream2 = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+            {
+                WPFData.PrivateData[this.WriteCount].MailData = serializer2.Deserialize(stream2) as PMMD[];
+            }
             if (WPFData.PrivateData[this.WriteCount].MailData[0].A1 == 1)
             {
                 int num6 = WPFData.PrivateData[this.WriteCount].MailData.Length;
@@ -109,9 +111,10 @@ internal partial class DialogBox3 : Window, IDisposable
         {
             int num2;
             XmlSerializer x = new XmlSerializer(typeof(PMMD[]));
-            FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-            WPFData.PrivateData[this.WriteCount].MailData = x.Deserialize(stream) as PMMD[];
-            stream.Close();
+            using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+            {
+                WPFData.PrivateData[this.WriteCount].MailData = x.Deserialize(stream) as PMMD[];
+            }
             if (WPFData.PrivateData[this.WriteCount].MailData[0].A1 == 1)
             {
                 // Only records from index MailCounter onward are added, so rows already listed are
@@ -138,9 +141,10 @@ internal partial class DialogBox3 : Window, IDisposable
         {
             int num2;
             XmlSerializer x = new XmlSerializer(typeof(PMCD[]));
-            FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-            WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
-            stream.Close();
+            using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+            {
+                WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
+            }
             if (WPFData.PrivateData[this.WriteCount].CardData[0].A1 == 1)
             {
                 // Same incremental rule as the mail refresh: only cards from index CardCounter
@@ -529,8 +533,8 @@ internal partial class DialogBox3 : Window, IDisposable
 
     public void ClickButton1(object s, RoutedEventArgs t)
     {
-        // The send button stays disabled until the form is cleared, which prevents sending the
-        // same mail twice.
+        // The send button stays disabled until the form is cleared or the compose panel is opened
+        // again, which prevents sending the same mail twice by accident.
         this.EButton1.IsEnabled = false;
         Canvas canvas = this.WindowCanvas.FindName("ExpandCanvas1") as Canvas;
         // Only the first address before a semicolon is kept.

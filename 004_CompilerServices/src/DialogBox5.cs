@@ -108,7 +108,8 @@ partial class DialogBox5 : Window, IDisposable
 	public void ClickRadioButton2(object s, RoutedEventArgs t)
 	{
 		SortDescription t1 = new SortDescription("ListData2", ListSortDirection.Ascending);
-		// Clicking this button again adds a second identical sort description.
+		// Attached to Checked, so this runs only when the button becomes checked, and the one
+		// description that ClickRadioButton1 removes is added once.
 		SortDescriptionCollection2.Add(t1);
 	}
 	[HandleProcessCorruptedStateExceptions]
