@@ -115,8 +115,8 @@ internal class MessageDialog : Window, IDisposable
         }
         else
         {
-            // An icon name outside the four known values leaves temp1 as a zero handle when it is
-            // passed to CreateBitmapSourceFromHIcon.
+            // An icon name outside the four known values leaves temp1 a zero handle, and then no
+            // picture is shown.
             IntPtr temp1 = default(IntPtr);
             if (string.Compare(icon, "Error") == 0)
             {
@@ -140,7 +140,10 @@ internal class MessageDialog : Window, IDisposable
             }
             // An empty Int32Rect means the whole icon is used.
             System.Windows.Int32Rect temp2 = new System.Windows.Int32Rect();
-            this.Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(temp1, temp2, BitmapSizeOptions.FromEmptyOptions());
+            if (temp1 != IntPtr.Zero)
+            {
+                this.Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(temp1, temp2, BitmapSizeOptions.FromEmptyOptions());
+            }
         }
         this.Pic.Width = 45;
         Canvas.SetLeft(this.Pic, 20);

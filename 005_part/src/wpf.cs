@@ -363,7 +363,7 @@ internal partial class WPF : Window, IDisposable
 					// Every character dropped before the caret moves the caret one place left, so
 					// it stays after the same kept character. Characters dropped at or after the
 					// caret leave it where it is.
-					if (i < carretIndex) --carretIndex; 
+					if (i < Textbox.CaretIndex) --carretIndex; 
 					break;
 			}
 		}

@@ -108,8 +108,8 @@ class MessageDialog : Window, IDisposable
         }
         else
         {
-            // An icon name matching none of the branches leaves the handle at zero and plays no
-            // sound.
+            // An icon name matching none of the branches leaves the handle at zero, shows no
+            // picture and plays no sound.
             nint hIcon = 0;
 
             if (string.Compare(icon, "Error") == 0)
@@ -134,7 +134,10 @@ class MessageDialog : Window, IDisposable
             }
             var sizeBuf = System.Windows.Int32Rect.Empty;// X=0, Y=0, Width=0, Height=0
             // An empty Int32Rect makes the whole icon be used.
-            Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, sizeBuf, BitmapSizeOptions.FromEmptyOptions());
+            if (hIcon != 0)
+            {
+                Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, sizeBuf, BitmapSizeOptions.FromEmptyOptions());
+            }
         }
         Pic.Width = 45d;
 

@@ -234,8 +234,11 @@ class WPF : Window, System.IDisposable
 
                 default:
                     {
-                        // それ以外
-                        caretIndex -= 1;
+                        // それ以外 (キャレットより前の文字だけキャレットを戻す)
+                        if (i < txtBox.CaretIndex)
+                        {
+                            caretIndex -= 1;
+                        }
                         break;
                     }
             }

@@ -61,7 +61,8 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
             System.Media.SystemSounds.Beep.Play();
         }
         else {
-            // An unrecognised icon name leaves this handle zero and plays no sound.
+            // An unrecognised icon name leaves this handle zero, shows no picture and plays no
+            // sound.
             System.IntPtr hIcon = new System.IntPtr();
             if (string.Compare(icon, "Error") == 0) {
                 hIcon = System.Drawing.SystemIcons.Error.Handle;
@@ -80,7 +81,9 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
                 System.Media.SystemSounds.Exclamation.Play();
             }
             System.Windows.Int32Rect empty = System.Windows.Int32Rect.Empty;
-            Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            if (hIcon != System.IntPtr.Zero) {
+                Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            }
         }
         Pic.Width = 45d;
         System.Windows.Controls.Canvas.SetLeft(Pic, 20d);

@@ -281,7 +281,7 @@ internal partial class WPF : Window
 		{
 			if (Low <= str[i] && str[i] <= High)
 				builder.Append(str[i]);
-			else if (i < caretIndex)
+			else if (i < Textbox.CaretIndex)
 				--caretIndex;
 		}
 		if (Textbox.Text != builder.ToString())
