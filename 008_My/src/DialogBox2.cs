@@ -492,6 +492,14 @@ internal partial class DialogBox2 : Window, IDisposable
 	{
 		int Number1 = 0;
 		
+		// NumberOnly filters the port boxes, but it does not make them non-empty. An empty port,
+		// or one outside the Int32 range, registers nothing: the array and the file stay as they
+		// were.
+		if (!int.TryParse(Module1.TextBox_GetText(WindowCanvas, "Expand1_Textbox2"), out _) || !int.TryParse(Module1.TextBox_GetText(WindowCanvas, "Expand1_Textbox7"), out _)) {
+			Module1.ShowMessageDialog(this, Title, "ポート番号を入力してください。", "Warning", "OK");
+			return;
+		}
+		
 		// The file's existence decides the append slot. If it is missing, Number1 stays 0 and the
 		// array is cut to a single slot, so any entries held in memory are replaced by the new
 		// one.
@@ -513,9 +521,7 @@ internal partial class DialogBox2 : Window, IDisposable
 		WPFData.ServerData[Number1].A6 = Module1.Convertpsd(WindowCanvas, "Expand1_Textbox4");
 		WPFData.ServerData[Number1].A7 = Module1.Convertpsd(WindowCanvas, "Expand1_Textbox9");
 		
-		// Convert.ToInt32 throws on empty text or on a value outside the Int32 range. NumberOnly
-		// filters the port boxes, but it does not make them non-empty. If this throws, the array
-		// has already grown and the file has not been rewritten.
+		// Both ports were checked above, so Convert.ToInt32 does not throw here.
 		WPFData.ServerData[Number1].B1 = Convert.ToInt32(Module1.TextBox_GetText(WindowCanvas, "Expand1_Textbox2"));
 		WPFData.ServerData[Number1].B2 = Convert.ToInt32(Module1.TextBox_GetText(WindowCanvas, "Expand1_Textbox7"));
 		

@@ -576,7 +576,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
             XmlSerializer S = new XmlSerializer(typeof(PM));
             // Opened with ReadWrite sharing so another holder of the file does not block loading.
-            // A malformed file makes Deserialize throw, and the stream is then not closed.
+            // A malformed file makes Deserialize throw, and the stream is closed all the same.
             fs = new FileStream(SavePath + "PrivateMode.uii", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 
             XmlReaderSettings settings = new XmlReaderSettings();
@@ -588,12 +588,13 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
             // The "as" cast yields null if the root is not a PM. With Editing already 1, the later
             // reads of PrivateData fields would then throw.
-            data = S.Deserialize(reader) as PM;
+            using (fs)
+            {
+                data = S.Deserialize(reader) as PM;
+            }
             // The loaded profile replaces any earlier WPFData.PrivateData for the whole program,
             // not just for this dialog.
             WPFData.PrivateData = data;
-
-            fs.Close();
         }
 
         this.SavePath = SavePath;

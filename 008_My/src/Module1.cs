@@ -265,7 +265,8 @@ internal static partial class Module1
 			WPFData.TabBannerPic = "http://banner.example/tab/" + text2 + ".png";
 			WPFData.TabBannerNumber = text2;
 		}
-		catch (System.Net.WebException)
+		// A reply without the title markers is treated like a failed download.
+		catch (Exception ex) when (ex is System.Net.WebException || ex is ArgumentOutOfRangeException)
 		{
 			WPFData.TabBannerURL = "http://banner.example/tab/info.htm";
 			WPFData.TabBannerTitle = "";
@@ -665,10 +666,10 @@ internal static partial class Module1
 		System.IO.FileStream fileStream;
 		if (fileInfo.Exists)
 		{
-			fileStream = new System.IO.FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\" + "uauc.acd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-
-			WPFData.ACData = (WPFData.BFormatter.Deserialize(fileStream) as COUNTDATA[]);
-			fileStream.Close();
+			using (fileStream = new System.IO.FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\" + "uauc.acd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+			{
+				WPFData.ACData = (WPFData.BFormatter.Deserialize(fileStream) as COUNTDATA[]);
+			}
 		}
 		day = DateTime.Now.Day;
 		// Day 1–31 maps to index 0–30, so ACData must hold at least 31 entries.
@@ -915,10 +916,16 @@ internal static partial class Module1
 		DateTime dateTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
 		long num = (dateTime.Ticks - WPFData.UCData.LastWriteTime.Ticks) / 10000000;
 		// 7862400 seconds is 91 days (13 weeks × 604800), the full span of the table. Gaps longer
-		// than that would only overwrite the same slots again, so the loop is capped there.
+		// than that would only overwrite the same slots again, so the loop is capped there and
+		// starts 91 days before now, on that day's weekday and time.
 		if (num > 7862400)
 		{
 			num = 7862400L;
+			DateTime start = dateTime.AddSeconds(-num);
+			hour = start.Hour;
+			minute2 = start.Minute;
+			second2 = start.Second;
+			WPFData.UCData.LastWriteWeek = (int)start.DayOfWeek;
 		}
 		// A zero or negative gap, such as when the clock was set back, writes nothing and leaves
 		// LastWriteTime as it was.
