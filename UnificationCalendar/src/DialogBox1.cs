@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Runtime.CompilerServices;
-using Désérialiseur_Unification_Winforms;
 
 
 internal partial class DialogBox1 : Window, IDisposable

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Désérialiseur_Unification_Winforms;
 
 /// <summary>
 /// メインウインドウ：共有スケジュール（Unification calendar）の日付選択、日チャート、比較チャート、

@@ -18,7 +18,6 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Shapes;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
-using Désérialiseur_Unification_Winforms;
 
 internal partial class DialogBox1 : Window
 {
