@@ -432,7 +432,7 @@ internal class MessageDialog : Window, IDisposable
         Title = WindowTitle;
 
         //ウィンドウアイコン
-        if(owner is null == true)
+        if(owner is null)
         {
             Icon = WPFData.WindowData.Icon;
 
@@ -766,7 +766,7 @@ internal class MessageDialog : Window, IDisposable
 
 
         //ダイアログボックスの位置の再設定
-        if(Owner is null == true)
+        if(Owner is null)
         {
             // The dialog is re-centred after every resize because its size is only known once the
             // text has been measured. Without an owner, the centre is the primary screen's centre.
@@ -876,7 +876,7 @@ internal class MessageDialog : Window, IDisposable
 
         // Without an owner, the dialog is shown modeless and this call returns immediately. With
         // an owner, it blocks until the dialog closes.
-        if(Owner is null == true)
+        if(Owner is null)
         {
             Show();
         }
