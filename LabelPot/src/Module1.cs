@@ -86,8 +86,7 @@ internal static unsafe partial class Module1
         WPFData.WindowData.AllowsTransparency = true;//开启透明
 
         // A fully transparent background lets only the controls placed on the canvas be seen.
-        System.Windows.Media.Color cr = Colors.Transparent;//透明
-        WPFData.WindowData.Background = new SolidColorBrush(cr);
+        WPFData.WindowData.Background = new SolidColorBrush(Colors.Transparent);//透明
         WPFData.WindowData.MainWindowShow();
     }
 }

@@ -63,9 +63,8 @@ internal partial class WPF : Window, IDisposable
         LoadFontFamily();
 
         //ウィンドウキャンバス
-        var WindowCanvas1 = new Canvas();
-        WindowCanvas = WindowCanvas1;
-        WindowCanvas1.BeginInit();
+        WindowCanvas = new Canvas();
+        WindowCanvas.BeginInit();
         // Gives the canvas its own name scope, so named children created through Module1 can be
         // registered on it.
         NameScope.SetNameScope(WindowCanvas, new NameScope());
@@ -416,9 +415,8 @@ internal class MessageDialog : Window, IDisposable
         BeginInit();
 
         //ウィンドウキャンバス
-        var WindowCanvas1 = new Canvas();
-        WindowCanvas = WindowCanvas1;
-        WindowCanvas1.BeginInit();
+        WindowCanvas = new Canvas();
+        WindowCanvas.BeginInit();
         NameScope.SetNameScope(WindowCanvas, new NameScope());
         WindowCanvas.Width = 10.0;
         WindowCanvas.Height = 10.0;
@@ -845,9 +843,7 @@ internal class MessageDialog : Window, IDisposable
     public void ClickButton2(object sender, RoutedEventArgs args)
     {
         // In OKCancel, the second button means cancel (0). In the Yes/No modes, it means No (2).
-        var Ret1 = (string.Compare(DButton, "OKCancel") == 0) ? 0 : 2;
-
-        Module1.MessageDialogReturn = Ret1;
+        Module1.MessageDialogReturn = (string.Compare(DButton, "OKCancel") == 0) ? 0 : 2;
 
         Close();
     }
@@ -907,9 +903,8 @@ internal class DialogBox1 : Window, IDisposable
         BeginInit();
 
         //ウィンドウキャンバス
-        var WindowCanvas1 = new Canvas();
-        WindowCanvas = WindowCanvas1;
-        WindowCanvas1.BeginInit();
+        WindowCanvas = new Canvas();
+        WindowCanvas.BeginInit();
         NameScope.SetNameScope(WindowCanvas, new NameScope());
         WindowCanvas.Width = 250.0;
         WindowCanvas.Height = 145.0;
