@@ -166,7 +166,7 @@ namespace CrtImplementationDetails
                 // Enumerating the stack yields the most recently added handler first, so handlers
                 // run in reverse order of registration.
                 foreach (EventHandler eventHandler in
-                    (IEnumerable)this)
+                    this)
                 {
                     eventHandler(
                         source,
