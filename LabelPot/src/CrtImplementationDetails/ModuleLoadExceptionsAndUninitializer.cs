@@ -114,10 +114,10 @@ namespace CrtImplementationDetails
         private ModuleUninitializer()
         {
             // One handler runs the stored callbacks on either domain unload or process exit.
-            EventHandler c = new EventHandler(SingletonDomainUnload);
+            EventHandler handler = new EventHandler(SingletonDomainUnload);
 
-            AppDomain.CurrentDomain.DomainUnload += c;
-            AppDomain.CurrentDomain.ProcessExit += c;
+            AppDomain.CurrentDomain.DomainUnload += handler;
+            AppDomain.CurrentDomain.ProcessExit += handler;
         }
 
         [SecuritySafeCritical]
