@@ -438,28 +438,28 @@ internal class WPF : Window, IDisposable
                     // Sfolder the same way Module1.folder was built in ClickButton1.
                     Marshal.FreeHGlobal((IntPtr)Module1.Sfolder);
                     Module1.Sfolder = (char*)(Marshal.StringToHGlobalAuto(fbd.SelectedPath.Substring(i, fbd.SelectedPath.Length - i))).ToPointer();
-                    char* temp1 = Module1.Sfolder;
+                    char* SfolderPos = Module1.Sfolder;
                     // Compares the first UTF-16 characters of folder and Sfolder as shorts. This
                     // reads Module1.folder, so Button1 must have set it first.
-                    short temp2 = *((short*)Module1.folder);
-                    short temp3 = *((short*)temp1);
-                    if (temp2 >= temp3)
+                    short FolderChar = *((short*)Module1.folder);
+                    short SfolderChar = *((short*)SfolderPos);
+                    if (FolderChar >= SfolderChar)
                     {
-                        // temp4 is the byte distance between the two buffers, so adding it to a
+                        // Distance is the byte distance between the two buffers, so adding it to a
                         // position in Sfolder gives the matching position in folder.
-                        int temp4 = (int)((long)Module1.folder - (long)Module1.Sfolder);
-                        while (temp2 <= temp3)
+                        int Distance = (int)((long)Module1.folder - (long)Module1.Sfolder);
+                        while (FolderChar <= SfolderChar)
                         {
                             // Reaching folder's terminating zero while the characters still match
                             // returns early, and Textbox2 is left as the bare selected path.
-                            if (temp2 == 0)
+                            if (FolderChar == 0)
                             {
                                 return;
                             }
-                            temp1++;
-                            temp2 = *((short*)(temp4 + (long)temp1));
-                            temp3 = *((short*)temp1);
-                            if (temp2 < temp3)
+                            SfolderPos++;
+                            FolderChar = *((short*)(Distance + (long)SfolderPos));
+                            SfolderChar = *((short*)SfolderPos);
+                            if (FolderChar < SfolderChar)
                             {
                                 break;
                             }
