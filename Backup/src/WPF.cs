@@ -471,11 +471,11 @@ internal class WPF : Window, IDisposable
                     string str = fbd.SelectedPath;
                     if (str[str.Length - 1] != '\\')
                     {
-                        Module1.TextBox_SetText(this.WindowCanvas, "Textbox2", str + new string((char*)Module1.folder));
+                        Module1.TextBox_SetText(this.WindowCanvas, "Textbox2", str + new string(Module1.folder));
                     }
                     else
                     {
-                        Module1.TextBox_SetText(this.WindowCanvas, "Textbox2", str.Substring(0, str.Length - 1) + new string((char*)Module1.folder));
+                        Module1.TextBox_SetText(this.WindowCanvas, "Textbox2", str.Substring(0, str.Length - 1) + new string(Module1.folder));
                     }
                     break;
                 }
