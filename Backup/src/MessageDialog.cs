@@ -115,34 +115,34 @@ internal class MessageDialog : Window, IDisposable
         }
         else
         {
-            // An icon name outside the four known values leaves temp1 a zero handle, and then no
-            // picture is shown.
-            IntPtr temp1 = default(IntPtr);
+            // An icon name outside the four known values leaves IconHandle a zero handle, and then
+            // no picture is shown.
+            IntPtr IconHandle = default(IntPtr);
             if (string.Compare(icon, "Error") == 0)
             {
-                temp1 = System.Drawing.SystemIcons.Error.Handle;
+                IconHandle = System.Drawing.SystemIcons.Error.Handle;
                 System.Media.SystemSounds.Hand.Play();
             }
             else if (string.Compare(icon, "Information") == 0)
             {
-                temp1 = System.Drawing.SystemIcons.Information.Handle;
+                IconHandle = System.Drawing.SystemIcons.Information.Handle;
                 System.Media.SystemSounds.Asterisk.Play();
             }
             else if (string.Compare(icon, "Question") == 0)
             {
-                temp1 = System.Drawing.SystemIcons.Question.Handle;
+                IconHandle = System.Drawing.SystemIcons.Question.Handle;
                 System.Media.SystemSounds.Question.Play();
             }
             else if (string.Compare(icon, "Warning") == 0)
             {
-                temp1 = System.Drawing.SystemIcons.Warning.Handle;
+                IconHandle = System.Drawing.SystemIcons.Warning.Handle;
                 System.Media.SystemSounds.Exclamation.Play();
             }
             // An empty Int32Rect means the whole icon is used.
-            System.Windows.Int32Rect temp2 = new System.Windows.Int32Rect();
-            if (temp1 != IntPtr.Zero)
+            System.Windows.Int32Rect SourceRect = new System.Windows.Int32Rect();
+            if (IconHandle != IntPtr.Zero)
             {
-                this.Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(temp1, temp2, BitmapSizeOptions.FromEmptyOptions());
+                this.Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(IconHandle, SourceRect, BitmapSizeOptions.FromEmptyOptions());
             }
         }
         this.Pic.Width = 45;
@@ -376,16 +376,16 @@ internal class MessageDialog : Window, IDisposable
     public void ClickButton2(object sender, RoutedEventArgs e)
     {
         // Button2 returns 0 for Cancel in OKCancel mode and 2 for No in YesNo or YesNoCancel mode.
-        int temp1;
+        int Result;
         if (string.Compare(this.DButton, "OKCancel") == 0)
         {
-            temp1 = 0;
+            Result = 0;
         }
         else
         {
-            temp1 = 2;
+            Result = 2;
         }
-        Module1.MessageDialogReturn = temp1;
+        Module1.MessageDialogReturn = Result;
         this.Close();
     }
 
