@@ -154,8 +154,7 @@ internal class MessageDialog : Window, IDisposable
         // The TextBlock is registered under the name "Text" in the canvas name scope. A second
         // registration of the same name there would throw.
         this.msg.Name = "Text";
-        TextBlock element1 = this.msg;
-        this.WindowCanvas.RegisterName(element1.Name, element1);
+        this.WindowCanvas.RegisterName(this.msg.Name, this.msg);
         this.msg.BeginInit();
         Canvas.SetLeft(this.msg, 80);
         Canvas.SetTop(this.msg, 20);
@@ -254,10 +253,8 @@ internal class MessageDialog : Window, IDisposable
         if (string.Compare(this.DButton, "OK") == 0 || string.Compare(this.DButton, "YesNo") == 0)
         {
             WindowInteropHelper WindowHandle = new WindowInteropHelper(this);
-            IntPtr WinHand = WindowHandle.Handle;
-            Module1.EnableMenuItem(Module1.GetSystemMenu((HWND__*)WinHand.ToPointer(), 0), 0xF060, 1);
-            IntPtr WinHand2 = WindowHandle.Handle;
-            Module1.DeleteMenu(Module1.GetSystemMenu((HWND__*)WinHand2.ToPointer(), 0), 0xF060, 0);
+            Module1.EnableMenuItem(Module1.GetSystemMenu((HWND__*)WindowHandle.Handle.ToPointer(), 0), 0xF060, 1);
+            Module1.DeleteMenu(Module1.GetSystemMenu((HWND__*)WindowHandle.Handle.ToPointer(), 0), 0xF060, 0);
         }
         // Setting Topmost on and then off brings the box to the front without keeping it always on
         // top.
