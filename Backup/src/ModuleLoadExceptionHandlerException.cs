@@ -52,26 +52,26 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 
     public override string ToString()
     {
-        string temp1;
-        string temp2;
+        string InnerText;
+        string NestedText;
         if (this.InnerException != null)
         {
-            temp1 = this.InnerException.ToString();
+            InnerText = this.InnerException.ToString();
         }
         else
         {
-            temp1 = string.Empty;
+            InnerText = string.Empty;
         }
         if (this.NestedException != null)
         {
-            temp2 = this.NestedException.ToString();
+            NestedText = this.NestedException.ToString();
         }
         else
         {
-            temp2 = string.Empty;
+            NestedText = string.Empty;
         }
         // Null parts are replaced with empty strings so the format never prints "null" gaps.
-        object[] args = new object[] { base.GetType(), (this.Message == null) ? string.Empty : this.Message, temp1 ?? string.Empty, temp2 ?? string.Empty };
+        object[] args = new object[] { base.GetType(), (this.Message == null) ? string.Empty : this.Message, InnerText ?? string.Empty, NestedText ?? string.Empty };
         return string.Format(formatString, args);
     }
 }

@@ -67,17 +67,17 @@ internal class ModuleUninitializer : Stack
             Monitor.Enter(@lock, ref LockAcquired);
             // The handlers are stored on a Stack, so they run newest first, the reverse of their
             // registration order.
-            IEnumerator temp1 = this.GetEnumerator();
+            IEnumerator enumerator = this.GetEnumerator();
             try
             {
-                while (temp1.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    ((EventHandler)temp1.Current).Invoke(source, arguments);
+                    ((EventHandler)enumerator.Current).Invoke(source, arguments);
                 }
             }
             finally
             {
-                IDisposable disposable = temp1 as IDisposable;
+                IDisposable disposable = enumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
