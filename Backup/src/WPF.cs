@@ -303,15 +303,15 @@ internal class WPF : Window, IDisposable
     {
         // Reads the font choices from the current user's registry. If the key is missing, both
         // font families are left unchanged.
-        RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(@"Software\Timer and Time Alarm\Data", false);
-        if (hkcu != null)
+        RegistryKey DataKey = Registry.CurrentUser.OpenSubKey(@"Software\Timer and Time Alarm\Data", false);
+        if (DataKey != null)
         {
             // A missing value defaults to 1. Any value other than 2 or 3 falls back to MS UI
             // Gothic.
-            int num = (int)hkcu.GetValue("UseUIFont", 1);
-            if (num != 2)
+            int FontNumber = (int)DataKey.GetValue("UseUIFont", 1);
+            if (FontNumber != 2)
             {
-                if (num != 3)
+                if (FontNumber != 3)
                 {
                     this.UIFontFamily = new FontFamily("MS UI Gothic");
                 }
@@ -326,14 +326,14 @@ internal class WPF : Window, IDisposable
             }
             // The gothic font is chosen the same way. Values 2, 3 and 4 select the alternatives,
             // and anything else gives MS Gothic.
-            num = (int)hkcu.GetValue("UseGothicFont", 1);
-            if (num != 2)
+            FontNumber = (int)DataKey.GetValue("UseGothicFont", 1);
+            if (FontNumber != 2)
             {
-                if (num == 3)
+                if (FontNumber == 3)
                 {
                     this.GothicFontFamily = new FontFamily("MeiryoKe_Gothic");
                 }
-                else if (num != 4)
+                else if (FontNumber != 4)
                 {
                     this.GothicFontFamily = new FontFamily("MS Gothic");
                 }
@@ -347,7 +347,7 @@ internal class WPF : Window, IDisposable
                 this.GothicFontFamily = new FontFamily("ＭＳ ゴシック");
             }
             // The key is closed only on the path where it was opened.
-            hkcu.Close();
+            DataKey.Close();
         }
     }
 
