@@ -3,15 +3,15 @@ internal class WPF : System.Windows.Window, System.IDisposable
 	public System.Windows.Controls.Canvas WindowCanvas;
 	public System.Windows.Media.FontFamily UIFontFamily;
 	public System.Windows.Media.FontFamily GothicFontFamily;
-	private void ___Init()
+	private void ReleaseCanvas()
 	{
 		WindowCanvas = null;
 
 	}
 
-	private void ___Constructor()
+	private void DisposeManaged()
 	{
-		___Init();
+		ReleaseCanvas();
 	}
 
 	/// <summary>
@@ -443,19 +443,19 @@ internal class WPF : System.Windows.Window, System.IDisposable
 	}
 
 	/// <summary>
-	/// Both paths end in ___Init, so disposing only resets WindowCanvas to null. The disposing
-	/// branch reaches it through ___Constructor.
+	/// Both paths end in ReleaseCanvas, so disposing only resets WindowCanvas to null. The disposing
+	/// branch reaches it through DisposeManaged.
 	/// </summary>
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose(bool disposing)
 	{
 		if (disposing)
 		{
-			___Constructor();
+			DisposeManaged();
 		}
 		else
 		{
-			___Init();
+			ReleaseCanvas();
 		}
 	}
 
@@ -469,7 +469,7 @@ internal class WPF : System.Windows.Window, System.IDisposable
 	}
 	public WPF()
 	{
-		___Constructor();
+		DisposeManaged();
 
 		//
 		// レジストリからフォントを読み込む
