@@ -84,8 +84,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 			// stands for a length of i + 4, and ComboSelectChange depends on that offset.
 			int selectCount = 4;
 			do {
-				int selectCount2 = selectCount;
-				Module1.Add_ComboBoxItem(Combo, Microsoft.VisualBasic.Strings.StrConv(selectCount2.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				Module1.Add_ComboBoxItem(Combo, Microsoft.VisualBasic.Strings.StrConv(selectCount.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
 				selectCount = selectCount + 1;
 			} while (selectCount < 31);
 		}
@@ -420,8 +419,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 	/// to SetDataObject keeps the filler from staying on the clipboard after the process exits.
 	/// </summary>
 	public void CloseCancelEvent(object sender, System.ComponentModel.CancelEventArgs args) {
-		object G_ClipboardText = "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx";
-		System.Windows.Clipboard.SetDataObject(G_ClipboardText, false);
+		System.Windows.Clipboard.SetDataObject("xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx", false);
 		Module1.Label_SetContent(WindowCanvas, "LabelText5", "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
 	}
 	public void ComboSelectChange(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
@@ -441,10 +439,8 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 			// Index 0 (4 characters) offers counts 1 to 3, and index 26 (30 characters) offers 1
 			// to 29, so a mixed pattern always keeps at least one character of the other kind.
 			for (var G_Count = 1; (G_Count <= (Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1") + 4 - 1)); G_Count++) {
-				int SelectCount = G_Count;
-				Module1.Add_ComboBoxItem(Combo2, Microsoft.VisualBasic.Strings.StrConv(SelectCount.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
-				int SelectCount2 = G_Count;
-				Module1.Add_ComboBoxItem(Combo3, Microsoft.VisualBasic.Strings.StrConv(SelectCount2.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				Module1.Add_ComboBoxItem(Combo2, Microsoft.VisualBasic.Strings.StrConv(G_Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				Module1.Add_ComboBoxItem(Combo3, Microsoft.VisualBasic.Strings.StrConv(G_Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
 			}
 			Combo2.SelectedIndex = 0;
 			Combo3.SelectedIndex = 0;
