@@ -148,17 +148,17 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// ラジオボタンオブジェクト
 		//
-		System.Windows.Controls.RadioButton Radio23;
-		Radio23 = Module1.Init_RadioButton(WindowCanvas, "Radio2");
-		Radio23.Content = "ＡＢＣＤＥＦＧＨＩＪＫＬＭＮ";
-		Radio23.GroupName = "RadioGroup1";
-		Radio23.IsEnabled = true;
-		Radio23.IsChecked = false;
-		System.Windows.Controls.Canvas.SetLeft(Radio23, 10.0);
-		System.Windows.Controls.Canvas.SetTop(Radio23, 45.0);
-		Radio23.EndInit();
-		Radio23.Checked += Radio23TRUE;
-		S2.Children.Add(Radio23);
+		System.Windows.Controls.RadioButton Radio2;
+		Radio2 = Module1.Init_RadioButton(WindowCanvas, "Radio2");
+		Radio2.Content = "ＡＢＣＤＥＦＧＨＩＪＫＬＭＮ";
+		Radio2.GroupName = "RadioGroup1";
+		Radio2.IsEnabled = true;
+		Radio2.IsChecked = false;
+		System.Windows.Controls.Canvas.SetLeft(Radio2, 10.0);
+		System.Windows.Controls.Canvas.SetTop(Radio2, 45.0);
+		Radio2.EndInit();
+		Radio2.Checked += Radio23TRUE;
+		S2.Children.Add(Radio2);
 		//
 		// ラジオボタンオブジェクト
 		//
@@ -205,21 +205,21 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// コンボボックスオブジェクト
 		//
-		System.Windows.Controls.ComboBox Combo8;
-		Combo8 = Module1.Init_ComboBox(WindowCanvas, "Combo2");
+		System.Windows.Controls.ComboBox Combo2;
+		Combo2 = Module1.Init_ComboBox(WindowCanvas, "Combo2");
 		// This count combo stays disabled until Radio4, the letters-then-digits pattern, is
 		// checked.
-		Combo8.IsEnabled = false;
-		Combo8.Width = 80.0;
-		Combo8.Height = 21.0;
-		System.Windows.Controls.Canvas.SetLeft(Combo8, 140.0);
-		System.Windows.Controls.Canvas.SetTop(Combo8, 105.0);
-		Combo8.EndInit();
-		S2.Children.Add(Combo8);
-		Module1.Add_ComboBoxItem(Combo8, "１文字");
-		Module1.Add_ComboBoxItem(Combo8, "２文字");
-		Module1.Add_ComboBoxItem(Combo8, "３文字");
-		Combo8.SelectedIndex = 0;
+		Combo2.IsEnabled = false;
+		Combo2.Width = 80.0;
+		Combo2.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo2, 140.0);
+		System.Windows.Controls.Canvas.SetTop(Combo2, 105.0);
+		Combo2.EndInit();
+		S2.Children.Add(Combo2);
+		Module1.Add_ComboBoxItem(Combo2, "１文字");
+		Module1.Add_ComboBoxItem(Combo2, "２文字");
+		Module1.Add_ComboBoxItem(Combo2, "３文字");
+		Combo2.SelectedIndex = 0;
 
 		//
 		// ラジオボタンオブジェクト
@@ -249,21 +249,21 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// コンボボックスオブジェクト
 		//
-		System.Windows.Controls.ComboBox Combo12;
-		Combo12 = Module1.Init_ComboBox(WindowCanvas, "Combo3");
+		System.Windows.Controls.ComboBox Combo3;
+		Combo3 = Module1.Init_ComboBox(WindowCanvas, "Combo3");
 		// This count combo stays disabled until Radio5, the digits-then-letters pattern, is
 		// checked.
-		Combo12.IsEnabled = false;
-		Combo12.Width = 80.0;
-		Combo12.Height = 21.0;
-		System.Windows.Controls.Canvas.SetLeft(Combo12, 140.0);
-		System.Windows.Controls.Canvas.SetTop(Combo12, 150.0);
-		Combo12.EndInit();
-		S2.Children.Add(Combo12);
-		Module1.Add_ComboBoxItem(Combo12, "１文字");
-		Module1.Add_ComboBoxItem(Combo12, "２文字");
-		Module1.Add_ComboBoxItem(Combo12, "３文字");
-		Combo12.SelectedIndex = 0;
+		Combo3.IsEnabled = false;
+		Combo3.Width = 80.0;
+		Combo3.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo3, 140.0);
+		System.Windows.Controls.Canvas.SetTop(Combo3, 150.0);
+		Combo3.EndInit();
+		S2.Children.Add(Combo3);
+		Module1.Add_ComboBoxItem(Combo3, "１文字");
+		Module1.Add_ComboBoxItem(Combo3, "２文字");
+		Module1.Add_ComboBoxItem(Combo3, "３文字");
+		Combo3.SelectedIndex = 0;
 		//
 		// ラベルオブジェクト
 		//
