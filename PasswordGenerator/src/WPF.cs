@@ -438,9 +438,9 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 			// The bound is the selected index plus 3, which is one less than the chosen length.
 			// Index 0 (4 characters) offers counts 1 to 3, and index 26 (30 characters) offers 1
 			// to 29, so a mixed pattern always keeps at least one character of the other kind.
-			for (var G_Count = 1; (G_Count <= (Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1") + 4 - 1)); G_Count++) {
-				Module1.Add_ComboBoxItem(Combo2, Microsoft.VisualBasic.Strings.StrConv(G_Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
-				Module1.Add_ComboBoxItem(Combo3, Microsoft.VisualBasic.Strings.StrConv(G_Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+			for (var Count = 1; (Count <= (Module1.ComboBox_GetSelectedIndex(WindowCanvas, "Combo1") + 4 - 1)); Count++) {
+				Module1.Add_ComboBoxItem(Combo2, Microsoft.VisualBasic.Strings.StrConv(Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				Module1.Add_ComboBoxItem(Combo3, Microsoft.VisualBasic.Strings.StrConv(Count.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
 			}
 			Combo2.SelectedIndex = 0;
 			Combo3.SelectedIndex = 0;
