@@ -423,8 +423,8 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		Module1.Label_SetContent(WindowCanvas, "LabelText5", "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
 	}
 	public void ComboSelectChange(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
-		// SelectedIndex = 0 in the constructor fires this handler before WPFData.WindowData is
-		// set, and this check skips that early call. Combo2 and Combo3 keep their three fixed
+		// The constructor attaches this handler after its SelectedIndex = 0, and this check skips
+		// any call while WPFData.WindowData is not set. Combo2 and Combo3 keep their three fixed
 		// items until the user picks a length.
 		if (WPFData.WindowData != null) {
 			System.Windows.Controls.ComboBox Combo2;
