@@ -194,14 +194,14 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// ラベルオブジェクト
 		//
-		System.Windows.Controls.Label La_Fixed5;
-		La_Fixed5 = Module1.Init_Label(WindowCanvas, "LabelText2");
-		La_Fixed5.Content = "アルファベットの数";
-		La_Fixed5.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-		Canvas.SetLeft(La_Fixed5, 45.0);
-		Canvas.SetTop(La_Fixed5, 105.0);
-		La_Fixed5.EndInit();
-		S2.Children.Add(La_Fixed5);
+		System.Windows.Controls.Label LabelText2;
+		LabelText2 = Module1.Init_Label(WindowCanvas, "LabelText2");
+		LabelText2.Content = "アルファベットの数";
+		LabelText2.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(LabelText2, 45.0);
+		Canvas.SetTop(LabelText2, 105.0);
+		LabelText2.EndInit();
+		S2.Children.Add(LabelText2);
 		//
 		// コンボボックスオブジェクト
 		//
