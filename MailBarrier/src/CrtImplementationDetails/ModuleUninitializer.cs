@@ -5,7 +5,7 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 
-namespace Microsoft.VisualBasic.CompilerServices
+namespace CrtImplementationDetails
 {
 	class ModuleUninitializer : Stack
 	{
