@@ -10,7 +10,7 @@ using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 
 //
-// プライベートモードのメールボックス：ウィンドウの初期化
+// プライベートモードのメールボックス：ウィンドウの初期化と大きさの保存、メールと名刺の削除、名刺から宛先を選ぶ処理
 //
 internal partial class DialogBox3
 {

@@ -7,7 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 
 //
-// メールの表示：ウィンドウの初期化
+// メールの表示：ウィンドウの初期化、本文の読み込み、ウィンドウの大きさの保存
 //
 internal partial class DialogBox1
 {
