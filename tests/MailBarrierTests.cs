@@ -27,7 +27,7 @@ public class MailBarrierTests
 		foreach (TcpListener listener in free) listener.Stop();
 		Process smtp = Smtp(ports[1]);
 
-		// Spsama.sai as 008's Server registration writes it: the password is Convertpsd's base64.
+		// Spsama.sai as Timer and Time Alarm's server registration writes it: the password is Convertpsd's base64.
 		string file = M.SAppFolder() + "Spsama.sai";
 		byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
 		Directory.CreateDirectory(M.SAppFolder());

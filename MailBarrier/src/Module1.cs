@@ -181,7 +181,7 @@ internal static partial class Module1
 	}
 
 	//
-	// Spsama.sai のパスワード（008 の Convertpsd が UTF-8 の base64 にしたもの）を戻す
+	// Spsama.sai のパスワード（Timer and Time Alarm の Convertpsd が UTF-8 の base64 にしたもの）を戻す
 	//
 	internal static string ReadServerPassword(string Text)
 	{
