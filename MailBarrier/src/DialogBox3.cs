@@ -49,11 +49,11 @@ internal partial class DialogBox3 : Window, IDisposable
         // mail's sender among the first CardCounter cards to append the card note.
         if (File.Exists(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd"))
         {
-            int num2;
-            XmlSerializer x = new XmlSerializer(typeof(PMCD[]));
+            int index;
+            XmlSerializer serializer = new XmlSerializer(typeof(PMCD[]));
             using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
             {
-                WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
+                WPFData.PrivateData[this.WriteCount].CardData = serializer.Deserialize(stream) as PMCD[];
             }
             // A1 on element 0 is set to 1 whenever this window writes a store, so a file whose
             // first record lacks it is read but not listed and leaves CardCounter untouched.
@@ -61,11 +61,11 @@ internal partial class DialogBox3 : Window, IDisposable
             {
                 int num3 = WPFData.PrivateData[this.WriteCount].CardData.Length;
                 WPFData.PrivateData[this.WriteCount].CardCounter = num3;
-                num2 = 0;
-                while (num2 < WPFData.PrivateData[this.WriteCount].CardData.Length)
+                index = 0;
+                while (index < WPFData.PrivateData[this.WriteCount].CardData.Length)
                 {
-                    this.PMRenewListItem2(num2);
-                    num2++;
+                    this.PMRenewListItem2(index);
+                    index++;
                 }
             }
         }
@@ -80,21 +80,21 @@ internal partial class DialogBox3 : Window, IDisposable
         // the subject.
         if (File.Exists(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd"))
         {
-            int num5;
-            XmlSerializer serializer2 = new XmlSerializer(typeof(PMMD[]));
-            using (FileStream stream2 = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+            int index;
+            XmlSerializer serializer = new XmlSerializer(typeof(PMMD[]));
+            using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
             {
-                WPFData.PrivateData[this.WriteCount].MailData = serializer2.Deserialize(stream2) as PMMD[];
+                WPFData.PrivateData[this.WriteCount].MailData = serializer.Deserialize(stream) as PMMD[];
             }
             if (WPFData.PrivateData[this.WriteCount].MailData[0].A1 == 1)
             {
                 int num6 = WPFData.PrivateData[this.WriteCount].MailData.Length;
                 WPFData.PrivateData[this.WriteCount].MailCounter = num6;
-                num5 = 0;
-                while (num5 < WPFData.PrivateData[this.WriteCount].MailData.Length)
+                index = 0;
+                while (index < WPFData.PrivateData[this.WriteCount].MailData.Length)
                 {
-                    this.PMRenewListItem1(num5);
-                    num5++;
+                    this.PMRenewListItem1(index);
+                    index++;
                 }
             }
         }
@@ -109,22 +109,22 @@ internal partial class DialogBox3 : Window, IDisposable
     {
         if (File.Exists(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd"))
         {
-            int num2;
-            XmlSerializer x = new XmlSerializer(typeof(PMMD[]));
+            int index;
+            XmlSerializer serializer = new XmlSerializer(typeof(PMMD[]));
             using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\mail.mhd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
             {
-                WPFData.PrivateData[this.WriteCount].MailData = x.Deserialize(stream) as PMMD[];
+                WPFData.PrivateData[this.WriteCount].MailData = serializer.Deserialize(stream) as PMMD[];
             }
             if (WPFData.PrivateData[this.WriteCount].MailData[0].A1 == 1)
             {
                 // Only records from index MailCounter onward are added, so rows already listed are
                 // not duplicated; if the file shrank, nothing is added and the counter drops to
                 // the new length.
-                num2 = WPFData.PrivateData[this.WriteCount].MailCounter;
-                while (num2 < WPFData.PrivateData[this.WriteCount].MailData.Length)
+                index = WPFData.PrivateData[this.WriteCount].MailCounter;
+                while (index < WPFData.PrivateData[this.WriteCount].MailData.Length)
                 {
-                    this.PMRenewListItem1(num2);
-                    num2++;
+                    this.PMRenewListItem1(index);
+                    index++;
                 }
                 // The counter is advanced after the loop, so the next refresh starts at the first
                 // record not yet listed. For example, a counter of 5 and a file of 8 records adds
@@ -139,21 +139,21 @@ internal partial class DialogBox3 : Window, IDisposable
     {
         if (File.Exists(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd"))
         {
-            int num2;
-            XmlSerializer x = new XmlSerializer(typeof(PMCD[]));
+            int index;
+            XmlSerializer serializer = new XmlSerializer(typeof(PMCD[]));
             using (FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
             {
-                WPFData.PrivateData[this.WriteCount].CardData = x.Deserialize(stream) as PMCD[];
+                WPFData.PrivateData[this.WriteCount].CardData = serializer.Deserialize(stream) as PMCD[];
             }
             if (WPFData.PrivateData[this.WriteCount].CardData[0].A1 == 1)
             {
                 // Same incremental rule as the mail refresh: only cards from index CardCounter
                 // onward become new rows.
-                num2 = WPFData.PrivateData[this.WriteCount].CardCounter;
-                while (num2 < WPFData.PrivateData[this.WriteCount].CardData.Length)
+                index = WPFData.PrivateData[this.WriteCount].CardCounter;
+                while (index < WPFData.PrivateData[this.WriteCount].CardData.Length)
                 {
-                    this.PMRenewListItem2(num2);
-                    num2++;
+                    this.PMRenewListItem2(index);
+                    index++;
                 }
                 int num3 = WPFData.PrivateData[this.WriteCount].CardData.Length;
                 WPFData.PrivateData[this.WriteCount].CardCounter = num3;
@@ -167,10 +167,10 @@ internal partial class DialogBox3 : Window, IDisposable
     /// </summary>
     public void MailOpen()
     {
-        int num;
-        int num4;
-        int num5 = 0;
-        ListClass1[] array = new ListClass1[0];
+        int i;
+        int index;
+        int count = 0;
+        ListClass1[] opened = new ListClass1[0];
         // Selected items are first copied into a separate array because the loop below removes and
         // re-adds them in ListCollection, which would disturb enumeration of SelectedItems.
         IEnumerator enumerator = this.Listview1.SelectedItems.GetEnumerator();
@@ -182,29 +182,29 @@ internal partial class DialogBox3 : Window, IDisposable
             {
                 ListClass1 current = enumerator.Current as ListClass1;
                 Module1.ShowDialogBox1(this, true, "", this.WriteCount, current.Number);
-                num5++;
-                Array.Resize<ListClass1>(ref array, num5);
-                array[num5 - 1] = current;
+                count++;
+                Array.Resize<ListClass1>(ref opened, count);
+                opened[count - 1] = current;
             }
         }
-        for (num = 0; num < array.Length; num++)
+        for (i = 0; i < opened.Length; i++)
         {
-            array[num].ListData4 = " 済";
+            opened[i].ListData4 = " 済";
             // The row is removed and added back so the list shows the new read mark; this moves it
             // to the end of the collection.
-            WPFData.PrivateData[this.WriteCount].ListCollection.RemoveAt(WPFData.PrivateData[this.WriteCount].ListCollection.IndexOf(array[num]));
-            WPFData.PrivateData[this.WriteCount].ListCollection.Add(array[num]);
-            Module1.ListView_SetSelectedItem(this.WindowCanvas, "List1", array[num]);
-            num4 = 0;
+            WPFData.PrivateData[this.WriteCount].ListCollection.RemoveAt(WPFData.PrivateData[this.WriteCount].ListCollection.IndexOf(opened[i]));
+            WPFData.PrivateData[this.WriteCount].ListCollection.Add(opened[i]);
+            Module1.ListView_SetSelectedItem(this.WindowCanvas, "List1", opened[i]);
+            index = 0;
             // Records are matched by C1 against the row Number, searching only the first
             // MailCounter entries.
-            while (num4 < WPFData.PrivateData[this.WriteCount].MailCounter)
+            while (index < WPFData.PrivateData[this.WriteCount].MailCounter)
             {
-                if (WPFData.PrivateData[this.WriteCount].MailData[num4].C1 == array[num].Number)
+                if (WPFData.PrivateData[this.WriteCount].MailData[index].C1 == opened[i].Number)
                 {
-                    WPFData.PrivateData[this.WriteCount].MailData[num4].B1 = true;
+                    WPFData.PrivateData[this.WriteCount].MailData[index].B1 = true;
                 }
-                num4++;
+                index++;
             }
         }
         XmlSerializer serializer = new XmlSerializer(typeof(PMMD[]));
@@ -279,7 +279,7 @@ internal partial class DialogBox3 : Window, IDisposable
         // against card B3.
         if ((WPFData.PrivateData[this.WriteCount].CardCounter > 0) && (string.Compare(mail.C3, "") != 0))
         {
-            string str = "";
+            string note = "";
             for (int i = 0; i < WPFData.PrivateData[this.WriteCount].CardCounter; i++)
             {
                 if (string.Compare(mail.C3, WPFData.PrivateData[this.WriteCount].CardData[i].B3) == 0)
@@ -288,18 +288,18 @@ internal partial class DialogBox3 : Window, IDisposable
                     {
                         // Only the first matching card is used; an empty note adds nothing to the
                         // subject.
-                        str = " ： " + WPFData.PrivateData[this.WriteCount].CardData[i].B4;
+                        note = " ： " + WPFData.PrivateData[this.WriteCount].CardData[i].B4;
                     }
                     break;
                 }
             }
             if (mail.B1)
             {
-                item = new ListClass1(mail.C1, mail.C4, mail.C2 + str, mail.C10, mail.C9, " 済");
+                item = new ListClass1(mail.C1, mail.C4, mail.C2 + note, mail.C10, mail.C9, " 済");
             }
             else
             {
-                item = new ListClass1(mail.C1, mail.C4, mail.C2 + str, mail.C10, mail.C9, "");
+                item = new ListClass1(mail.C1, mail.C4, mail.C2 + note, mail.C10, mail.C9, "");
             }
         }
         else if (mail.B1)
@@ -491,19 +491,19 @@ internal partial class DialogBox3 : Window, IDisposable
 
     public void PopupClick6(object s, RoutedEventArgs t)
     {
-        int num;
+        int index;
         string text = Module1.ShowDialogBox4(this);
         if (string.Compare(text, "/*@@*/") != 0)
         {
             // The selected index is captured before the row is removed, so the rebuilt row is
             // inserted back at the same position.
-            int num4 = Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List5");
-            ListClass5 obj2 = Module1.ListView_GetSelectedItem(this.WindowCanvas, "List5") as ListClass5;
-            for (num = 0; num < WPFData.PrivateData[this.WriteCount].CardCounter; num++)
+            int selectedIndex = Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List5");
+            ListClass5 selected = Module1.ListView_GetSelectedItem(this.WindowCanvas, "List5") as ListClass5;
+            for (index = 0; index < WPFData.PrivateData[this.WriteCount].CardCounter; index++)
             {
-                if (string.Compare(WPFData.PrivateData[this.WriteCount].CardData[num].B3, obj2.Number) == 0)
+                if (string.Compare(WPFData.PrivateData[this.WriteCount].CardData[index].B3, selected.Number) == 0)
                 {
-                    WPFData.PrivateData[this.WriteCount].CardData[num].B4 = text;
+                    WPFData.PrivateData[this.WriteCount].CardData[index].B4 = text;
                     XmlSerializer serializer = new XmlSerializer(typeof(PMCD[]));
                     FileStream stream = new FileStream(WPFData.PrivateData[this.WriteCount].PMF + "Mail Barrier\\card.csd", System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                     // The whole card store is rewritten with the A1 marker on the first record,
@@ -511,14 +511,14 @@ internal partial class DialogBox3 : Window, IDisposable
                     WPFData.PrivateData[this.WriteCount].CardData[0].A1 = 1;
                     serializer.Serialize((Stream) stream, WPFData.PrivateData[this.WriteCount].CardData);
                     stream.Close();
-                    WPFData.PrivateData[this.WriteCount].ListCollection2.Remove(obj2);
-                    if (WPFData.PrivateData[this.WriteCount].CardData[num].C1)
+                    WPFData.PrivateData[this.WriteCount].ListCollection2.Remove(selected);
+                    if (WPFData.PrivateData[this.WriteCount].CardData[index].C1)
                     {
-                        WPFData.PrivateData[this.WriteCount].ListCollection2.Insert(num4, new ListClass5(WPFData.PrivateData[this.WriteCount].CardData[num].B3, "", WPFData.PrivateData[this.WriteCount].CardData[num].B1, WPFData.PrivateData[this.WriteCount].CardData[num].B2, WPFData.PrivateData[this.WriteCount].CardData[num].B4));
+                        WPFData.PrivateData[this.WriteCount].ListCollection2.Insert(selectedIndex, new ListClass5(WPFData.PrivateData[this.WriteCount].CardData[index].B3, "", WPFData.PrivateData[this.WriteCount].CardData[index].B1, WPFData.PrivateData[this.WriteCount].CardData[index].B2, WPFData.PrivateData[this.WriteCount].CardData[index].B4));
                     }
                     else
                     {
-                        WPFData.PrivateData[this.WriteCount].ListCollection2.Insert(num4, new ListClass5(WPFData.PrivateData[this.WriteCount].CardData[num].B3, " ○", WPFData.PrivateData[this.WriteCount].CardData[num].B1, WPFData.PrivateData[this.WriteCount].CardData[num].B2, WPFData.PrivateData[this.WriteCount].CardData[num].B4));
+                        WPFData.PrivateData[this.WriteCount].ListCollection2.Insert(selectedIndex, new ListClass5(WPFData.PrivateData[this.WriteCount].CardData[index].B3, " ○", WPFData.PrivateData[this.WriteCount].CardData[index].B1, WPFData.PrivateData[this.WriteCount].CardData[index].B2, WPFData.PrivateData[this.WriteCount].CardData[index].B4));
                     }
                     break;
                 }
