@@ -43,30 +43,30 @@ partial class DialogBox5 : Window, IDisposable
 	}
 	public void ComboSelectChange(object sender, SelectionChangedEventArgs args)
 	{
-		ListCollectionView s = null;
-		ComboBox t = sender as ComboBox;
-		if (t.SelectedIndex == 0)
+		ListCollectionView view = null;
+		ComboBox combo = sender as ComboBox;
+		if (combo.SelectedIndex == 0)
 		{
 			// Index 0 shows the address cards of the private-mode box selected by WriteCount;
 			// WriteCount must be a valid index into WPFData.PrivateData.
-			s = new ListCollectionView(WPFData.PrivateData[WriteCount].ListCollection2);
+			view = new ListCollectionView(WPFData.PrivateData[WriteCount].ListCollection2);
 		}
-		else if (t.SelectedIndex == 1)
+		else if (combo.SelectedIndex == 1)
 		{
-			s = new ListCollectionView(WPFData.ListCollection5);
+			view = new ListCollectionView(WPFData.ListCollection5);
 		}
 		// A new view is built on each change, so any sort added earlier is dropped and must be
 		// reapplied below.
-		this.Listview.ItemsSource = s;
+		this.Listview.ItemsSource = view;
 		// Kept so the radio-button handlers can add or remove the ListData2 sort on the view now
 		// shown.
-		SortDescriptionCollection2 = s.SortDescriptions;
+		SortDescriptionCollection2 = view.SortDescriptions;
 		// Reapplies the ListData2 sort when Expand4_Radio2 is checked, since the new view starts
 		// unsorted.
 		if (Module1.RadioButton_GetChecked(this.WindowCanvas, "Expand4_Radio2") == true)
 		{
-			SortDescription t1 = new SortDescription("ListData2", ListSortDirection.Ascending);
-			SortDescriptionCollection2.Add(t1);
+			SortDescription sort = new SortDescription("ListData2", ListSortDirection.Ascending);
+			SortDescriptionCollection2.Add(sort);
 		}
 	}
 	public void ListDoubleClick(object s, MouseButtonEventArgs t)
@@ -79,17 +79,17 @@ partial class DialogBox5 : Window, IDisposable
 		// prior value.
 		if (Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List1") > -1)
 		{
-			ListClass5 t1 = Module1.ListView_GetSelectedItem(this.WindowCanvas, "List1") as ListClass5;
+			ListClass5 card = Module1.ListView_GetSelectedItem(this.WindowCanvas, "List1") as ListClass5;
 			if (Module1.ComboBox_GetSelectedIndex(this.WindowCanvas, "Combo1") == 0)
 			{
 				// The result is a one-character source prefix followed by the card number: "0"
 				// plus "12" gives "012" for a private-mode card, "1" plus "12" gives "112"
 				// otherwise.
-				Text = "0" + t1.Number;
+				Text = "0" + card.Number;
 			}
 			else
 			{
-				Text = "1" + t1.Number;
+				Text = "1" + card.Number;
 			}
 			Close();
 		}
@@ -100,17 +100,17 @@ partial class DialogBox5 : Window, IDisposable
 	}
 	public void ClickRadioButton1(object s, RoutedEventArgs t)
 	{
-		SortDescription t1 = new SortDescription("ListData2", ListSortDirection.Ascending);
+		SortDescription sort = new SortDescription("ListData2", ListSortDirection.Ascending);
 		// Remove matches by value, so a new description with the same name and direction removes
 		// the one added earlier.
-		SortDescriptionCollection2.Remove(t1);
+		SortDescriptionCollection2.Remove(sort);
 	}
 	public void ClickRadioButton2(object s, RoutedEventArgs t)
 	{
-		SortDescription t1 = new SortDescription("ListData2", ListSortDirection.Ascending);
+		SortDescription sort = new SortDescription("ListData2", ListSortDirection.Ascending);
 		// Attached to Checked, so this runs only when the button becomes checked, and the one
 		// description that ClickRadioButton1 removes is added once.
-		SortDescriptionCollection2.Add(t1);
+		SortDescriptionCollection2.Add(sort);
 	}
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
