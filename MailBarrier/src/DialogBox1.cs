@@ -273,7 +273,6 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 
 	public void ClickButton1(Object sender, RoutedEventArgs args)
 	{
-		Int32 mailIndex;
 		EButton1.IsEnabled = false;
 		System.Windows.Controls.Canvas expandCanvas;
 		System.IO.FileStream cardStream;
@@ -321,32 +320,23 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		}
 		else
 		{
-			mailIndex = LoadNumber;
-
-			if (String.Compare(WPFData.PrivateData[PCount].MailData[mailIndex].C3, "") == 0)
+			if (String.Compare(WPFData.PrivateData[PCount].MailData[LoadNumber].C3, "") == 0)
 			{
-				mailIndex = LoadNumber;
-
-				if (String.Compare(WPFData.PrivateData[PCount].MailData[mailIndex].C5, "") == 0)
+				if (String.Compare(WPFData.PrivateData[PCount].MailData[LoadNumber].C5, "") == 0)
 				{
-					mailIndex = LoadNumber;
-					Module1.CreateMailData(12, WPFData.PrivateData[PCount].MailData[mailIndex].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, null, null);
+					Module1.CreateMailData(12, WPFData.PrivateData[PCount].MailData[LoadNumber].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, null, null);
 					return;
 				}
 
 			}
 
-			mailIndex = LoadNumber;
-
-			if (String.Compare(WPFData.PrivateData[PCount].MailData[mailIndex].C5, "") == 0)
+			if (String.Compare(WPFData.PrivateData[PCount].MailData[LoadNumber].C5, "") == 0)
 			{
-				mailIndex = LoadNumber;
-				Module1.CreateMailData(22, WPFData.PrivateData[PCount].MailData[mailIndex].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, WPFData.PrivateData[PCount].PData, null);
+				Module1.CreateMailData(22, WPFData.PrivateData[PCount].MailData[LoadNumber].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, WPFData.PrivateData[PCount].PData, null);
 			}
 			else
 			{
-				mailIndex = LoadNumber;
-				Module1.CreateMailData(32, WPFData.PrivateData[PCount].MailData[mailIndex].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, WPFData.PrivateData[PCount].PData, CardData);
+				Module1.CreateMailData(32, WPFData.PrivateData[PCount].MailData[LoadNumber].C7, expandCanvas, ETextbox1, ETextbox2, ETextbox3, ETextbox4, SendAttachFile, WPFData.PrivateData[PCount].PData, CardData);
 			}
 
 		}
@@ -356,7 +346,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 	public void ClickButton2(Object sender, RoutedEventArgs args)
 	{
 
-		Array.Resize(ref SendAttachFile, 1 + 1 - 1);
+		Array.Resize(ref SendAttachFile, 1);
 		SendAttachFile[0] = "";
 
 		ETextbox3.Text = "";
@@ -436,10 +426,10 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		}
 
 		TextData = TextData.Substring(TextData.IndexOf("--" + boundary));
-		TextData = ( TextData.Remove(0, (Int32)(TextData.IndexOf("\r\n") + 2)) );
+		TextData = TextData.Remove(0, TextData.IndexOf("\r\n") + 2);
 		firstPart = TextData.Substring(0, TextData.IndexOf("--" + boundary));
-		TextData = ( TextData.Remove(0, (Int32)(firstPart.Length + 2)) );
-		TextData = ( TextData.Remove(0, (Int32)(TextData.IndexOf("\r\n") + 2)) );
+		TextData = TextData.Remove(0, firstPart.Length + 2);
+		TextData = TextData.Remove(0, TextData.IndexOf("\r\n") + 2);
 
 		if (TextData.Contains("--" + boundary))
 		{

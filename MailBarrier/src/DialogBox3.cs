@@ -59,8 +59,7 @@ internal partial class DialogBox3 : Window, IDisposable
             // first record lacks it is read but not listed and leaves CardCounter untouched.
             if (WPFData.PrivateData[this.WriteCount].CardData[0].A1 == 1)
             {
-                int num3 = WPFData.PrivateData[this.WriteCount].CardData.Length;
-                WPFData.PrivateData[this.WriteCount].CardCounter = num3;
+                WPFData.PrivateData[this.WriteCount].CardCounter = WPFData.PrivateData[this.WriteCount].CardData.Length;
                 index = 0;
                 while (index < WPFData.PrivateData[this.WriteCount].CardData.Length)
                 {
@@ -88,8 +87,7 @@ internal partial class DialogBox3 : Window, IDisposable
             }
             if (WPFData.PrivateData[this.WriteCount].MailData[0].A1 == 1)
             {
-                int num6 = WPFData.PrivateData[this.WriteCount].MailData.Length;
-                WPFData.PrivateData[this.WriteCount].MailCounter = num6;
+                WPFData.PrivateData[this.WriteCount].MailCounter = WPFData.PrivateData[this.WriteCount].MailData.Length;
                 index = 0;
                 while (index < WPFData.PrivateData[this.WriteCount].MailData.Length)
                 {
@@ -129,8 +127,7 @@ internal partial class DialogBox3 : Window, IDisposable
                 // The counter is advanced after the loop, so the next refresh starts at the first
                 // record not yet listed. For example, a counter of 5 and a file of 8 records adds
                 // rows 5, 6 and 7 and leaves the counter at 8.
-                int num3 = WPFData.PrivateData[this.WriteCount].MailData.Length;
-                WPFData.PrivateData[this.WriteCount].MailCounter = num3;
+                WPFData.PrivateData[this.WriteCount].MailCounter = WPFData.PrivateData[this.WriteCount].MailData.Length;
             }
         }
     }
@@ -155,8 +152,7 @@ internal partial class DialogBox3 : Window, IDisposable
                     this.PMRenewListItem2(index);
                     index++;
                 }
-                int num3 = WPFData.PrivateData[this.WriteCount].CardData.Length;
-                WPFData.PrivateData[this.WriteCount].CardCounter = num3;
+                WPFData.PrivateData[this.WriteCount].CardCounter = WPFData.PrivateData[this.WriteCount].CardData.Length;
             }
         }
     }
@@ -215,7 +211,7 @@ internal partial class DialogBox3 : Window, IDisposable
         // A1 on the first record is what the loaders check before listing, so it must be set
         // before serializing.
         WPFData.PrivateData[this.WriteCount].MailData[0].A1 = 1;
-        serializer.Serialize((Stream) stream, WPFData.PrivateData[this.WriteCount].MailData);
+        serializer.Serialize(stream, WPFData.PrivateData[this.WriteCount].MailData);
         stream.Close();
     }
 
@@ -356,10 +352,9 @@ internal partial class DialogBox3 : Window, IDisposable
 
     public void MouseLeave5(object sender, System.Windows.Input.MouseEventArgs e)
     {
-        bool flag = true;
         Expander expander = sender as Expander;
         // The highlight stays while the expander is open and is cleared only when it is collapsed.
-        if (expander.IsExpanded != flag)
+        if (!expander.IsExpanded)
         {
             expander.Background = Brushes.Transparent;
         }
@@ -509,7 +504,7 @@ internal partial class DialogBox3 : Window, IDisposable
                     // The whole card store is rewritten with the A1 marker on the first record,
                     // matching what the loaders expect.
                     WPFData.PrivateData[this.WriteCount].CardData[0].A1 = 1;
-                    serializer.Serialize((Stream) stream, WPFData.PrivateData[this.WriteCount].CardData);
+                    serializer.Serialize(stream, WPFData.PrivateData[this.WriteCount].CardData);
                     stream.Close();
                     WPFData.PrivateData[this.WriteCount].ListCollection2.Remove(selected);
                     if (WPFData.PrivateData[this.WriteCount].CardData[index].C1)

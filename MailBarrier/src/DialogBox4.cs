@@ -25,16 +25,11 @@ internal class DialogBox4 : Window, IDisposable
         this.WindowCanvas.Background = SystemColors.MenuBarBrush;
         this.WindowCanvas.EndInit();
         base.Title = "Mail Barrier - 名刺の補足";
-        ImageSource source = (ImageSource) BitmapFrame.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
-        base.Icon = source;
-        double num4 = Owner.ActualWidth;
+        base.Icon = BitmapFrame.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
         // Centers the dialog on the owner; e.g. an owner at left 100 and 800 wide gives left 500 -
         // 250 = 250.
-        double num = Owner.Left + (num4 / 2);
-        base.Left = num - (this.WindowCanvas.Width / 2.0);
-        double num3 = Owner.ActualHeight;
-        num = Owner.Top + (num3 / 2);
-        base.Top = num - (this.WindowCanvas.Height / 2.0);
+        base.Left = Owner.Left + (Owner.ActualWidth / 2) - (this.WindowCanvas.Width / 2.0);
+        base.Top = Owner.Top + (Owner.ActualHeight / 2) - (this.WindowCanvas.Height / 2.0);
         base.FontFamily = WPFData.WindowData.UIFontFamily;
         base.FontSize = WPFData.WindowData.FontSize;
         base.Content = this.WindowCanvas;
