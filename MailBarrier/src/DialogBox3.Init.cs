@@ -210,7 +210,7 @@ internal partial class DialogBox3
     //
     // 選んだメールを削除する
     //
-    public void PopupClick3(object s, RoutedEventArgs t)
+    public void PopupClick3(object sender, RoutedEventArgs args)
     {
         PrivateModeClass data = WPFData.PrivateData[this.WriteCount];
         foreach (ListClass1 item in new ArrayList(this.Listview1.SelectedItems))
@@ -235,7 +235,7 @@ internal partial class DialogBox3
     //
     // 選んだ名刺を宛先にしてメール作成を開く
     //
-    public void PopupClick7(object s, RoutedEventArgs t)
+    public void PopupClick7(object sender, RoutedEventArgs args)
     {
         this.SetCard(Module1.ListView_GetSelectedItem(this.WindowCanvas, "List5") as ListClass5);
         Module1.ToggleButton_SetChecked(this.WindowCanvas, "Expand1_ToggleButton1", true);
@@ -245,7 +245,7 @@ internal partial class DialogBox3
     //
     // 選んだ名刺を削除する
     //
-    public void PopupClick8(object s, RoutedEventArgs t)
+    public void PopupClick8(object sender, RoutedEventArgs args)
     {
         PrivateModeClass data = WPFData.PrivateData[this.WriteCount];
         ListClass5 item = Module1.ListView_GetSelectedItem(this.WindowCanvas, "List5") as ListClass5;
@@ -268,7 +268,7 @@ internal partial class DialogBox3
     //
     // 名刺を選んで宛先にする（DialogBox5）
     //
-    public void ToggleButtonON1(object s, RoutedEventArgs t)
+    public void ToggleButtonON1(object sender, RoutedEventArgs args)
     {
         if (this.CardData[0] == "")
         {

@@ -428,7 +428,7 @@ internal partial class DialogBox3 : Window, IDisposable
         expander.Width = 100.0;
     }
 
-    public void ListDoubleClick(object s, System.Windows.Input.MouseButtonEventArgs t)
+    public void ListDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs args)
     {
         if (Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List1") > -1)
         {
@@ -436,7 +436,7 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void ListDoubleClick2(object s, System.Windows.Input.MouseButtonEventArgs t)
+    public void ListDoubleClick2(object sender, System.Windows.Input.MouseButtonEventArgs args)
     {
         if (Module1.ListBox_GetSelectedIndex(this.WindowCanvas, "List5") >= 0)
         {
@@ -444,7 +444,7 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void PopupOpen1(object s, RoutedEventArgs t)
+    public void PopupOpen1(object sender, RoutedEventArgs args)
     {
         if ((WPFData.WindowData != null) && (Module1.ListBox_GetSelectedIndex(this.WindowCanvas, "List1") >= 0))
         {
@@ -453,13 +453,13 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void PopupClose1(object s, RoutedEventArgs t)
+    public void PopupClose1(object sender, RoutedEventArgs args)
     {
         Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem1", false);
         Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem3", false);
     }
 
-    public void PopupOpen3(object s, RoutedEventArgs t)
+    public void PopupOpen3(object sender, RoutedEventArgs args)
     {
         if ((WPFData.WindowData != null) && (Module1.ListBox_GetSelectedIndex(this.WindowCanvas, "List5") >= 0))
         {
@@ -469,14 +469,14 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void PopupClose3(object s, RoutedEventArgs t)
+    public void PopupClose3(object sender, RoutedEventArgs args)
     {
         Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem6", false);
         Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem7", false);
         Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem8", false);
     }
 
-    public void PopupClick1(object s, RoutedEventArgs t)
+    public void PopupClick1(object sender, RoutedEventArgs args)
     {
         if (Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List1") > -1)
         {
@@ -484,7 +484,7 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void PopupClick6(object s, RoutedEventArgs t)
+    public void PopupClick6(object sender, RoutedEventArgs args)
     {
         int index;
         string text = Module1.ShowDialogBox4(this);
@@ -521,12 +521,12 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void MailTypeChang(object s, RoutedEventArgs t)
+    public void MailTypeChang(object sender, RoutedEventArgs args)
     {
         this.ExpandSizeChang();
     }
 
-    public void ClickButton1(object s, RoutedEventArgs t)
+    public void ClickButton1(object sender, RoutedEventArgs args)
     {
         // The send button stays disabled until the form is cleared or the compose panel is opened
         // again, which prevents sending the same mail twice by accident.
@@ -549,7 +549,7 @@ internal partial class DialogBox3 : Window, IDisposable
         }
     }
 
-    public void ClickButton2(object s, RoutedEventArgs t)
+    public void ClickButton2(object sender, RoutedEventArgs args)
     {
         // The attachment list is reset to one empty entry rather than emptied.
         Array.Resize<string>(ref this.SendAttachFile, 1);
@@ -566,12 +566,12 @@ internal partial class DialogBox3 : Window, IDisposable
         this.EButton1.IsEnabled = true;
     }
 
-    public void ClickButton3(object s, RoutedEventArgs t)
+    public void ClickButton3(object sender, RoutedEventArgs args)
     {
         this.SendAttachFile = Module1.ShowDialogBox2(this, this.SendAttachFile);
     }
 
-    public void ClickRadioButton1(object s, RoutedEventArgs t)
+    public void ClickRadioButton1(object sender, RoutedEventArgs args)
     {
         // A value-equal SortDescription is built so Remove finds the one added by the other radio
         // button.
@@ -579,13 +579,13 @@ internal partial class DialogBox3 : Window, IDisposable
         this.SortDescriptionCollection2.Remove(item);
     }
 
-    public void ClickRadioButton2(object s, RoutedEventArgs t)
+    public void ClickRadioButton2(object sender, RoutedEventArgs args)
     {
         SortDescription item = new SortDescription("ListData2", ListSortDirection.Ascending);
         this.SortDescriptionCollection2.Add(item);
     }
 
-    public void ToggleButtonOFF1(object s, RoutedEventArgs t)
+    public void ToggleButtonOFF1(object sender, RoutedEventArgs args)
     {
         this.CardData[0] = "";
         this.CardData[1] = "";

@@ -84,7 +84,7 @@ internal class DialogBox4 : Window, IDisposable
         this.ShowDialog();
     }
 
-    public void ClickButton1(object s, RoutedEventArgs t)
+    public void ClickButton1(object sender, RoutedEventArgs args)
     {
         // Text is replaced only here, so closing any other way keeps the cancel value.
         this.Text = Module1.TextBox_GetText(this.WindowCanvas, "Textbox1");

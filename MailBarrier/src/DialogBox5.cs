@@ -69,11 +69,11 @@ partial class DialogBox5 : Window, IDisposable
 			SortDescriptionCollection2.Add(sort);
 		}
 	}
-	public void ListDoubleClick(object s, MouseButtonEventArgs t)
+	public void ListDoubleClick(object sender, MouseButtonEventArgs args)
 	{
 		ClickButton1(null, null);
 	}
-	public void ClickButton1(object s, RoutedEventArgs t)
+	public void ClickButton1(object sender, RoutedEventArgs args)
 	{
 		// Nothing happens and the dialog stays open when no row is selected; Text then keeps its
 		// prior value.
@@ -94,18 +94,18 @@ partial class DialogBox5 : Window, IDisposable
 			Close();
 		}
 	}
-	public void ClickButton2(object s, RoutedEventArgs t)
+	public void ClickButton2(object sender, RoutedEventArgs args)
 	{
 		Close();
 	}
-	public void ClickRadioButton1(object s, RoutedEventArgs t)
+	public void ClickRadioButton1(object sender, RoutedEventArgs args)
 	{
 		SortDescription sort = new SortDescription("ListData2", ListSortDirection.Ascending);
 		// Remove matches by value, so a new description with the same name and direction removes
 		// the one added earlier.
 		SortDescriptionCollection2.Remove(sort);
 	}
-	public void ClickRadioButton2(object s, RoutedEventArgs t)
+	public void ClickRadioButton2(object sender, RoutedEventArgs args)
 	{
 		SortDescription sort = new SortDescription("ListData2", ListSortDirection.Ascending);
 		// Attached to Checked, so this runs only when the button becomes checked, and the one

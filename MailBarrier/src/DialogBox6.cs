@@ -87,7 +87,7 @@ class DialogBox6 : Window, IDisposable
 		button.Click += ClickButton1;
 		this.WindowCanvas.Children.Add(button);
 	}
-	public void ClickButton1(object s, RoutedEventArgs t)
+	public void ClickButton1(object sender, RoutedEventArgs args)
 	{
 		WHITEDATA data = new WHITEDATA();
 		data.Address = Module1.TextBox_GetText(this.WindowCanvas, "Textbox1");
@@ -99,7 +99,7 @@ class DialogBox6 : Window, IDisposable
 		Module1.TextBox_SetText(this.WindowCanvas, "Textbox1", "");
 		Module1.SaveWhiteData();
 	}
-	public void PopupClick1(object s, RoutedEventArgs t)
+	public void PopupClick1(object sender, RoutedEventArgs args)
 	{
 		int index = Module1.ListView_GetSelectedIndex(this.WindowCanvas, "List");
 		ListCollection.RemoveAt(index);
@@ -120,7 +120,7 @@ class DialogBox6 : Window, IDisposable
 	public void CloseEvent(object sender, EventArgs args)
 	{
 	}
-	public void PopupOpen(object s, RoutedEventArgs t)
+	public void PopupOpen(object sender, RoutedEventArgs args)
 	{
 		// MenuItem1 is enabled only while a list entry is selected when the popup opens.
 		if (Module1.ListBox_GetSelectedIndex(this.WindowCanvas, "List") >= 0)
@@ -128,7 +128,7 @@ class DialogBox6 : Window, IDisposable
 			Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem1", true);
 		}
 	}
-	public void PopupClose(object s, RoutedEventArgs t)
+	public void PopupClose(object sender, RoutedEventArgs args)
 	{
 		// Disabled on every close so the next open starts disabled unless a row is selected.
 		Module1.MenuItem_SetEnabled(this.WindowCanvas, "MenuItem1", false);
