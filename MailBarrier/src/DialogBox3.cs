@@ -537,15 +537,15 @@ internal partial class DialogBox3 : Window, IDisposable
         {
             this.ETextbox1.Text = this.ETextbox1.Text.Substring(0, this.ETextbox1.Text.IndexOf(";"));
         }
-        // With the toggle on, mode 0x1f is used and the card fields are passed; otherwise mode
-        // 0x15 without them.
+        // With the toggle on, mode 31 is used and the card fields are passed; otherwise mode
+        // 21 without them.
         if (Module1.ToggleButton_GetChecked(this.WindowCanvas, "Expand1_ToggleButton1"))
         {
-            Module1.CreateMailData(0x1f, WPFData.PrivateData[this.WriteCount].PData.B1, canvas, this.ETextbox1, this.ETextbox2, this.ETextbox3, this.ETextbox4, this.SendAttachFile, WPFData.PrivateData[this.WriteCount].PData, this.CardData);
+            Module1.CreateMailData(31, WPFData.PrivateData[this.WriteCount].PData.B1, canvas, this.ETextbox1, this.ETextbox2, this.ETextbox3, this.ETextbox4, this.SendAttachFile, WPFData.PrivateData[this.WriteCount].PData, this.CardData);
         }
         else
         {
-            Module1.CreateMailData(0x15, WPFData.PrivateData[this.WriteCount].PData.B1, canvas, this.ETextbox1, this.ETextbox2, this.ETextbox3, this.ETextbox4, this.SendAttachFile, WPFData.PrivateData[this.WriteCount].PData, null);
+            Module1.CreateMailData(21, WPFData.PrivateData[this.WriteCount].PData.B1, canvas, this.ETextbox1, this.ETextbox2, this.ETextbox3, this.ETextbox4, this.SendAttachFile, WPFData.PrivateData[this.WriteCount].PData, null);
         }
     }
 
