@@ -45,9 +45,6 @@ class ListClass1
 			listData1 = value;
 		}
 	}
-	/// <summary>
-	/// ListData2 is the sort key used by the card picker dialog.
-	/// </summary>
 	public string ListData2
 	{
 		get
