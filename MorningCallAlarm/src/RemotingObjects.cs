@@ -14,9 +14,9 @@ internal class RAD : MarshalByRefObject {
 
 	public UInt64[] ReceiveAlarmTime ()
 	{
-		UInt64[] a = new ulong[1];
-		a[0] = WPFData.AlarmData[0].AlarmTime;
-		return a;
+		UInt64[] time = new ulong[1];
+		time[0] = WPFData.AlarmData[0].AlarmTime;
+		return time;
 	}
 
 	public string[] ReceiveName ()

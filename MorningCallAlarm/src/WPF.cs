@@ -334,7 +334,7 @@ internal partial class WPF : Window, IDisposable
     public void AlphabetNumberOnly( Object sender, TextChangedEventArgs args )
 	{
 		TextBox Textbox = sender as TextBox ;
-		int carretIndex = Textbox.CaretIndex ;
+		int caretIndex = Textbox.CaretIndex ;
 		string str = Textbox.Text;
 		System.Text.StringBuilder builder = new System.Text.StringBuilder(str.Length) ;
 		// The builder's capacity comes from the original length. Narrowing can change the length,
@@ -363,12 +363,12 @@ internal partial class WPF : Window, IDisposable
 					// Every character dropped before the caret moves the caret one place left, so
 					// it stays after the same kept character. Characters dropped at or after the
 					// caret leave it where it is.
-					if (i < Textbox.CaretIndex) --carretIndex; 
+					if (i < Textbox.CaretIndex) --caretIndex; 
 					break;
 			}
 		}
 		Textbox.Text = builder.ToString() ;
-		Textbox.CaretIndex = carretIndex ;
+		Textbox.CaretIndex = caretIndex ;
 	}
 
     /// <summary>
@@ -389,10 +389,10 @@ internal partial class WPF : Window, IDisposable
 		if ( DateTime.Compare( now, D ) >= 0 ) D=D.AddDays(1) ;
 // Same format as the label built in the constructor. A single-digit month or day gets a leading
 // space so the columns line up with two-digit full-width values, e.g. "２０２４年 ３月 ５日".
-String Text3 = "アラーム    " + VB.Strings.StrConv(D.Year.ToString(), VB.VbStrConv.Wide, 0) + "年" +
+String DateText = "アラーム    " + VB.Strings.StrConv(D.Year.ToString(), VB.VbStrConv.Wide, 0) + "年" +
                     ((D.Month<10) ? " "   + VB.Strings.StrConv(D.Month.ToString(), VB.VbStrConv.Wide, 0)+"月" : VB.Strings.StrConv(D.Month.ToString(), VB.VbStrConv.Wide, 0)+"月") +
                     ((D.Day<10)   ? " "   + VB.Strings.StrConv(D.Day.ToString(),   VB.VbStrConv.Wide, 0)+"日" : VB.Strings.StrConv(D.Day.ToString(),   VB.VbStrConv.Wide, 0)+"日") ;
-		Module1.Label_SetContent( WindowCanvas, "LabelText1", Text3 ) ;
+		Module1.Label_SetContent( WindowCanvas, "LabelText1", DateText ) ;
 	}
 
 	// The Dispose method performs the cleanup for a WPF instance.
