@@ -160,14 +160,14 @@ internal class MessageDialog : Window, IDisposable {
 		}
 	}
 
-	private void Dispose2 ()
+	private void ReleaseCanvas ()
 	{
 		this.WindowCanvas = null;
 	}
 
 	protected virtual void Dispose (bool disposing)
 	{
-		this.Dispose2 ();
+		this.ReleaseCanvas ();
 	}
 
 	public void Dispose ()
@@ -387,14 +387,14 @@ internal class DialogBox2 : Window, IDisposable {
 		}
 	}
 
-	private void Dispose2 ()
+	private void ReleaseCanvas ()
 	{
 		this.WindowCanvas = null;
 	}
 
 	protected virtual void Dispose (bool disposing)
 	{
-		this.Dispose2 ();
+		this.ReleaseCanvas ();
 	}
 
 	public void Dispose ()
