@@ -199,7 +199,7 @@ internal class MessageDialog : Window, IDisposable {
 	{
 		if (string.Compare (DButton, "OK") == 0) {
 			// Buttons are 75 wide and centred as a row: one button starts 37.5 left of centre; two
-			// with a 7 gap start at -76.5 and +3.5; three with 5 gaps at -117.5, -37.5 and +42.5.
+			// with a 5 gap start at -76.5 and +3.5; three with 5 gaps at -117.5, -37.5 and +42.5.
 			// All sit 35 above the bottom edge.
 			Canvas.SetLeft (Button1, (WindowCanvas.Width * 0.5) - 37.5);
 			Canvas.SetTop (Button1, (WindowCanvas.Height - 35));
