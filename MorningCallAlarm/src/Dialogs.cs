@@ -28,7 +28,7 @@ internal class MessageDialog : Window, IDisposable {
 		this.BeginInit ();
 
 		WindowCanvas = new Canvas ();
-		((ISupportInitialize)WindowCanvas).BeginInit ();
+		WindowCanvas.BeginInit ();
 		// The canvas gets its own name scope so RegisterName on the text block below has a scope
 		// to register into.
 		NameScope.SetNameScope (WindowCanvas, new NameScope ());
@@ -106,7 +106,7 @@ internal class MessageDialog : Window, IDisposable {
 		msg = new TextBlock ();
 		msg.Name="Text";
 		WindowCanvas.RegisterName(msg.Name,msg);
-		((ISupportInitialize)msg).BeginInit ();
+		msg.BeginInit ();
 		Canvas.SetLeft (msg, 80);
 		Canvas.SetTop (msg, 20);
 		msg.EndInit ();
@@ -320,7 +320,7 @@ internal class DialogBox2 : Window, IDisposable {
 		this.BeginInit ();
 
 		WindowCanvas = new Canvas ();
-		((ISupportInitialize)WindowCanvas).BeginInit ();
+		WindowCanvas.BeginInit ();
 		NameScope.SetNameScope (WindowCanvas, new NameScope ());
 		WindowCanvas.Width = 10;
 		WindowCanvas.Height = 10;
@@ -351,7 +351,7 @@ internal class DialogBox2 : Window, IDisposable {
 		msg = new TextBlock ();
 		msg.Name = "Text";
 		WindowCanvas.RegisterName (msg.Name, msg);
-		((ISupportInitialize)msg).BeginInit ();
+		msg.BeginInit ();
 		msg.FontFamily = WPFData.WindowData.GothicFontFamily;
 		Canvas.SetLeft (msg, 12);
 		Canvas.SetTop (msg, 80);
