@@ -217,15 +217,15 @@ class WPF : Window, System.IDisposable
             {
                 // Full-width digits and letters fall outside these ranges and are removed like any
                 // other character.
-                case var @case when (0x30 <= @case && @case <= 0x39) // ０～９の時
-                                 || (0x61 <= @case && @case <= 0x7A):
+                case var ch when (0x30 <= ch && ch <= 0x39) // ０～９の時
+                                 || (0x61 <= ch && ch <= 0x7A):
                     {
                         // ａ～ｚの時
                         sb.Append(strBuf[i]);
                         break;
                     }
 
-                case var case1 when 0x41 <= case1 && case1 <= 0x5A:
+                case var ch when 0x41 <= ch && ch <= 0x5A:
                     {
                         // Ａ～Ｚの時
                         sb.Append(strBuf[i]);
@@ -250,12 +250,12 @@ class WPF : Window, System.IDisposable
         txtBox.CaretIndex = caretIndex;
     }
 
-    public void MouseEnter(object sender, System.Windows.Input.MouseEventArgs __unnamed001)
+    public void MouseEnter(object sender, System.Windows.Input.MouseEventArgs args)
     {
         (sender as Expander).Background = SystemColors.MenuBarBrush;
     }
 
-    public void MouseLeave(object sender, System.Windows.Input.MouseEventArgs __unnamed001)
+    public void MouseLeave(object sender, System.Windows.Input.MouseEventArgs args)
     {
         bool bBuf = true;
         Expander expBuf = sender as Expander;
@@ -282,7 +282,7 @@ class WPF : Window, System.IDisposable
     /// selected indices are used directly as the time, so the combos must list 0-23, 0-59 and 0-59
     /// in order.
     /// </summary>
-    public void ComboSelectChange(object sender, SelectionChangedEventArgs __unnamed001)
+    public void ComboSelectChange(object sender, SelectionChangedEventArgs args)
     {
         System.DateTime dtNow, dtBuf;
         string strBuf;
