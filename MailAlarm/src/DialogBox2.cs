@@ -44,9 +44,8 @@ class DialogBox2 : Window, System.IDisposable
         BeginInit();
         {
             // ウィンドウキャンバスの設定
-            Canvas WindowCanvasBuf = new();
-            WindowCanvas = WindowCanvasBuf;
-            WindowCanvasBuf.BeginInit();
+            WindowCanvas = new();
+            WindowCanvas.BeginInit();
             System.Windows.NameScope.SetNameScope(WindowCanvas, new System.Windows.NameScope());
             WindowCanvas.Width = 10d;
             WindowCanvas.Height = 10d;
@@ -57,10 +56,8 @@ class DialogBox2 : Window, System.IDisposable
 
             // ウィンドウのプロパティを設定
             Title = WindowTitle;
-            var assmBuf = Assembly.GetExecutingAssembly();
             // A missing resource returns null, and BitmapFrame.Create then throws.
-            var streamBuf = assmBuf.GetManifestResourceStream("icon1.ico");
-            Icon = BitmapFrame.Create(streamBuf);
+            Icon = BitmapFrame.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
             // スタートアップだとメッセージボックスが
             // 画面外に出る
             Left = 1d;
@@ -88,11 +85,9 @@ class DialogBox2 : Window, System.IDisposable
         WindowCanvas.Children.Add(Pic);
 
         // メッセージラベルの設定
-        TextBlock msgBuf = new();
-        msg = msgBuf;
-        msgBuf.Name = "Text";
-        TextBlock msg2 = msg;
-        WindowCanvas.RegisterName(msg2.Name, msg2);
+        msg = new();
+        msg.Name = "Text";
+        WindowCanvas.RegisterName(msg.Name, msg);
         msg.BeginInit();
         msg.FontFamily = GothicFontFamily;
 
@@ -105,9 +100,8 @@ class DialogBox2 : Window, System.IDisposable
 
         // ラベルをウィンドウに追加
         WindowCanvas.Children.Add(msg);
-        Button Button1Buf = Module1.Init_Button(WindowCanvas, "Button1");
-        Button1 = Button1Buf;
-        Button1Buf.Width = 75d;
+        Button1 = Module1.Init_Button(WindowCanvas, "Button1");
+        Button1.Width = 75d;
         Button1.Height = 23d;
 
         // ボタンの表示位置の設定
@@ -124,9 +118,8 @@ class DialogBox2 : Window, System.IDisposable
         // OKボタンがなければ
         if (string.Compare(DButton, "OK") != 0)
         {
-            Button Button2Buf = Module1.Init_Button(WindowCanvas, "Button2");
-            Button2 = Button2Buf;
-            Button2Buf.Width = 75d;
+            Button2 = Module1.Init_Button(WindowCanvas, "Button2");
+            Button2.Width = 75d;
             Button2.Height = 23d;
 
             // ボタンの表示位置の設定

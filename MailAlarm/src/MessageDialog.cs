@@ -33,11 +33,10 @@ class MessageDialog : Window, IDisposable
         BeginInit();
         {
             // ウィンドウキャンバスの設定
-            Canvas WindowCanvasBuf = new();
+            WindowCanvas = new();
             // The canvas starts at 10x10; TextSizeChange sets the real size once the message text
             // has been measured.
-            WindowCanvas = WindowCanvasBuf;
-            WindowCanvasBuf.BeginInit();
+            WindowCanvas.BeginInit();
             // Gives the canvas its own name scope so that RegisterName and the Module1 lookups by
             // name work inside it.
             NameScope.SetNameScope(WindowCanvas, new NameScope());
@@ -152,10 +151,9 @@ class MessageDialog : Window, IDisposable
 
 
         // メッセージラベルの設定
-        TextBlock msgBuf = new();
-        msg = msgBuf;
-        msgBuf.Name = "Text";
-        WindowCanvas.RegisterName(msgBuf.Name, msgBuf);
+        msg = new();
+        msg.Name = "Text";
+        WindowCanvas.RegisterName(msg.Name, msg);
         msg.BeginInit();
         Canvas.SetLeft(msg, 80d);
         Canvas.SetTop(msg, 20d);
@@ -167,9 +165,8 @@ class MessageDialog : Window, IDisposable
         // ラベルをウィンドウに追加
         WindowCanvas.Children.Add(msg);
 
-        Button Button1Buf = Module1.Init_Button(WindowCanvas, "Button1");
-        Button1 = Button1Buf;
-        Button1Buf.Width = 75d;
+        Button1 = Module1.Init_Button(WindowCanvas, "Button1");
+        Button1.Width = 75d;
         Button1.Height = 23d;
 
         // ボタンの表示位置の設定
@@ -187,9 +184,8 @@ class MessageDialog : Window, IDisposable
         // touches them only under those same names.
         if (string.Compare(DButton, "OK") != 0)
         {
-            Button Button2Buf = Module1.Init_Button(WindowCanvas, "Button2");
-            Button2 = Button2Buf;
-            Button2Buf.Width = 75d;
+            Button2 = Module1.Init_Button(WindowCanvas, "Button2");
+            Button2.Width = 75d;
             Button2.Height = 23d;
 
             // ボタンの表示位置の設定
@@ -204,9 +200,8 @@ class MessageDialog : Window, IDisposable
             WindowCanvas.Children.Add(Button2);
             if (string.Compare(DButton, "YesNoCancel") == 0)
             {
-                Button Button3Buf = Module1.Init_Button(WindowCanvas, "Button3");
-                Button3 = Button3Buf;
-                Button3Buf.Width = 75d;
+                Button3 = Module1.Init_Button(WindowCanvas, "Button3");
+                Button3.Width = 75d;
                 Button3.Height = 23d;
 
                 // ボタンの表示位置の設定

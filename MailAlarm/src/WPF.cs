@@ -208,9 +208,7 @@ class WPF : Window, System.IDisposable
 
         // 文字列の各文字を監視
         StringBuilder sb = new(strBuf.Length);
-        for (int i = 0, loopTo = strBuf.Length - 1;
-            i <= loopTo;
-            i++)
+        for (int i = 0; i < strBuf.Length; i++)
         {
             // アスキーコード 0x30 ～ 0x39、0x41 ～ 0x5A、0x61 ～ 0x7A 以外は削除
             switch (strBuf[i])
@@ -257,12 +255,11 @@ class WPF : Window, System.IDisposable
 
     public void MouseLeave(object sender, System.Windows.Input.MouseEventArgs args)
     {
-        bool bBuf = true;
         Expander expBuf = sender as Expander;
 
         // The hover background is kept while the expander is open and cleared only when it is
         // collapsed.
-        if (expBuf.IsExpanded != bBuf)
+        if (!expBuf.IsExpanded)
         {
             expBuf.Background = Brushes.Transparent;
         }
@@ -271,9 +268,8 @@ class WPF : Window, System.IDisposable
     public void ExpandClose(object sender, RoutedEventArgs args)
     {
         Expander expBuf = sender as Expander;
-        var thkBuf = new Thickness(0d);
 
-        expBuf.BorderThickness = thkBuf;
+        expBuf.BorderThickness = new Thickness(0d);
         expBuf.Width = 100d;
     }
 
