@@ -29,7 +29,7 @@ class DialogBox2 : Window, System.IDisposable
 
     public DialogBox2(string WindowTitle, string WindowMessage, string WindowButton)
     {
-        if (WPFData.WindowData is null == false)
+        if (WPFData.WindowData is not null)
         {
             // Refreshes the main window position on its own thread before TextSizeChange centres
             // on it.
@@ -242,7 +242,7 @@ class DialogBox2 : Window, System.IDisposable
     {
         RegistryKey RK;
         RK = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
-        if (RK is null == false)
+        if (RK is not null)
         {
             int iBuf;
             iBuf = (int)RK.GetValue("UseUIFont", 1);

@@ -127,7 +127,7 @@ class WPF : Window, System.IDisposable
 
         // Opened read-only; when the key is absent the default fonts are taken.
         RK = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
-        if (RK is null == false)
+        if (RK is not null)
         {
             int iBuf;
 
