@@ -361,8 +361,8 @@ class MessageDialog : Window, IDisposable
         // for modalless
         if (string.Compare(DButton, "OK") == 0 || string.Compare(DButton, "YesNo") == 0)
         {
-            // ClickButton3 sets 0 and then closes, so for these two modes a 0 result blocks its
-            // own close; only "OK" and "YesNo" reach this check.
+            // In these two modes every button sets a non-zero result, so a 0 result means no
+            // button was pressed and the close is refused.
             if (Module1.MessageDialogReturn == 0)
             {
                 // 閉じないようにする
