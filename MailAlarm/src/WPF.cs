@@ -5,8 +5,8 @@ using Microsoft.Win32;
 using System.Text;
 
 /// <summary>
-/// Window base shared by the main window: holds the canvas that named controls are looked up in,
-/// and the two font families read from the registry.
+/// The main window (alarm list and alarm creation): holds the canvas that named controls are
+/// looked up in, and the two font families read from the registry.
 /// </summary>
 class WPF : Window, System.IDisposable
 {
