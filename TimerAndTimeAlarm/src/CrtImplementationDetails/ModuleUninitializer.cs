@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace My
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Built on Stack, so enumeration runs handlers in reverse order of registration.
