@@ -340,13 +340,13 @@ internal partial class DialogBox2 : Window, IDisposable
 	/// <summary>
 	/// All this does is drop the canvas reference. Both branches of Dispose reach this point.
 	/// </summary>
-	private void InitializeComponent()
+	private void ReleaseCanvas()
 	{
 		WindowCanvas = null;
 	}
 	private void DisposeCanvas()
 	{
-		InitializeComponent();
+		ReleaseCanvas();
 	}
 	//Control「WindowCanvas」 のDispose
 	protected virtual void Dispose(bool disposing)
@@ -354,7 +354,7 @@ internal partial class DialogBox2 : Window, IDisposable
 		if (disposing){
 			DisposeCanvas();
 		} else {
-			InitializeComponent();
+			ReleaseCanvas();
 		}
 	}
 	
