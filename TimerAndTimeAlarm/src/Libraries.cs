@@ -262,7 +262,7 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         Label LabelText2;
         Canvas wincanvas;
         bool? a5;
-        double TempLeft, TempTop, CenterWidth;
+        double TempTop, HeightGap, CenterWidth;
 
         keydata = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
         if (!(keydata==null)) {
@@ -298,11 +298,11 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         this.Left = WPFData.WindowData.Left + CenterWidth;
         // The gap is the owner's ActualHeight minus its canvas height, for example 500 - 430 = 70.
         // Adding it to the owner's Top puts the dialog near the owner's lower edge.
-        TempTop = WPFData.WindowData.ActualHeight - WPFData.WindowData.WindowCanvas.Height;
-        TempLeft = WPFData.WindowData.Top + TempTop;
+        HeightGap = WPFData.WindowData.ActualHeight - WPFData.WindowData.WindowCanvas.Height;
+        TempTop = WPFData.WindowData.Top + HeightGap;
         // The same horizontal half-gap used for Left is subtracted from the vertical position
         // here. With the numbers above, Top = owner.Top + 70 - 50.
-        this.Top = TempLeft - (WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width) * 0.5;
+        this.Top = TempTop - (WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width) * 0.5;
 
         this.FontFamily = WPFData.WindowData.UIFontFamily;
         this.FontSize = WPFData.WindowData.FontSize;
@@ -941,7 +941,7 @@ internal class DialogBox6 : System.Windows.Window, System.IDisposable
         this.Icon = BitmapFrame.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
 
         double CW;
-        double TempLeft, CenterWidth;
+        double TempTop, CenterWidth;
 
         // This centers the dialog on the owner: for example, an owner at Left 100 and width 600
         // gives a center of 400, and subtracting half of 380 places Left at 210.
@@ -949,8 +949,8 @@ internal class DialogBox6 : System.Windows.Window, System.IDisposable
         CenterWidth = WPFData.WindowData.Left + CW;
         this.Left = CenterWidth - (WindowCanvas.Width * 0.5);
         CW = WPFData.WindowData.ActualHeight * 0.5;
-        TempLeft = WPFData.WindowData.Top + CW;
-        this.Top = TempLeft - (WindowCanvas.Height * 0.5);
+        TempTop = WPFData.WindowData.Top + CW;
+        this.Top = TempTop - (WindowCanvas.Height * 0.5);
 
         this.FontFamily = WPFData.WindowData.UIFontFamily;
         this.FontSize = WPFData.WindowData.FontSize;
