@@ -248,9 +248,9 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
     
     public DialogBox4()
     {
-        int a1=default(int);
-        int a2=default(int);
-        int a3=default(int);
+        int NoticeFlag=default(int);
+        int PercentageIndex=default(int);
+        int TimeIndex=default(int);
         object a4=0;
         ComboBox Combo1;
         ComboBox Combo2;
@@ -268,12 +268,12 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         if (!(keydata==null)) {
             // The cast to int throws InvalidCastException if the registry value exists but is not
             // a DWORD, for example a string value.
-            a3 = (int)keydata.GetValue("UseConditionsTime", 1);
+            TimeIndex = (int)keydata.GetValue("UseConditionsTime", 1);
             // The default 5 selects the sixth Combo2 entry. Any stored value outside 0..7 leaves
             // the combo box with no selection, and a value below -1 throws.
-            a2 = (int)keydata.GetValue("UseConditionsPercentage", 5);
+            PercentageIndex = (int)keydata.GetValue("UseConditionsPercentage", 5);
             // a4 is a boxed 0, so a missing value reads as "notice off".
-            a1 = (int)keydata.GetValue("UseConditionsTRUE", a4);
+            NoticeFlag = (int)keydata.GetValue("UseConditionsTRUE", a4);
 
             keydata.Close();
         }
@@ -335,7 +335,7 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
             Module1.Add_ComboBoxItem(Combo1, "60分毎");
             Module1.Add_ComboBoxItem(Combo1, "電源ON/OFF時");
 
-        Combo1.SelectedIndex = a3;
+        Combo1.SelectedIndex = TimeIndex;
 
         // あれこれチェック１
         Check1 = Module1.Init_CheckBox(WindowCanvas, "Check1");
@@ -345,7 +345,7 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         // disabled and stays unchecked whatever the registry says.
         if (WPFData.UCData.Effective || WPFData.UCData.AllEffective)
         {
-            if (!(a1==0)) {
+            if (!(NoticeFlag==0)) {
                 a5 = true;
                 Check1.IsChecked = a5;
             }
@@ -403,7 +403,7 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
             Module1.Add_ComboBoxItem(Combo2, "40％以下");
             Module1.Add_ComboBoxItem(Combo2, "30％以下");
 
-        Combo2.SelectedIndex = a2;
+        Combo2.SelectedIndex = PercentageIndex;
 
         // あれこれボタン１
         Button1 = Module1.Init_Button(WindowCanvas, "Button1");
