@@ -251,7 +251,6 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         int NoticeFlag=default(int);
         int PercentageIndex=default(int);
         int TimeIndex=default(int);
-        object a4=0;
         ComboBox Combo1;
         ComboBox Combo2;
         Microsoft.Win32.RegistryKey keydata;
@@ -261,7 +260,6 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         Label LabelText1;
         Label LabelText2;
         Canvas wincanvas;
-        bool? a5;
         double TempTop, HeightGap, CenterWidth;
 
         keydata = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
@@ -272,8 +270,8 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
             // The default 5 selects the sixth Combo2 entry. Any stored value outside 0..7 leaves
             // the combo box with no selection, and a value below -1 throws.
             PercentageIndex = (int)keydata.GetValue("UseConditionsPercentage", 5);
-            // a4 is a boxed 0, so a missing value reads as "notice off".
-            NoticeFlag = (int)keydata.GetValue("UseConditionsTRUE", a4);
+            // A missing value reads as 0, so the notice is off.
+            NoticeFlag = (int)keydata.GetValue("UseConditionsTRUE", 0);
 
             keydata.Close();
         }
@@ -346,8 +344,7 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         if (WPFData.UCData.Effective || WPFData.UCData.AllEffective)
         {
             if (!(NoticeFlag==0)) {
-                a5 = true;
-                Check1.IsChecked = a5;
+                Check1.IsChecked = true;
             }
         }
         else {
@@ -470,17 +467,13 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
 
     public void ClickButton2(object e, RoutedEventArgs t)
     {
-        bool R;
-
-        R = true;
-
         // A return value of 1 is taken as Yes; any other result leaves the history untouched.
         if (Module1.ShowMessageDialog(this, "学習機能の設定", "一度データを削除し、データを再作成します。\n学習機能を使用するには約一ヶ月間データを収集しなければなりません。\n\n削除しますか？", "Question", "YesNo")==1)
         {
             // When usage data is not yet effective, one confirmation is enough. Once it is
             // effective, a second warning is shown, because deleting makes the feature unusable
             // for about a month.
-            if (WPFData.UCData.Effective!=R && WPFData.UCData.AllEffective!=R)
+            if (!WPFData.UCData.Effective && !WPFData.UCData.AllEffective)
             {
                 // File.Delete does not throw when the file is absent. The file is deleted first so
                 // that InitUseConditionsFile starts from an empty history.
