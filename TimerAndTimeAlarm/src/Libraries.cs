@@ -553,7 +553,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         TextBox Textbox5;
         ComboBox Combo1;
         Button Button1;
-        Label Title;
+        Label SaveText;
         Label T1;
         Label T2;
         Label T3;
@@ -628,14 +628,14 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         this.Owner = WPFData.WindowData;
         this.EndInit();
 
-        Title = Module1.Init_Label(WindowCanvas, "SaveText");
-        Title.Content = "保存先\u3000\u3000" + this.SavePath;
-        Title.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-        Canvas.SetLeft(Title, 5);
-        Canvas.SetTop(Title, 5);
+        SaveText = Module1.Init_Label(WindowCanvas, "SaveText");
+        SaveText.Content = "保存先\u3000\u3000" + this.SavePath;
+        SaveText.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+        Canvas.SetLeft(SaveText, 5);
+        Canvas.SetTop(SaveText, 5);
 
-        Title.EndInit();
-        WindowCanvas.Children.Add(Title);
+        SaveText.EndInit();
+        WindowCanvas.Children.Add(SaveText);
 
         // あれこれラベル１
         T1 = Module1.Init_Label(WindowCanvas, "LabelText1");
