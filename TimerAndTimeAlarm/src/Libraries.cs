@@ -134,10 +134,9 @@ internal class WPFStaticData
 
     public static UseConditions UCData;
     /// <summary>
-    /// The length expression 1 - 1 + 1 evaluates to 1, so this array has one slot, and that slot
-    /// starts as null until something assigns it.
+    /// One slot, null until something assigns it.
     /// </summary>
-    public static SPSD[] ServerData = new SPSD[1 - 1 + 1];
+    public static SPSD[] ServerData = new SPSD[1];
     public static PM PrivateData;
 
     public static string TabBannerTitle;
@@ -225,10 +224,10 @@ internal class NewsData
     public static string[] ID_STATIC = {"Tab7_LabelText1", "Tab7_LabelText2", "Tab7_LabelText3", "Tab7_LabelText4", "Tab7_LabelText5",
                                         "Tab7_LabelText6", "Tab7_LabelText7", "Tab7_LabelText8", "Tab7_LabelText9", "Tab7_LabelText10"};
     /// <summary>
-    /// The length 1 + 9 is 10, which matches ID_STATIC, so DrawText can pair ID_STATIC[i] with
-    /// ID_TEXT[i] for i from 0 to 9.
+    /// The length 10 matches ID_STATIC, so DrawText can pair ID_STATIC[i] with ID_TEXT[i] for i
+    /// from 0 to 9.
     /// </summary>
-    public static string[] ID_TEXT = new string[1 + 9];
+    public static string[] ID_TEXT = new string[10];
     public static void DrawText()
     {
         int i;
