@@ -294,11 +294,11 @@ internal static partial class Module1
 		}
 		if (string.Compare(WPFData.TabBannerPic, "") == 0)
 		{
-			WPFData.WindowData.Tab8Pic.Source = (System.Windows.Media.ImageSource)Init_Picture(null, "blankbanner.png", null);
+			WPFData.WindowData.Tab8Pic.Source = Init_Picture(null, "blankbanner.png", null);
 		}
 		else
 		{
-			WPFData.WindowData.Tab8Pic.Source = (System.Windows.Media.ImageSource)Init_Picture(WPFData.TabBannerPic, null, null);
+			WPFData.WindowData.Tab8Pic.Source = Init_Picture(WPFData.TabBannerPic, null, null);
 		}
 	}
 
@@ -310,7 +310,7 @@ internal static partial class Module1
 		WPFData.TabBannerNumber = "blank";
 		WPFData.WindowData.Tab8Pic.Cursor = System.Windows.Input.Cursors.Hand;
 		WPFData.WindowData.BannerTabItem.Header = "貸し看板";
-		WPFData.WindowData.Tab8Pic.Source = (System.Windows.Media.ImageSource)Init_Picture(null, "blankbanner.png", null);
+		WPFData.WindowData.Tab8Pic.Source = Init_Picture(null, "blankbanner.png", null);
 	}
 
 	internal static void CloseWindow()
@@ -393,19 +393,15 @@ internal static partial class Module1
 		// GetSystemMetrics(0) and (1) return the primary screen width and height. For example, on
 		// a 1920-wide screen a 300-wide window at Left 1700 ends at 2000, so Left becomes 1620.
 		double num = WPFData.WindowData.Left + WPFData.WindowData.ActualWidth;
-		if (num > (double)GetSystemMetrics(0))
+		if (num > GetSystemMetrics(0))
 		{
-			double num2 = GetSystemMetrics(0);
-
-			WPFData.WindowData.Left = num2 - WPFData.WindowData.ActualWidth;
+			WPFData.WindowData.Left = GetSystemMetrics(0) - WPFData.WindowData.ActualWidth;
 		}
 
 		double num3 = WPFData.WindowData.Top + WPFData.WindowData.ActualHeight;
-		if (num3 > (double)GetSystemMetrics(1))
+		if (num3 > GetSystemMetrics(1))
 		{
-			double num4 = GetSystemMetrics(1);
-
-			WPFData.WindowData.Top = num4 - WPFData.WindowData.ActualHeight;
+			WPFData.WindowData.Top = GetSystemMetrics(1) - WPFData.WindowData.ActualHeight;
 		}
 
 		Microsoft.Win32.RegistryKey val2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Timer and Time Alarm\\Timer and Time Alarm");
@@ -645,10 +641,7 @@ internal static partial class Module1
 		if (fileInfo.Exists)
 		{
 			DateTime t = new DateTime(lastWriteTime.Year, lastWriteTime.Month, lastWriteTime.Day);
-			DateTime now = DateTime.Now;
-			DateTime now2 = DateTime.Now;
-			DateTime now3 = DateTime.Now;
-			DateTime t2 = new DateTime(now.Year, now2.Month, now3.Day);
+			DateTime t2 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 			// Only the date parts are compared, so any earlier write on the same day skips the
 			// rewrite.
 			if (DateTime.Compare(t2, t) == 0)
@@ -1313,10 +1306,8 @@ internal static partial class Module1
 	/// </summary>
 	internal static void WindowFirstPosition()
 	{
-		int num = -70 - (int)WPFData.WindowData.ActualWidth;
-		WPFData.WindowData.Left = GetSystemMetrics(0) + num;
-		int num2 = -70 - (int)WPFData.WindowData.ActualHeight;
-		WPFData.WindowData.Top = GetSystemMetrics(1) + num2;
+		WPFData.WindowData.Left = GetSystemMetrics(0) - 70 - (int)WPFData.WindowData.ActualWidth;
+		WPFData.WindowData.Top = GetSystemMetrics(1) - 70 - (int)WPFData.WindowData.ActualHeight;
 	}
 
 	/// <summary>
