@@ -242,28 +242,28 @@ internal static partial class Module1
 	internal static void TabBanner()
 	{
 		string text = null;
-		string text2 = "";
+		string bannerName = "";
 		if (DateTime.Now.Month < 10)
 		{
-			text2 += "0";
+			bannerName += "0";
 		}
-		text2 += DateTime.Now.Month + string.Concat(DateTime.Now.Year);
+		bannerName += DateTime.Now.Month + string.Concat(DateTime.Now.Year);
 
 		if (DateTime.Now.Day < 10)
 		{
-			text2 += "0";
+			bannerName += "0";
 		}
-		text2 += DateTime.Now.Day;
+		bannerName += DateTime.Now.Day;
 		try
 		{
-			text = System.Text.Encoding.Default.GetString(WPFData.WClient.DownloadData("http://banner.example/tab/" + text2 + ".uri"));
+			text = System.Text.Encoding.Default.GetString(WPFData.WClient.DownloadData("http://banner.example/tab/" + bannerName + ".uri"));
 			// The reply is expected to be "URL<t>title</t>". When "<t>" is at the very start, the
 			// URL is empty and the picture gets the arrow cursor instead of the hand below.
 			WPFData.TabBannerURL = ((!(text.IndexOf("<t>") == 0)) ? text.Substring(0, text.IndexOf("<t>")) : "");
 			text = text.Substring(text.IndexOf("<t>") + 3);
 			WPFData.TabBannerTitle = text.Substring(0, text.IndexOf("</t>"));
-			WPFData.TabBannerPic = "http://banner.example/tab/" + text2 + ".png";
-			WPFData.TabBannerNumber = text2;
+			WPFData.TabBannerPic = "http://banner.example/tab/" + bannerName + ".png";
+			WPFData.TabBannerNumber = bannerName;
 		}
 		// A reply without the title markers is treated like a failed download.
 		catch (Exception ex) when (ex is System.Net.WebException || ex is ArgumentOutOfRangeException)
@@ -392,14 +392,14 @@ internal static partial class Module1
 
 		// GetSystemMetrics(0) and (1) return the primary screen width and height. For example, on
 		// a 1920-wide screen a 300-wide window at Left 1700 ends at 2000, so Left becomes 1620.
-		double num = WPFData.WindowData.Left + WPFData.WindowData.ActualWidth;
-		if (num > GetSystemMetrics(0))
+		double right = WPFData.WindowData.Left + WPFData.WindowData.ActualWidth;
+		if (right > GetSystemMetrics(0))
 		{
 			WPFData.WindowData.Left = GetSystemMetrics(0) - WPFData.WindowData.ActualWidth;
 		}
 
-		double num3 = WPFData.WindowData.Top + WPFData.WindowData.ActualHeight;
-		if (num3 > GetSystemMetrics(1))
+		double bottom = WPFData.WindowData.Top + WPFData.WindowData.ActualHeight;
+		if (bottom > GetSystemMetrics(1))
 		{
 			WPFData.WindowData.Top = GetSystemMetrics(1) - WPFData.WindowData.ActualHeight;
 		}
@@ -447,25 +447,25 @@ internal static partial class Module1
 				button = System.Windows.MessageBoxButton.YesNoCancel;
 			}
 
-			System.Windows.MessageBoxImage icon2 = System.Windows.MessageBoxImage.None;
+			System.Windows.MessageBoxImage image = System.Windows.MessageBoxImage.None;
 			if (string.Compare(icon, "Error") == 0)
 			{
-				icon2 = System.Windows.MessageBoxImage.Hand;
+				image = System.Windows.MessageBoxImage.Hand;
 			}
 			else if (string.Compare(icon, "Information") == 0)
 			{
-				icon2 = System.Windows.MessageBoxImage.Asterisk;
+				image = System.Windows.MessageBoxImage.Asterisk;
 			}
 			else if (string.Compare(icon, "Question") == 0)
 			{
-				icon2 = System.Windows.MessageBoxImage.Question;
+				image = System.Windows.MessageBoxImage.Question;
 			}
 			else if (string.Compare(icon, "Warning") == 0)
 			{
-				icon2 = System.Windows.MessageBoxImage.Exclamation;
+				image = System.Windows.MessageBoxImage.Exclamation;
 			}
 
-			switch (System.Windows.MessageBox.Show(WindowMessage, WindowTitle, button, icon2))
+			switch (System.Windows.MessageBox.Show(WindowMessage, WindowTitle, button, image))
 			{
 			case System.Windows.MessageBoxResult.OK:
 			case System.Windows.MessageBoxResult.Yes:
@@ -533,14 +533,14 @@ internal static partial class Module1
 
 
 	/// <summary>
-	/// Redraws the date and time label only when the second has changed since the last draw; hf
-	/// holds the last drawn second. This keeps frequent calls cheap.
+	/// Redraws the date and time label only when the second has changed since the last draw, which
+	/// LastDrawnSecond holds. This keeps frequent calls cheap.
 	/// </summary>
 	internal static void SystemTimeDraw()
 	{
 		string text = "";
 		DateTime now = DateTime.Now;
-		if (hf != now.Second)
+		if (LastDrawnSecond != now.Second)
 		{
 			text = text + now.Year + "年 " + now.Month + "月 " + now.Day + "日 ";
 
@@ -578,7 +578,7 @@ internal static partial class Module1
 			{
 				text = text + "午後 " + (now.Hour - 12) + "時 " + now.Minute + "分 " + now.Second + "秒";
 			}
-			hf = now.Second;
+			LastDrawnSecond = now.Second;
 			Label_SetContent(null, "TimeText", text);
 		}
 	}
@@ -608,16 +608,16 @@ internal static partial class Module1
 		{
 			// TickCount is a signed 32-bit count and wraps to negative after about 24.9 days, so
 			// this difference can come out negative across the wrap.
-			long num = Environment.TickCount - *(long*)((byte*)CheckTime + 24);
+			long interval = Environment.TickCount - *(long*)((byte*)CheckTime + 24);
 
 			*(long*)((byte*)CheckTime + 24) = Environment.TickCount;
 			// Adding 2^32 recovers the real interval across a wrap. For example, going from
 			// 2147483000 to -2147483000 gives -4294966000, and adding 4294967296 gives 1296 ms.
-			if (num < 0)
+			if (interval < 0)
 			{
-				num += 4294967296L;
+				interval += 4294967296L;
 			}
-			*(long*)((byte*)CheckTime + 16) = num + *(long*)((byte*)CheckTime + 16);
+			*(long*)((byte*)CheckTime + 16) = interval + *(long*)((byte*)CheckTime + 16);
 			// Both values are compared as unsigned, so the target and the elapsed total are
 			// treated as non-negative counts.
 			if ((ulong)(*(long*)((byte*)CheckTime + 8)) <= (ulong)(*(long*)((byte*)CheckTime + 16)))
@@ -640,11 +640,11 @@ internal static partial class Module1
 		DateTime lastWriteTime = fileInfo.LastWriteTime;
 		if (fileInfo.Exists)
 		{
-			DateTime t = new DateTime(lastWriteTime.Year, lastWriteTime.Month, lastWriteTime.Day);
-			DateTime t2 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+			DateTime lastWriteDay = new DateTime(lastWriteTime.Year, lastWriteTime.Month, lastWriteTime.Day);
+			DateTime today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 			// Only the date parts are compared, so any earlier write on the same day skips the
 			// rewrite.
-			if (DateTime.Compare(t2, t) == 0)
+			if (DateTime.Compare(today, lastWriteDay) == 0)
 			{
 				return;
 			}
@@ -901,41 +901,41 @@ internal static partial class Module1
 	internal static void WriteUseConditions([MarshalAs(UnmanagedType.U1)] bool Type, [MarshalAs(UnmanagedType.U1)] bool Save)
 	{
 		int hour = WPFData.UCData.LastWriteTime.Hour;
-		int minute2 = WPFData.UCData.LastWriteTime.Minute;
-		int second2 = WPFData.UCData.LastWriteTime.Second;
+		int minute = WPFData.UCData.LastWriteTime.Minute;
+		int second = WPFData.UCData.LastWriteTime.Second;
 		DateTime now = DateTime.Now;
 		// Now is truncated to whole seconds so the tick difference divides evenly into seconds and
 		// matches the stored LastWriteTime.
 		DateTime dateTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
-		long num = (dateTime.Ticks - WPFData.UCData.LastWriteTime.Ticks) / 10000000;
+		long seconds = (dateTime.Ticks - WPFData.UCData.LastWriteTime.Ticks) / 10000000;
 		// 7862400 seconds is 91 days (13 weeks × 604800), the full span of the table. Gaps longer
 		// than that would only overwrite the same slots again, so the loop is capped there and
 		// starts 91 days before now, on that day's weekday and time.
-		if (num > 7862400)
+		if (seconds > 7862400)
 		{
-			num = 7862400L;
-			DateTime start = dateTime.AddSeconds(-num);
+			seconds = 7862400L;
+			DateTime start = dateTime.AddSeconds(-seconds);
 			hour = start.Hour;
-			minute2 = start.Minute;
-			second2 = start.Second;
+			minute = start.Minute;
+			second = start.Second;
 			WPFData.UCData.LastWriteWeek = (int)start.DayOfWeek;
 		}
 		// A zero or negative gap, such as when the clock was set back, writes nothing and leaves
 		// LastWriteTime as it was.
-		if (num > 0)
+		if (seconds > 0)
 		{
 			do
 			{
 				// The counter is advanced before the write, so the slot for LastWriteTime itself
 				// is not rewritten; only the seconds after it are.
-				second2++;
-				if (second2 == 60)
+				second++;
+				if (second == 60)
 				{
-					second2 = 0;
-					minute2++;
-					if (minute2 == 60)
+					second = 0;
+					minute++;
+					if (minute == 60)
 					{
-						minute2 = 0;
+						minute = 0;
 						hour++;
 						if (hour == 24)
 						{
@@ -965,10 +965,10 @@ internal static partial class Module1
 						}
 					}
 				}
-				WPFData.UCData.Practicable[WPFData.UCData.LastWriteWeek, WPFData.UCData.LastWritePosition, hour, minute2, second2] = Type;
-				num--;
+				WPFData.UCData.Practicable[WPFData.UCData.LastWriteWeek, WPFData.UCData.LastWritePosition, hour, minute, second] = Type;
+				seconds--;
 			}
-			while (num > 0);
+			while (seconds > 0);
 			// Stored only after the loop, so an early return or an exception inside it leaves the
 			// old time and the same span is written again next call.
 			WPFData.UCData.LastWriteTime = dateTime;
@@ -1042,7 +1042,7 @@ internal static partial class Module1
 
 	internal static void GetCombo2SelectedIndex()
 	{
-		areacounter = ComboBox_GetSelectedIndex(null, "Tab6_Combo2");
+		Combo2SelectedIndex = ComboBox_GetSelectedIndex(null, "Tab6_Combo2");
 	}
 
 	/// <summary>
@@ -1337,9 +1337,9 @@ internal static partial class Module1
 	}
 
 	// 前回描いた秒
-	internal static int hf = -1;
+	internal static int LastDrawnSecond = -1;
 	internal static int Combo1SelectedIndex;
-	internal static int areacounter;
+	internal static int Combo2SelectedIndex;
 
 	/// <summary>
 	/// Reads back what SaveINIFile writes. The window position is set only when it was saved.
