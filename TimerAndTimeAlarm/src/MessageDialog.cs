@@ -80,9 +80,8 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
                 hIcon = System.Drawing.SystemIcons.Warning.Handle;
                 System.Media.SystemSounds.Exclamation.Play();
             }
-            System.Windows.Int32Rect empty = System.Windows.Int32Rect.Empty;
             if (hIcon != System.IntPtr.Zero) {
-                Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                Pic.Source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(hIcon, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
             }
         }
         Pic.Width = 45d;
@@ -99,9 +98,8 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
         msg.EndInit();
         msg.SizeChanged += new System.Windows.SizeChangedEventHandler(TextSizeChange);
         WindowCanvas.Children.Add(msg);
-        System.Windows.Controls.Button Button = Module1.Init_Button(WindowCanvas, "Button1");
-        Button1 = Button;
-        Button.Width = 75d;
+        Button1 = Module1.Init_Button(WindowCanvas, "Button1");
+        Button1.Width = 75d;
         Button1.Height = 23d;
         System.Windows.Controls.Canvas.SetLeft(Button1, 5d);
         System.Windows.Controls.Canvas.SetTop(Button1, 75d);
@@ -111,9 +109,8 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
         // Button2 and Button3 stay null unless the button set needs them, so any code that touches
         // them must check DButton first.
         if (string.Compare(DButton, "OK") != 0) {
-            Button = Module1.Init_Button(WindowCanvas, "Button2");
-            Button2 = Button;
-            Button.Width = 75d;
+            Button2 = Module1.Init_Button(WindowCanvas, "Button2");
+            Button2.Width = 75d;
             Button2.Height = 23d;
             System.Windows.Controls.Canvas.SetLeft(Button2, 80d);
             System.Windows.Controls.Canvas.SetTop(Button2, 75d);
@@ -121,9 +118,8 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
             Button2.Click += new System.Windows.RoutedEventHandler(ClickButton2);
             WindowCanvas.Children.Add(Button2);
             if (string.Compare(DButton, "YesNoCancel") == 0) {
-                Button = Module1.Init_Button(WindowCanvas, "Button3");
-                Button3 = Button;
-                Button.Width = 75d;
+                Button3 = Module1.Init_Button(WindowCanvas, "Button3");
+                Button3.Width = 75d;
                 Button3.Height = 23d;
                 System.Windows.Controls.Canvas.SetLeft(Button3, 155d);
                 System.Windows.Controls.Canvas.SetTop(Button3, 75d);
@@ -252,16 +248,14 @@ internal class MessageDialog : System.Windows.Window, System.IDisposable {
         Close();
     }
     public void ClickButton2(object e, System.Windows.RoutedEventArgs t) {
-        int messageDialogReturn;
         // In OKCancel the second button is Cancel, so it returns 0 like Button3; otherwise it is
         // No and returns 2.
         if (string.Compare(DButton, "OKCancel") != 0) {
-            messageDialogReturn = 2;
+            Module1.MessageDialogReturn = 2;
         }
         else {
-            messageDialogReturn = 0;
+            Module1.MessageDialogReturn = 0;
         }
-        Module1.MessageDialogReturn = messageDialogReturn;
         Close();
     }
     public void ClickButton3(object e, System.Windows.RoutedEventArgs t) {
