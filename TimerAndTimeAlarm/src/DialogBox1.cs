@@ -8,7 +8,6 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable {
         ReleaseCanvas();
     }
     public void RadioTRUE(object e, System.Windows.RoutedEventArgs t) {
-        bool isTrue = true;
         // Radio3 to Radio6 are enabled together; Radio6 being checked also enables the checkbox
         // group.
         string[] radioName = new string[4] { "Radio3", "Radio4", "Radio5", "Radio6" };
@@ -20,12 +19,11 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable {
         while (num < 4);
         // The checkboxes depend on Radio6, so they are enabled again only when it is the one
         // selected.
-        if (Module1.RadioButton_GetChecked(WindowCanvas, radioName[3]) == isTrue) {
+        if (Module1.RadioButton_GetChecked(WindowCanvas, radioName[3])) {
             CheckTRUE(null, null);
         }
     }
     public void RadioFALSE(object e, System.Windows.RoutedEventArgs t) {
-        bool isTrue = true;
         string[] radioName = new string[4] { "Radio3", "Radio4", "Radio5", "Radio6" };
         int num = 0;
         do {
@@ -34,7 +32,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable {
         }
         while (num < 4);
         // Disabling the radio group turns off the checkboxes too when Radio6 had enabled them.
-        if (Module1.RadioButton_GetChecked(WindowCanvas, radioName[3]) == isTrue) {
+        if (Module1.RadioButton_GetChecked(WindowCanvas, radioName[3])) {
             CheckFALSE(null, null);
         }
     }

@@ -206,8 +206,7 @@ internal class RUCD : MarshalByRefObject
 {
     public int[] ReceiveUseConditionsInfo()
     {
-        int[] a = new int[1];
-        return a;
+        return new int[1];
     }
 }
 
