@@ -257,7 +257,6 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         Button Button2;
         Label LabelText1;
         Label LabelText2;
-        Canvas wincanvas;
         double TempTop, HeightGap, CenterWidth;
 
         keydata = Registry.CurrentUser.OpenSubKey("Software\\Timer and Time Alarm\\Data", false);
@@ -275,9 +274,8 @@ internal partial class DialogBox4 : System.Windows.Window, IDisposable
         }
 
         BeginInit();
-        wincanvas = new Canvas();
-        this.WindowCanvas = wincanvas;
-        wincanvas.BeginInit();
+        this.WindowCanvas = new Canvas();
+        this.WindowCanvas.BeginInit();
         // The canvas gets its own name scope so that Module1 helpers can find children by name,
         // such as "LabelText2" and "Combo2", inside this dialog.
         NameScope.SetNameScope(this.WindowCanvas, new NameScope());
@@ -558,7 +556,6 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         Label T4;
         Label T5;
         Label T6;
-        Canvas wincanvas;
         System.IO.FileStream fs;
 
         Editing = 0;
@@ -591,9 +588,8 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         this.SavePath = SavePath;
 
         BeginInit();
-        wincanvas = new Canvas();
-        this.WindowCanvas = wincanvas;
-        wincanvas.BeginInit();
+        this.WindowCanvas = new Canvas();
+        this.WindowCanvas.BeginInit();
         NameScope.SetNameScope(this.WindowCanvas, new NameScope());
         this.WindowCanvas.Width = 355;
         this.WindowCanvas.Height = 253;
@@ -916,12 +912,10 @@ internal class DialogBox6 : System.Windows.Window, System.IDisposable
     public DialogBox6()
     {
         WebBrowser browser;
-        Canvas wincanvas;
 
         this.BeginInit();
-        wincanvas = new Canvas();
-        WindowCanvas = wincanvas;
-        wincanvas.BeginInit();
+        WindowCanvas = new Canvas();
+        WindowCanvas.BeginInit();
         NameScope.SetNameScope(this.WindowCanvas, new NameScope());
         this.WindowCanvas.Width = 380;
         this.WindowCanvas.Height = 75;
