@@ -452,7 +452,7 @@ internal static unsafe partial class Module1
 		if (WPFData.WindowData != null)
 		{
 			System.Windows.Controls.Image val = ((WindowCanvas != null) ? ((System.Windows.Controls.Image)WindowCanvas.FindName(name)) : ((System.Windows.Controls.Image)WPFData.WindowData.WindowCanvas.FindName(name)));
-			val.Source = (System.Windows.Media.ImageSource)Init_Picture(UriName, ResourceName, TransparentColor);
+			val.Source = Init_Picture(UriName, ResourceName, TransparentColor);
 		}
 	}
 
@@ -692,7 +692,7 @@ internal static unsafe partial class Module1
 		ListBox listBox = new ListBox();
 		listBox.Name = Name;
 		WindowCanvas.RegisterName(listBox.Name, listBox);
-		((ItemsControl)listBox).BeginInit();
+		listBox.BeginInit();
 		return listBox;
 	}
 
