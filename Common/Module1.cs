@@ -19,23 +19,23 @@ internal static unsafe partial class Module1
     /// </summary>
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int DestroyWindow(HWND__* p0);
+    internal static extern int DestroyWindow(HWND__* hWnd);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int TranslateAcceleratorW(HWND__* p0, HACCEL__* p1, tagMSG* p2);
+    internal static extern int TranslateAcceleratorW(HWND__* hWnd, HACCEL__* hAccTable, tagMSG* lpMsg);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void PostQuitMessage(int p0);
+    internal static extern void PostQuitMessage(int nExitCode);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    internal static extern int PostMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern HWND__* FindWindowW(char* p0, char* p1);
+    internal static extern HWND__* FindWindowW(char* lpClassName, char* lpWindowName);
 
     /// <summary>
     /// Because SetLastError is true on every import, Marshal.GetLastWin32Error gives the error code
@@ -47,51 +47,51 @@ internal static unsafe partial class Module1
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int TranslateMessage(tagMSG* p0);
+    internal static extern int TranslateMessage(tagMSG* lpMsg);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern ushort RegisterClassExW(tagWNDCLASSEXW* p0);
+    internal static extern ushort RegisterClassExW(tagWNDCLASSEXW* lpwcx);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int PeekMessageW(tagMSG* p0, HWND__* p1, uint p2, uint p3, uint p4);
+    internal static extern int PeekMessageW(tagMSG* lpMsg, HWND__* hWnd, uint wMsgFilterMin, uint wMsgFilterMax, uint wRemoveMsg);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern HWND__* CreateWindowExW(uint p0, char* p1, char* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
+    internal static extern HWND__* CreateWindowExW(uint dwExStyle, char* lpClassName, char* lpWindowName, uint dwStyle, int X, int Y, int nWidth, int nHeight, HWND__* hWndParent, HMENU__* hMenu, HINSTANCE__* hInstance, void* lpParam);
 
     [System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void* CreateMutexW(_SECURITY_ATTRIBUTES* p0, int p1, char* p2);
+    internal static extern void* CreateMutexW(_SECURITY_ATTRIBUTES* lpMutexAttributes, int bInitialOwner, char* lpName);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int DefWindowProcW(HWND__* p0, uint p1, uint p2, int p3);
+    internal static extern int DefWindowProcW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int DispatchMessageW(tagMSG* p0);
+    internal static extern int DispatchMessageW(tagMSG* lpMsg);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern HMENU__* GetSystemMenu(HWND__* p0, int p1);
+    internal static extern HMENU__* GetSystemMenu(HWND__* hWnd, int bRevert);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int DeleteMenu(HMENU__* p0, uint p1, uint p2);
+    internal static extern int DeleteMenu(HMENU__* hMenu, uint uPosition, uint uFlags);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int EnableMenuItem(HMENU__* p0, uint p1, uint p2);
+    internal static extern int EnableMenuItem(HMENU__* hMenu, uint uIDEnableItem, uint uEnable);
 
     [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int GetSystemMetrics(int p0);
+    internal static extern int GetSystemMetrics(int nIndex);
 
     [System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void Sleep(uint p0);
+    internal static extern void Sleep(uint dwMilliseconds);
 
     /// <summary>
     /// The button that closed the last MessageDialog: 1 for the first button, 2 for No, 0 for Cancel.
