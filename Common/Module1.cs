@@ -208,9 +208,9 @@ internal static unsafe partial class Module1
 		WindowCanvas.RegisterName(val.Name, val);
 		val.BeginInit();
 		// Menu items are capped at a height of 22.
-		System.Windows.Style val2 = new System.Windows.Style(typeof(System.Windows.Controls.MenuItem));
-		val2.Setters.Add(new System.Windows.Setter(System.Windows.FrameworkElement.MaxHeightProperty, 22.0));
-		val.Style = val2;
+		System.Windows.Style style = new System.Windows.Style(typeof(System.Windows.Controls.MenuItem));
+		style.Setters.Add(new System.Windows.Setter(System.Windows.FrameworkElement.MaxHeightProperty, 22.0));
+		val.Style = style;
 		return val;
 	}
 
