@@ -598,22 +598,11 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
         this.Title = "ユーザー作成";
         this.Icon = BitmapFrame.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("icon1.ico"));
-        double Temp;
-        double Temp2;
-        double Temp3;
-        
-        Temp3 = WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width;
-        Temp2 = Temp3 * 0.5;
-        Temp = WPFData.WindowData.Left + Temp2;
-        this.Left = Temp;
+        this.Left = WPFData.WindowData.Left + (WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width) * 0.5;
 
         // This uses the same placement as DialogBox4: owner Top, plus the owner's height gap,
         // minus the owner's horizontal half-gap.
-        Temp2 = WPFData.WindowData.ActualHeight - WPFData.WindowData.WindowCanvas.Height;
-        Temp = WPFData.WindowData.Top + Temp2;
-        Temp3 = WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width;
-        Temp2 = Temp3 * 0.5;
-        this.Top = Temp - Temp2;
+        this.Top = WPFData.WindowData.Top + (WPFData.WindowData.ActualHeight - WPFData.WindowData.WindowCanvas.Height) - (WPFData.WindowData.ActualWidth - WPFData.WindowData.WindowCanvas.Width) * 0.5;
         
         this.FontFamily = WPFData.WindowData.UIFontFamily;
         this.FontSize = WPFData.WindowData.FontSize;
