@@ -631,7 +631,6 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         WindowCanvas.Children.Add(T1);
 
         // あれこれテキスト１
-        Thickness tt;
         
         Textbox1 = Module1.Init_TextBox(WindowCanvas, "Textbox1");
         Textbox1.MaxLength = 100;
@@ -640,8 +639,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
 
 
-        tt = new Thickness(1);
-        Textbox1.BorderThickness = tt;
+        Textbox1.BorderThickness = new Thickness(1);
 
 
 
@@ -714,8 +712,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
 
 
-        tt = new Thickness(1);
-        Textbox2.BorderThickness = tt;
+        Textbox2.BorderThickness = new Thickness(1);
 
 
         // IME is turned off for the address fields because mail addresses are typed as direct
@@ -748,8 +745,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
 
 
-        tt = new Thickness(1);
-        Textbox3.BorderThickness = tt;
+        Textbox3.BorderThickness = new Thickness(1);
 
 
         Textbox3.SetValue(System.Windows.Input.InputMethod.PreferredImeStateProperty, System.Windows.Input.InputMethodState.Off);
@@ -777,8 +773,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
 
 
-        tt = new Thickness(1);
-        Textbox4.BorderThickness = tt;
+        Textbox4.BorderThickness = new Thickness(1);
 
 
         Textbox4.SetValue(System.Windows.Input.InputMethod.PreferredImeStateProperty, System.Windows.Input.InputMethodState.Off);
@@ -806,8 +801,7 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
 
 
 
-        tt = new Thickness(1);
-        Textbox5.BorderThickness = tt;
+        Textbox5.BorderThickness = new Thickness(1);
 
 
         Textbox5.SetValue(System.Windows.Input.InputMethod.PreferredImeStateProperty, System.Windows.Input.InputMethodState.Off);
