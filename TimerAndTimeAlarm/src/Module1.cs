@@ -907,7 +907,7 @@ internal static partial class Module1
 		// Now is truncated to whole seconds so the tick difference divides evenly into seconds and
 		// matches the stored LastWriteTime.
 		DateTime dateTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
-		long seconds = (dateTime.Ticks - WPFData.UCData.LastWriteTime.Ticks) / 10000000;
+		long seconds = (dateTime.Ticks - WPFData.UCData.LastWriteTime.Ticks) / TimeSpan.TicksPerSecond;
 		// 7862400 seconds is 91 days (13 weeks × 604800), the full span of the table. Gaps longer
 		// than that would only overwrite the same slots again, so the loop is capped there and
 		// starts 91 days before now, on that day's weekday and time.
