@@ -23,38 +23,32 @@ internal static partial class Module1
 	{
 		string text = "";
 		DateTime universalTime = DateTime.Now.ToUniversalTime();
-		int year = universalTime.Year;
-		text = year.ToString();
+		text = universalTime.Year.ToString();
 		if (universalTime.Month < 10)
 		{
 			text += "0";
 		}
-		int month = universalTime.Month;
-		text += month.ToString();
+		text += universalTime.Month.ToString();
 		if (universalTime.Day < 10)
 		{
 			text += "0";
 		}
-		int day = universalTime.Day;
-		text += day.ToString();
+		text += universalTime.Day.ToString();
 		if (universalTime.Hour < 10)
 		{
 			text += "0";
 		}
-		int hour = universalTime.Hour;
-		text += hour.ToString();
+		text += universalTime.Hour.ToString();
 		if (universalTime.Minute < 10)
 		{
 			text += "0";
 		}
-		int minute = universalTime.Minute;
-		text += minute.ToString();
+		text += universalTime.Minute.ToString();
 		if (universalTime.Second < 10)
 		{
 			text += "0";
 		}
-		int second = universalTime.Second;
-		text += second.ToString();
+		text += universalTime.Second.ToString();
 		if (universalTime.Millisecond < 10)
 		{
 			text += "00";
@@ -63,8 +57,7 @@ internal static partial class Module1
 		{
 			text += "0";
 		}
-		int millisecond = universalTime.Millisecond;
-		return text + millisecond.ToString();
+		return text + universalTime.Millisecond.ToString();
 	}
 
 	internal static void ShowDialogBox1(string PFN)
@@ -130,15 +123,12 @@ internal static partial class Module1
 		int num3 = 0;
 		do
 		{
-			string text = "";
-			WPFData.PrivateData[num2].CalendarTextData[num3] = text;
-			string text2 = "0.0.0.255.255.255.255.255.255.";
-			WPFData.PrivateData[num2].CalendarColorData[num3] = text2;
+			WPFData.PrivateData[num2].CalendarTextData[num3] = "";
+			WPFData.PrivateData[num2].CalendarColorData[num3] = "0.0.0.255.255.255.255.255.255.";
 			num3++;
 		}
 		while (num3 < 32);
-		string text3 = "0.0.0.255.255.255.255.255.255.";
-		WPFData.PrivateData[num2].CopyCalendarColorData = text3;
+		WPFData.PrivateData[num2].CopyCalendarColorData = "0.0.0.255.255.255.255.255.255.";
 		WPFData.PrivateData[num2].CompData = new CompDataClassPM[31];
 		int num4 = 0;
 		do
@@ -516,8 +506,7 @@ internal static partial class Module1
 							while (num8 < WPFData.PSselectCounter - 1);
 						}
 					}
-					int num9 = WPFData.PSselectCounter - 1;
-					WPFData.PSselectCounter = num9;
+					WPFData.PSselectCounter--;
 					if (WPFData.PSselectCounter == 0)
 					{
 						File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd");
@@ -578,15 +567,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num13 = num12 + 1;
-							WPFData.PSday[num12] = WPFData.PSday[num13];
-							num12 = num13;
+							WPFData.PSday[num12] = WPFData.PSday[num12 + 1];
+							num12++;
 						}
 						while (num12 < WPFData.PSdayCounter - 1);
 					}
 				}
-				int num14 = WPFData.PSdayCounter - 1;
-				WPFData.PSdayCounter = num14;
+				WPFData.PSdayCounter--;
 				if (WPFData.PSdayCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psday.dsd");
@@ -631,15 +618,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num18 = num17 + 1;
-							WPFData.PSweek[num17] = WPFData.PSweek[num18];
-							num17 = num18;
+							WPFData.PSweek[num17] = WPFData.PSweek[num17 + 1];
+							num17++;
 						}
 						while (num17 < WPFData.PSweekCounter - 1);
 					}
 				}
-				int num19 = WPFData.PSweekCounter - 1;
-				WPFData.PSweekCounter = num19;
+				WPFData.PSweekCounter--;
 				if (WPFData.PSweekCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psweek.wsd");
@@ -684,15 +669,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num23 = num22 + 1;
-							WPFData.PSmonth[num22] = WPFData.PSmonth[num23];
-							num22 = num23;
+							WPFData.PSmonth[num22] = WPFData.PSmonth[num22 + 1];
+							num22++;
 						}
 						while (num22 < WPFData.PSmonthCounter - 1);
 					}
 				}
-				int num24 = WPFData.PSmonthCounter - 1;
-				WPFData.PSmonthCounter = num24;
+				WPFData.PSmonthCounter--;
 				if (WPFData.PSmonthCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psmonth.msd");
@@ -737,15 +720,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num28 = num27 + 1;
-							WPFData.PSyear[num27] = WPFData.PSyear[num28];
-							num27 = num28;
+							WPFData.PSyear[num27] = WPFData.PSyear[num27 + 1];
+							num27++;
 						}
 						while (num27 < WPFData.PSyearCounter - 1);
 					}
 				}
-				int num29 = WPFData.PSyearCounter - 1;
-				WPFData.PSyearCounter = num29;
+				WPFData.PSyearCounter--;
 				if (WPFData.PSyearCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\psyear.ysd");
@@ -837,8 +818,7 @@ internal static partial class Module1
 							while (num8 < WPFData.MSselectCounter - 1);
 						}
 					}
-					int num9 = WPFData.MSselectCounter - 1;
-					WPFData.MSselectCounter = num9;
+					WPFData.MSselectCounter--;
 					if (WPFData.MSselectCounter == 0)
 					{
 						File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd");
@@ -899,15 +879,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num13 = num12 + 1;
-							WPFData.MSday[num12] = WPFData.MSday[num13];
-							num12 = num13;
+							WPFData.MSday[num12] = WPFData.MSday[num12 + 1];
+							num12++;
 						}
 						while (num12 < WPFData.MSdayCounter - 1);
 					}
 				}
-				int num14 = WPFData.MSdayCounter - 1;
-				WPFData.MSdayCounter = num14;
+				WPFData.MSdayCounter--;
 				if (WPFData.MSdayCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msday.dsd");
@@ -952,15 +930,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num18 = num17 + 1;
-							WPFData.MSweek[num17] = WPFData.MSweek[num18];
-							num17 = num18;
+							WPFData.MSweek[num17] = WPFData.MSweek[num17 + 1];
+							num17++;
 						}
 						while (num17 < WPFData.MSweekCounter - 1);
 					}
 				}
-				int num19 = WPFData.MSweekCounter - 1;
-				WPFData.MSweekCounter = num19;
+				WPFData.MSweekCounter--;
 				if (WPFData.MSweekCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msweek.wsd");
@@ -1005,15 +981,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num23 = num22 + 1;
-							WPFData.MSmonth[num22] = WPFData.MSmonth[num23];
-							num22 = num23;
+							WPFData.MSmonth[num22] = WPFData.MSmonth[num22 + 1];
+							num22++;
 						}
 						while (num22 < WPFData.MSmonthCounter - 1);
 					}
 				}
-				int num24 = WPFData.MSmonthCounter - 1;
-				WPFData.MSmonthCounter = num24;
+				WPFData.MSmonthCounter--;
 				if (WPFData.MSmonthCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msmonth.msd");
@@ -1058,15 +1032,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							int num28 = num27 + 1;
-							WPFData.MSyear[num27] = WPFData.MSyear[num28];
-							num27 = num28;
+							WPFData.MSyear[num27] = WPFData.MSyear[num27 + 1];
+							num27++;
 						}
 						while (num27 < WPFData.MSyearCounter - 1);
 					}
 				}
-				int num29 = WPFData.MSyearCounter - 1;
-				WPFData.MSyearCounter = num29;
+				WPFData.MSyearCounter--;
 				if (WPFData.MSyearCounter == 0)
 				{
 					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\msyear.ysd");
@@ -1292,8 +1264,7 @@ internal static partial class Module1
 					{
 						WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 					}
-					int num8 = WPFData.PrivateData[WriteCount].MSselect.Length;
-					WPFData.PrivateData[WriteCount].MSselectCounter = num8;
+					WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
 					for (int num9 = 0; num9 < WPFData.PrivateData[WriteCount].MSselectCounter; num9++)
 					{
 						PMSD item = WPFData.PrivateData[WriteCount].MSselect[num9];
@@ -1356,8 +1327,7 @@ internal static partial class Module1
 				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
-				int num7 = WPFData.PrivateData[WriteCount].PSselect.Length;
-				WPFData.PrivateData[WriteCount].PSselectCounter = num7;
+				WPFData.PrivateData[WriteCount].PSselectCounter = WPFData.PrivateData[WriteCount].PSselect.Length;
 				int num8 = 0;
 				while (num8 < WPFData.PrivateData[WriteCount].PSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSselect[num8].B1) != 0)
 				{
@@ -1372,15 +1342,13 @@ internal static partial class Module1
 						{
 							do
 							{
-								PMSD[] obj = WPFData.PrivateData[WriteCount].PSselect;
-								WPFData.PrivateData[WriteCount].PSselect[num9] = obj[num9 + 1];
+								WPFData.PrivateData[WriteCount].PSselect[num9] = WPFData.PrivateData[WriteCount].PSselect[num9 + 1];
 								num9++;
 							}
 							while (num9 < WPFData.PrivateData[WriteCount].PSselectCounter - 1);
 						}
 					}
-					int num10 = WPFData.PrivateData[WriteCount].PSselectCounter - 1;
-					WPFData.PrivateData[WriteCount].PSselectCounter = num10;
+					WPFData.PrivateData[WriteCount].PSselectCounter--;
 					if (WPFData.PrivateData[WriteCount].PSselectCounter == 0)
 					{
 						File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ps" + value.Day + ".psd");
@@ -1406,8 +1374,7 @@ internal static partial class Module1
 				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ps" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
-				int num11 = WPFData.PrivateData[WriteCount].PSselect.Length;
-				WPFData.PrivateData[WriteCount].PSselectCounter = num11;
+				WPFData.PrivateData[WriteCount].PSselectCounter = WPFData.PrivateData[WriteCount].PSselect.Length;
 			}
 			else
 			{
@@ -1444,16 +1411,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj2 = WPFData.PrivateData[WriteCount].PSday;
-							int num15 = num14 + 1;
-							WPFData.PrivateData[WriteCount].PSday[num14] = obj2[num15];
-							num14 = num15;
+							WPFData.PrivateData[WriteCount].PSday[num14] = WPFData.PrivateData[WriteCount].PSday[num14 + 1];
+							num14++;
 						}
 						while (num14 < WPFData.PrivateData[WriteCount].PSdayCounter - 1);
 					}
 				}
-				int num16 = WPFData.PrivateData[WriteCount].PSdayCounter - 1;
-				WPFData.PrivateData[WriteCount].PSdayCounter = num16;
+				WPFData.PrivateData[WriteCount].PSdayCounter--;
 				if (WPFData.PrivateData[WriteCount].PSdayCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psday.dsd");
@@ -1499,16 +1463,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj3 = WPFData.PrivateData[WriteCount].PSweek;
-							int num20 = num19 + 1;
-							WPFData.PrivateData[WriteCount].PSweek[num19] = obj3[num20];
-							num19 = num20;
+							WPFData.PrivateData[WriteCount].PSweek[num19] = WPFData.PrivateData[WriteCount].PSweek[num19 + 1];
+							num19++;
 						}
 						while (num19 < WPFData.PrivateData[WriteCount].PSweekCounter - 1);
 					}
 				}
-				int num21 = WPFData.PrivateData[WriteCount].PSweekCounter - 1;
-				WPFData.PrivateData[WriteCount].PSweekCounter = num21;
+				WPFData.PrivateData[WriteCount].PSweekCounter--;
 				if (WPFData.PrivateData[WriteCount].PSweekCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psweek.wsd");
@@ -1554,16 +1515,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj4 = WPFData.PrivateData[WriteCount].PSmonth;
-							int num25 = num24 + 1;
-							WPFData.PrivateData[WriteCount].PSmonth[num24] = obj4[num25];
-							num24 = num25;
+							WPFData.PrivateData[WriteCount].PSmonth[num24] = WPFData.PrivateData[WriteCount].PSmonth[num24 + 1];
+							num24++;
 						}
 						while (num24 < WPFData.PrivateData[WriteCount].PSmonthCounter - 1);
 					}
 				}
-				int num26 = WPFData.PrivateData[WriteCount].PSmonthCounter - 1;
-				WPFData.PrivateData[WriteCount].PSmonthCounter = num26;
+				WPFData.PrivateData[WriteCount].PSmonthCounter--;
 				if (WPFData.PrivateData[WriteCount].PSmonthCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psmonth.msd");
@@ -1609,16 +1567,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj5 = WPFData.PrivateData[WriteCount].PSyear;
-							int num30 = num29 + 1;
-							WPFData.PrivateData[WriteCount].PSyear[num29] = obj5[num30];
-							num29 = num30;
+							WPFData.PrivateData[WriteCount].PSyear[num29] = WPFData.PrivateData[WriteCount].PSyear[num29 + 1];
+							num29++;
 						}
 						while (num29 < WPFData.PrivateData[WriteCount].PSyearCounter - 1);
 					}
 				}
-				int num31 = WPFData.PrivateData[WriteCount].PSyearCounter - 1;
-				WPFData.PrivateData[WriteCount].PSyearCounter = num31;
+				WPFData.PrivateData[WriteCount].PSyearCounter--;
 				if (WPFData.PrivateData[WriteCount].PSyearCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\psyear.ysd");
@@ -1692,8 +1647,7 @@ internal static partial class Module1
 				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
-				int num7 = WPFData.PrivateData[WriteCount].MSselect.Length;
-				WPFData.PrivateData[WriteCount].MSselectCounter = num7;
+				WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
 				int num8 = 0;
 				while (num8 < WPFData.PrivateData[WriteCount].MSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSselect[num8].B1) != 0)
 				{
@@ -1708,15 +1662,13 @@ internal static partial class Module1
 						{
 							do
 							{
-								PMSD[] obj = WPFData.PrivateData[WriteCount].MSselect;
-								WPFData.PrivateData[WriteCount].MSselect[num9] = obj[num9 + 1];
+								WPFData.PrivateData[WriteCount].MSselect[num9] = WPFData.PrivateData[WriteCount].MSselect[num9 + 1];
 								num9++;
 							}
 							while (num9 < WPFData.PrivateData[WriteCount].MSselectCounter - 1);
 						}
 					}
-					int num10 = WPFData.PrivateData[WriteCount].MSselectCounter - 1;
-					WPFData.PrivateData[WriteCount].MSselectCounter = num10;
+					WPFData.PrivateData[WriteCount].MSselectCounter--;
 					if (WPFData.PrivateData[WriteCount].MSselectCounter == 0)
 					{
 						File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + value.Year + "\\" + value.Month + "\\ms" + value.Day + ".psd");
@@ -1742,8 +1694,7 @@ internal static partial class Module1
 				fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + WPFData.PrivateData[WriteCount].SelectDay.Year + "\\" + WPFData.PrivateData[WriteCount].SelectDay.Month + "\\ms" + WPFData.PrivateData[WriteCount].SelectDay.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
-				int num11 = WPFData.PrivateData[WriteCount].MSselect.Length;
-				WPFData.PrivateData[WriteCount].MSselectCounter = num11;
+				WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
 			}
 			else
 			{
@@ -1780,16 +1731,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj2 = WPFData.PrivateData[WriteCount].MSday;
-							int num15 = num14 + 1;
-							WPFData.PrivateData[WriteCount].MSday[num14] = obj2[num15];
-							num14 = num15;
+							WPFData.PrivateData[WriteCount].MSday[num14] = WPFData.PrivateData[WriteCount].MSday[num14 + 1];
+							num14++;
 						}
 						while (num14 < WPFData.PrivateData[WriteCount].MSdayCounter - 1);
 					}
 				}
-				int num16 = WPFData.PrivateData[WriteCount].MSdayCounter - 1;
-				WPFData.PrivateData[WriteCount].MSdayCounter = num16;
+				WPFData.PrivateData[WriteCount].MSdayCounter--;
 				if (WPFData.PrivateData[WriteCount].MSdayCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msday.dsd");
@@ -1835,16 +1783,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj3 = WPFData.PrivateData[WriteCount].MSweek;
-							int num20 = num19 + 1;
-							WPFData.PrivateData[WriteCount].MSweek[num19] = obj3[num20];
-							num19 = num20;
+							WPFData.PrivateData[WriteCount].MSweek[num19] = WPFData.PrivateData[WriteCount].MSweek[num19 + 1];
+							num19++;
 						}
 						while (num19 < WPFData.PrivateData[WriteCount].MSweekCounter - 1);
 					}
 				}
-				int num21 = WPFData.PrivateData[WriteCount].MSweekCounter - 1;
-				WPFData.PrivateData[WriteCount].MSweekCounter = num21;
+				WPFData.PrivateData[WriteCount].MSweekCounter--;
 				if (WPFData.PrivateData[WriteCount].MSweekCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msweek.wsd");
@@ -1890,16 +1835,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj4 = WPFData.PrivateData[WriteCount].MSmonth;
-							int num25 = num24 + 1;
-							WPFData.PrivateData[WriteCount].MSmonth[num24] = obj4[num25];
-							num24 = num25;
+							WPFData.PrivateData[WriteCount].MSmonth[num24] = WPFData.PrivateData[WriteCount].MSmonth[num24 + 1];
+							num24++;
 						}
 						while (num24 < WPFData.PrivateData[WriteCount].MSmonthCounter - 1);
 					}
 				}
-				int num26 = WPFData.PrivateData[WriteCount].MSmonthCounter - 1;
-				WPFData.PrivateData[WriteCount].MSmonthCounter = num26;
+				WPFData.PrivateData[WriteCount].MSmonthCounter--;
 				if (WPFData.PrivateData[WriteCount].MSmonthCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msmonth.msd");
@@ -1945,16 +1887,13 @@ internal static partial class Module1
 					{
 						do
 						{
-							PMSD[] obj5 = WPFData.PrivateData[WriteCount].MSyear;
-							int num30 = num29 + 1;
-							WPFData.PrivateData[WriteCount].MSyear[num29] = obj5[num30];
-							num29 = num30;
+							WPFData.PrivateData[WriteCount].MSyear[num29] = WPFData.PrivateData[WriteCount].MSyear[num29 + 1];
+							num29++;
 						}
 						while (num29 < WPFData.PrivateData[WriteCount].MSyearCounter - 1);
 					}
 				}
-				int num31 = WPFData.PrivateData[WriteCount].MSyearCounter - 1;
-				WPFData.PrivateData[WriteCount].MSyearCounter = num31;
+				WPFData.PrivateData[WriteCount].MSyearCounter--;
 				if (WPFData.PrivateData[WriteCount].MSyearCounter == 0)
 				{
 					File.Delete(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\msyear.ysd");
@@ -2005,8 +1944,7 @@ internal static partial class Module1
 	{
 		*(long*)((nint)CheckTime + 8) = (long)Time;
 		*(long*)((nint)CheckTime + 16) = 0L;
-		long num2 = Environment.TickCount;
-		*(long*)((nint)CheckTime + 24) = num2;
+		*(long*)((nint)CheckTime + 24) = Environment.TickCount;
 		*(int*)CheckTime = 1;
 	}
 
@@ -2017,8 +1955,7 @@ internal static partial class Module1
 			return 0;
 		}
 		long num = Environment.TickCount - *(long*)((nint)CheckTime + 24);
-		long num2 = Environment.TickCount;
-		*(long*)((nint)CheckTime + 24) = num2;
+		*(long*)((nint)CheckTime + 24) = Environment.TickCount;
 		if (num < 0)
 		{
 			num += 4294967296L;
