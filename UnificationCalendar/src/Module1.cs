@@ -467,18 +467,18 @@ internal static partial class Module1
 		if (string.Compare(TempListData.Type, "指定") == 0)
 		{
 			text = TempListData.ListData1;
-			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int startYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int startMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			int startDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
 			text = TempListData.ListData2;
-			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int endYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int endMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
-			DateTime d = new DateTime(num, num2, num3);
+			int endDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(startYear, startMonth, startDay);
 			DateTime value = d;
 			do
 			{
@@ -521,7 +521,7 @@ internal static partial class Module1
 					}
 				}
 				value = value.AddDays(1.0);
-				d = new DateTime(num4, num5, num6);
+				d = new DateTime(endYear, endMonth, endDay);
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PSselectCounter = 0;
@@ -779,18 +779,18 @@ internal static partial class Module1
 		if (string.Compare(TempListData.Type, "指定") == 0)
 		{
 			text = TempListData.ListData1;
-			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int startYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int startMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			int startDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
 			text = TempListData.ListData2;
-			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int endYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int endMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
-			DateTime d = new DateTime(num, num2, num3);
+			int endDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(startYear, startMonth, startDay);
 			DateTime value = d;
 			do
 			{
@@ -833,7 +833,7 @@ internal static partial class Module1
 					}
 				}
 				value = value.AddDays(1.0);
-				d = new DateTime(num4, num5, num6);
+				d = new DateTime(endYear, endMonth, endDay);
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.MSselectCounter = 0;
@@ -1308,18 +1308,18 @@ internal static partial class Module1
 		if (string.Compare(TempListData.Type, "指定") == 0)
 		{
 			text = TempListData.ListData1;
-			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int startYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int startMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			int startDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
 			text = TempListData.ListData2;
-			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int endYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int endMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
-			DateTime d = new DateTime(num, num2, num3);
+			int endDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(startYear, startMonth, startDay);
 			DateTime value = d;
 			do
 			{
@@ -1364,7 +1364,7 @@ internal static partial class Module1
 					}
 				}
 				value = value.AddDays(1.0);
-				d = new DateTime(num4, num5, num6);
+				d = new DateTime(endYear, endMonth, endDay);
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PrivateData[WriteCount].PSselectCounter = 0;
@@ -1628,18 +1628,18 @@ internal static partial class Module1
 		if (string.Compare(TempListData.Type, "指定") == 0)
 		{
 			text = TempListData.ListData1;
-			int num = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int startYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num2 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int startMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num3 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			int startDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
 			text = TempListData.ListData2;
-			int num4 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
+			int endYear = System.Convert.ToInt32(text.Substring(0, text.IndexOf("年")));
 			text = text.Substring(text.IndexOf("年") + 1);
-			int num5 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
+			int endMonth = System.Convert.ToInt32(text.Substring(0, text.IndexOf("月")));
 			text = text.Substring(text.IndexOf("月") + 1);
-			int num6 = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
-			DateTime d = new DateTime(num, num2, num3);
+			int endDay = System.Convert.ToInt32(text.Substring(0, text.IndexOf("日")));
+			DateTime d = new DateTime(startYear, startMonth, startDay);
 			DateTime value = d;
 			do
 			{
@@ -1684,7 +1684,7 @@ internal static partial class Module1
 					}
 				}
 				value = value.AddDays(1.0);
-				d = new DateTime(num4, num5, num6);
+				d = new DateTime(endYear, endMonth, endDay);
 			}
 			while (DateTime.Compare(value, d) <= 0);
 			WPFData.PrivateData[WriteCount].MSselectCounter = 0;
