@@ -79,68 +79,68 @@ internal static partial class Module1
 		}
 		XmlSerializer xmlSerializer = new XmlSerializer(typeof(PM));
 		FileStream fileStream = new FileStream(PFN, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-		int num2 = 0;
-		while (num2 < WPFData.PrivateData.Length && WPFData.PrivateData[num2]?.Dialog != null)
+		int WriteCount = 0;
+		while (WriteCount < WPFData.PrivateData.Length && WPFData.PrivateData[WriteCount]?.Dialog != null)
 		{
-			num2++;
+			WriteCount++;
 		}
-		if (num2 >= WPFData.PrivateData.Length)
+		if (WriteCount >= WPFData.PrivateData.Length)
 		{
-			num2 = WPFData.PrivateData.Length;
-			Array.Resize(ref WPFData.PrivateData, num2 + 1);
+			WriteCount = WPFData.PrivateData.Length;
+			Array.Resize(ref WPFData.PrivateData, WriteCount + 1);
 		}
-		WPFData.PrivateData[num2] = new PrivateModeClass();
+		WPFData.PrivateData[WriteCount] = new PrivateModeClass();
 		using (fileStream)
 		{
-			WPFData.PrivateData[num2].PData = xmlSerializer.Deserialize(fileStream) as PM;
+			WPFData.PrivateData[WriteCount].PData = xmlSerializer.Deserialize(fileStream) as PM;
 		}
-		WPFData.PrivateData[num2].ListCollection1 = new ObservableCollection<ListClass1>();
-		WPFData.PrivateData[num2].ListCollectionPSyear = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionPSmonth = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionPSweek = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionPSday = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionPSselect = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionPSsearch = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSyear = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSmonth = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSweek = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSday = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSselect = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].ListCollectionMSsearch = new ObservableCollection<ListClass2>();
-		WPFData.PrivateData[num2].CalendarTextData = new string[32];
-		WPFData.PrivateData[num2].CalendarColorData = new string[33];
-		WPFData.PrivateData[num2].MemoData = new string[1];
-		WPFData.PrivateData[num2].PSyear = new PMSD[1];
-		WPFData.PrivateData[num2].PSmonth = new PMSD[1];
-		WPFData.PrivateData[num2].PSweek = new PMSD[1];
-		WPFData.PrivateData[num2].PSday = new PMSD[1];
-		WPFData.PrivateData[num2].PSselect = new PMSD[1];
-		WPFData.PrivateData[num2].MSyear = new PMSD[1];
-		WPFData.PrivateData[num2].MSmonth = new PMSD[1];
-		WPFData.PrivateData[num2].MSweek = new PMSD[1];
-		WPFData.PrivateData[num2].MSday = new PMSD[1];
-		WPFData.PrivateData[num2].MSselect = new PMSD[1];
+		WPFData.PrivateData[WriteCount].ListCollection1 = new ObservableCollection<ListClass1>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSyear = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSmonth = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSweek = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSday = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSselect = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionPSsearch = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSyear = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSmonth = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSweek = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSday = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSselect = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].ListCollectionMSsearch = new ObservableCollection<ListClass2>();
+		WPFData.PrivateData[WriteCount].CalendarTextData = new string[32];
+		WPFData.PrivateData[WriteCount].CalendarColorData = new string[33];
+		WPFData.PrivateData[WriteCount].MemoData = new string[1];
+		WPFData.PrivateData[WriteCount].PSyear = new PMSD[1];
+		WPFData.PrivateData[WriteCount].PSmonth = new PMSD[1];
+		WPFData.PrivateData[WriteCount].PSweek = new PMSD[1];
+		WPFData.PrivateData[WriteCount].PSday = new PMSD[1];
+		WPFData.PrivateData[WriteCount].PSselect = new PMSD[1];
+		WPFData.PrivateData[WriteCount].MSyear = new PMSD[1];
+		WPFData.PrivateData[WriteCount].MSmonth = new PMSD[1];
+		WPFData.PrivateData[WriteCount].MSweek = new PMSD[1];
+		WPFData.PrivateData[WriteCount].MSday = new PMSD[1];
+		WPFData.PrivateData[WriteCount].MSselect = new PMSD[1];
 		int num3 = 0;
 		do
 		{
-			WPFData.PrivateData[num2].CalendarTextData[num3] = "";
-			WPFData.PrivateData[num2].CalendarColorData[num3] = "0.0.0.255.255.255.255.255.255.";
+			WPFData.PrivateData[WriteCount].CalendarTextData[num3] = "";
+			WPFData.PrivateData[WriteCount].CalendarColorData[num3] = "0.0.0.255.255.255.255.255.255.";
 			num3++;
 		}
 		while (num3 < 32);
-		WPFData.PrivateData[num2].CopyCalendarColorData = "0.0.0.255.255.255.255.255.255.";
-		WPFData.PrivateData[num2].CompData = new CompDataClassPM[31];
+		WPFData.PrivateData[WriteCount].CopyCalendarColorData = "0.0.0.255.255.255.255.255.255.";
+		WPFData.PrivateData[WriteCount].CompData = new CompDataClassPM[31];
 		int num4 = 0;
 		do
 		{
-			WPFData.PrivateData[num2].CompData[num4] = new CompDataClassPM();
+			WPFData.PrivateData[WriteCount].CompData[num4] = new CompDataClassPM();
 			num4++;
 		}
 		while (num4 < 31);
-		InitCompDataPM(num2);
-		WPFData.PrivateData[num2].Dialog = new DialogBox1(PFN, num2);
-		WPFData.PrivateData[num2].Dialog.ResizeMode = ResizeMode.CanResize;
-		WPFData.PrivateData[num2].Dialog.DialogShow();
+		InitCompDataPM(WriteCount);
+		WPFData.PrivateData[WriteCount].Dialog = new DialogBox1(PFN, WriteCount);
+		WPFData.PrivateData[WriteCount].Dialog.ResizeMode = ResizeMode.CanResize;
+		WPFData.PrivateData[WriteCount].Dialog.DialogShow();
 	}
 
 	internal static int ShowMessageDialog(Window Owner, string WindowTitle, string WindowMessage, string icon, string WindowButton)
