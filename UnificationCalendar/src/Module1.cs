@@ -404,23 +404,23 @@ internal static partial class Module1
 				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num5 = 1; num5 < 10000; num5++)
+		for (int year = 1; year < 10000; year++)
 		{
-			string text2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + num5 + "\\";
-			if (!Directory.Exists(text2))
+			string yearFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Timer and Time Alarm\\Unification calendar\\" + year + "\\";
+			if (!Directory.Exists(yearFolder))
 			{
 				continue;
 			}
-			for (int num6 = 1; num6 < 13; num6++)
+			for (int month = 1; month < 13; month++)
 			{
-				if (!Directory.Exists(text2 + num6 + "\\"))
+				if (!Directory.Exists(yearFolder + month + "\\"))
 				{
 					continue;
 				}
-				string[] array = Directory.GetFiles(text2 + num6, "ms*.psd");
-				for (int num7 = 0; num7 < array.Length; num7++)
+				string[] files = Directory.GetFiles(yearFolder + month, "ms*.psd");
+				for (int num7 = 0; num7 < files.Length; num7++)
 				{
-					using (FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					using (FileStream fileStream = new FileStream(files[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
 					{
 						WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 					}
@@ -432,15 +432,15 @@ internal static partial class Module1
 						{
 							continue;
 						}
-						bool flag = false;
+						bool listed = false;
 						for (int num9 = 0; num9 < WPFData.ListCollectionMSsearch.Count; num9++)
 						{
 							if (string.Compare(item.number, WPFData.ListCollectionMSsearch[num9].Number) == 0)
 							{
-								flag = true;
+								listed = true;
 							}
 						}
-						if (flag)
+						if (listed)
 						{
 							continue;
 						}
@@ -1243,24 +1243,24 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num5 = 1; num5 < 10000; num5++)
+		for (int year = 1; year < 10000; year++)
 		{
-			string text2 = WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + num5 + "\\";
-			if (!Directory.Exists(text2))
+			string yearFolder = WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + year + "\\";
+			if (!Directory.Exists(yearFolder))
 			{
 				continue;
 			}
-			for (int num6 = 1; num6 < 13; num6++)
+			for (int month = 1; month < 13; month++)
 			{
-				if (!Directory.Exists(text2 + num6 + "\\"))
+				if (!Directory.Exists(yearFolder + month + "\\"))
 				{
 					continue;
 				}
-				string[] array = Directory.GetFiles(text2 + num6, "ms*.psd");
-				for (int num7 = 0; num7 < array.Length; num7++)
+				string[] files = Directory.GetFiles(yearFolder + month, "ms*.psd");
+				for (int num7 = 0; num7 < files.Length; num7++)
 				{
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
-					using (FileStream fileStream = new FileStream(array[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					using (FileStream fileStream = new FileStream(files[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
 					{
 						WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 					}
@@ -1272,15 +1272,15 @@ internal static partial class Module1
 						{
 							continue;
 						}
-						bool flag = false;
+						bool listed = false;
 						for (int num10 = 0; num10 < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count; num10++)
 						{
 							if (string.Compare(item.B1, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[num10].Number) == 0)
 							{
-								flag = true;
+								listed = true;
 							}
 						}
-						if (flag)
+						if (listed)
 						{
 							continue;
 						}
