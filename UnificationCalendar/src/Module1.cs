@@ -171,24 +171,24 @@ internal static partial class Module1
 			{
 				messageBoxButton = MessageBoxButton.YesNoCancel;
 			}
-			MessageBoxImage icon2 = MessageBoxImage.None;
+			MessageBoxImage messageBoxImage = MessageBoxImage.None;
 			if (string.Compare(icon, "Error") == 0)
 			{
-				icon2 = MessageBoxImage.Hand;
+				messageBoxImage = MessageBoxImage.Hand;
 			}
 			else if (string.Compare(icon, "Information") == 0)
 			{
-				icon2 = MessageBoxImage.Asterisk;
+				messageBoxImage = MessageBoxImage.Asterisk;
 			}
 			else if (string.Compare(icon, "Question") == 0)
 			{
-				icon2 = MessageBoxImage.Question;
+				messageBoxImage = MessageBoxImage.Question;
 			}
 			else if (string.Compare(icon, "Warning") == 0)
 			{
-				icon2 = MessageBoxImage.Exclamation;
+				messageBoxImage = MessageBoxImage.Exclamation;
 			}
-			switch (MessageBox.Show(WindowMessage, WindowTitle, messageBoxButton, icon2))
+			switch (MessageBox.Show(WindowMessage, WindowTitle, messageBoxButton, messageBoxImage))
 			{
 			case MessageBoxResult.OK:
 			case MessageBoxResult.Yes:
