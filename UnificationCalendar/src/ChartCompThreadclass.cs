@@ -650,8 +650,6 @@ class ChartCompThreadclass
 
                 if (DateTime.Compare(JudgeDate, PSselectStart) >= 0)
                 {
-                    // Holds the same instant as JudgeDate. The end comparison uses this value.
-                    DateTime original = new DateTime(SelectDay.Year, SelectDay.Month, SelectDay.Day, Hour, Minute, 0);
                     DateTime PSselectEnd = new DateTime(WPFData.CompData[ChartNumber].PSselect[Comp].Eyear,
                         WPFData.CompData[ChartNumber].PSselect[Comp].Emonth,
                         WPFData.CompData[ChartNumber].PSselect[Comp].Eday,
@@ -660,7 +658,7 @@ class ChartCompThreadclass
 
                     // The cancellation check runs only after the time test passes, and it uses
                     // Type 5, so only one-off exceptions can cancel a one-off entry.
-                    if (DateTime.Compare(PSselectEnd, original) > 0 && SearchMinusSchedule(5, WPFData.CompData[ChartNumber].PSselect[Comp].number, Hour, Minute, SelectWeek) != 0)
+                    if (DateTime.Compare(PSselectEnd, JudgeDate) > 0 && SearchMinusSchedule(5, WPFData.CompData[ChartNumber].PSselect[Comp].number, Hour, Minute, SelectWeek) != 0)
                     {
                         Count++;
                     }
@@ -1132,14 +1130,13 @@ class ChartCompThreadclass
                 // one-off entries.
                 if (DateTime.Compare(JudgeDate, MSselectStart) >= 0)
                 {
-                    DateTime original = new DateTime(SelectDay.Year, SelectDay.Month, SelectDay.Day, Hour, Minute, 0);
                     DateTime MSselectEnd = new DateTime(WPFData.CompData[ChartNumber].MSselect[Comp].Eyear,
                     WPFData.CompData[ChartNumber].MSselect[Comp].Emonth,
                     WPFData.CompData[ChartNumber].MSselect[Comp].Eday,
                     WPFData.CompData[ChartNumber].MSselect[Comp].Ehour,
                     WPFData.CompData[ChartNumber].MSselect[Comp].Eminute, 0);
 
-                    if (DateTime.Compare(MSselectEnd, original) > 0)
+                    if (DateTime.Compare(MSselectEnd, JudgeDate) > 0)
                     {
                         return 0;
                     }

@@ -177,10 +177,9 @@ class ChartThreadclassPM
         }
 
         int WriteOn=0, pday, c1, c2, c3, c4, c5, c6, c7, c8;
-        string errorString = "";
         // The slot text is reset before any entry is appended. Without this, a repeated call would
         // add the same labels again.
-        WPFData.PrivateData[WriteCount].Dialog.DayChart.SearchNumber[ArrayNumber] = errorString;
+        WPFData.PrivateData[WriteCount].Dialog.DayChart.SearchNumber[ArrayNumber] = "";
 
         //a土
         pday = WPFData.PrivateData[WriteCount].Dialog.SelectDay.Week;
