@@ -247,9 +247,9 @@ internal static partial class Module1
 
 	internal static void SearchPSExecution(string SN)
 	{
-		for (int num = 0; num < WPFData.PSselectCounter; num++)
+		for (int i = 0; i < WPFData.PSselectCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.PSselect[num];
+			SCHEDULEDATA item = WPFData.PSselect[i];
 			if (SN.Contains(item.number))
 			{
 				string text = item.memo;
@@ -264,9 +264,9 @@ internal static partial class Module1
 				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num2 = 0; num2 < WPFData.PSdayCounter; num2++)
+		for (int i = 0; i < WPFData.PSdayCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.PSday[num2];
+			SCHEDULEDATA item = WPFData.PSday[i];
 			if (SN.Contains(item.number))
 			{
 				string text = item.memo;
@@ -281,9 +281,9 @@ internal static partial class Module1
 				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num3 = 0; num3 < WPFData.PSweekCounter; num3++)
+		for (int i = 0; i < WPFData.PSweekCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.PSweek[num3];
+			SCHEDULEDATA item = WPFData.PSweek[i];
 			if (SN.Contains(item.number))
 			{
 				string text = item.memo;
@@ -298,9 +298,9 @@ internal static partial class Module1
 				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num4 = 0; num4 < WPFData.PSmonthCounter; num4++)
+		for (int i = 0; i < WPFData.PSmonthCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.PSmonth[num4];
+			SCHEDULEDATA item = WPFData.PSmonth[i];
 			if (SN.Contains(item.number))
 			{
 				string text = item.memo;
@@ -315,9 +315,9 @@ internal static partial class Module1
 				WPFData.ListCollectionPSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num5 = 0; num5 < WPFData.PSyearCounter; num5++)
+		for (int i = 0; i < WPFData.PSyearCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.PSyear[num5];
+			SCHEDULEDATA item = WPFData.PSyear[i];
 			if (SN.Contains(item.number))
 			{
 				string text = item.memo;
@@ -336,9 +336,9 @@ internal static partial class Module1
 
 	internal static void SearchMSExecution(string SN)
 	{
-		for (int num = 0; num < WPFData.MSdayCounter; num++)
+		for (int i = 0; i < WPFData.MSdayCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.MSday[num];
+			SCHEDULEDATA item = WPFData.MSday[i];
 			if (SN.Contains(item.owner))
 			{
 				string text = item.memo;
@@ -353,9 +353,9 @@ internal static partial class Module1
 				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num2 = 0; num2 < WPFData.MSweekCounter; num2++)
+		for (int i = 0; i < WPFData.MSweekCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.MSweek[num2];
+			SCHEDULEDATA item = WPFData.MSweek[i];
 			if (SN.Contains(item.owner))
 			{
 				string text = item.memo;
@@ -370,9 +370,9 @@ internal static partial class Module1
 				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num3 = 0; num3 < WPFData.MSmonthCounter; num3++)
+		for (int i = 0; i < WPFData.MSmonthCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.MSmonth[num3];
+			SCHEDULEDATA item = WPFData.MSmonth[i];
 			if (SN.Contains(item.owner))
 			{
 				string text = item.memo;
@@ -387,9 +387,9 @@ internal static partial class Module1
 				WPFData.ListCollectionMSsearch.Add(new ListClass2(item.number, item.owner, item.type, item.Sstring, item.Estring, text));
 			}
 		}
-		for (int num4 = 0; num4 < WPFData.MSyearCounter; num4++)
+		for (int i = 0; i < WPFData.MSyearCounter; i++)
 		{
-			SCHEDULEDATA item = WPFData.MSyear[num4];
+			SCHEDULEDATA item = WPFData.MSyear[i];
 			if (SN.Contains(item.owner))
 			{
 				string text = item.memo;
@@ -418,24 +418,24 @@ internal static partial class Module1
 					continue;
 				}
 				string[] files = Directory.GetFiles(yearFolder + month, "ms*.psd");
-				for (int num7 = 0; num7 < files.Length; num7++)
+				for (int i = 0; i < files.Length; i++)
 				{
-					using (FileStream fileStream = new FileStream(files[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					using (FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
 					{
 						WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 					}
 					WPFData.MSselectCounter = WPFData.MSselect.Length;
-					for (int num8 = 0; num8 < WPFData.MSselectCounter; num8++)
+					for (int j = 0; j < WPFData.MSselectCounter; j++)
 					{
-						SCHEDULEDATA item = WPFData.MSselect[num8];
+						SCHEDULEDATA item = WPFData.MSselect[j];
 						if (!SN.Contains(item.owner))
 						{
 							continue;
 						}
 						bool listed = false;
-						for (int num9 = 0; num9 < WPFData.ListCollectionMSsearch.Count; num9++)
+						for (int k = 0; k < WPFData.ListCollectionMSsearch.Count; k++)
 						{
-							if (string.Compare(item.number, WPFData.ListCollectionMSsearch[num9].Number) == 0)
+							if (string.Compare(item.number, WPFData.ListCollectionMSsearch[k].Number) == 0)
 							{
 								listed = true;
 							}
@@ -1086,9 +1086,9 @@ internal static partial class Module1
 
 	internal static void SearchPSExecutionPM(int WriteCount, string SN)
 	{
-		for (int num = 0; num < WPFData.PrivateData[WriteCount].PSselectCounter; num++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].PSselectCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].PSselect[num];
+			PMSD item = WPFData.PrivateData[WriteCount].PSselect[i];
 			if (SN.Contains(item.B1))
 			{
 				string text = item.B6;
@@ -1103,9 +1103,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num2 = 0; num2 < WPFData.PrivateData[WriteCount].PSdayCounter; num2++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].PSdayCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].PSday[num2];
+			PMSD item = WPFData.PrivateData[WriteCount].PSday[i];
 			if (SN.Contains(item.B1))
 			{
 				string text = item.B6;
@@ -1120,9 +1120,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num3 = 0; num3 < WPFData.PrivateData[WriteCount].PSweekCounter; num3++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].PSweekCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].PSweek[num3];
+			PMSD item = WPFData.PrivateData[WriteCount].PSweek[i];
 			if (SN.Contains(item.B1))
 			{
 				string text = item.B6;
@@ -1137,9 +1137,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num4 = 0; num4 < WPFData.PrivateData[WriteCount].PSmonthCounter; num4++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].PSmonthCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].PSmonth[num4];
+			PMSD item = WPFData.PrivateData[WriteCount].PSmonth[i];
 			if (SN.Contains(item.B1))
 			{
 				string text = item.B6;
@@ -1154,9 +1154,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num5 = 0; num5 < WPFData.PrivateData[WriteCount].PSyearCounter; num5++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].PSyearCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].PSyear[num5];
+			PMSD item = WPFData.PrivateData[WriteCount].PSyear[i];
 			if (SN.Contains(item.B1))
 			{
 				string text = item.B6;
@@ -1175,9 +1175,9 @@ internal static partial class Module1
 
 	internal static void SearchMSExecutionPM(int WriteCount, string SN)
 	{
-		for (int num = 0; num < WPFData.PrivateData[WriteCount].MSdayCounter; num++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].MSdayCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].MSday[num];
+			PMSD item = WPFData.PrivateData[WriteCount].MSday[i];
 			if (SN.Contains(item.B2))
 			{
 				string text = item.B6;
@@ -1192,9 +1192,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num2 = 0; num2 < WPFData.PrivateData[WriteCount].MSweekCounter; num2++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].MSweekCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].MSweek[num2];
+			PMSD item = WPFData.PrivateData[WriteCount].MSweek[i];
 			if (SN.Contains(item.B2))
 			{
 				string text = item.B6;
@@ -1209,9 +1209,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num3 = 0; num3 < WPFData.PrivateData[WriteCount].MSmonthCounter; num3++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].MSmonthCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].MSmonth[num3];
+			PMSD item = WPFData.PrivateData[WriteCount].MSmonth[i];
 			if (SN.Contains(item.B2))
 			{
 				string text = item.B6;
@@ -1226,9 +1226,9 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Add(new ListClass2(item.B1, item.B2, item.B3, item.B4, item.B5, text));
 			}
 		}
-		for (int num4 = 0; num4 < WPFData.PrivateData[WriteCount].MSyearCounter; num4++)
+		for (int i = 0; i < WPFData.PrivateData[WriteCount].MSyearCounter; i++)
 		{
-			PMSD item = WPFData.PrivateData[WriteCount].MSyear[num4];
+			PMSD item = WPFData.PrivateData[WriteCount].MSyear[i];
 			if (SN.Contains(item.B2))
 			{
 				string text = item.B6;
@@ -1257,25 +1257,25 @@ internal static partial class Module1
 					continue;
 				}
 				string[] files = Directory.GetFiles(yearFolder + month, "ms*.psd");
-				for (int num7 = 0; num7 < files.Length; num7++)
+				for (int i = 0; i < files.Length; i++)
 				{
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
-					using (FileStream fileStream = new FileStream(files[num7], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+					using (FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
 					{
 						WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 					}
 					WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
-					for (int num9 = 0; num9 < WPFData.PrivateData[WriteCount].MSselectCounter; num9++)
+					for (int j = 0; j < WPFData.PrivateData[WriteCount].MSselectCounter; j++)
 					{
-						PMSD item = WPFData.PrivateData[WriteCount].MSselect[num9];
+						PMSD item = WPFData.PrivateData[WriteCount].MSselect[j];
 						if (!SN.Contains(item.B2))
 						{
 							continue;
 						}
 						bool listed = false;
-						for (int num10 = 0; num10 < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count; num10++)
+						for (int k = 0; k < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count; k++)
 						{
-							if (string.Compare(item.B1, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[num10].Number) == 0)
+							if (string.Compare(item.B1, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[k].Number) == 0)
 							{
 								listed = true;
 							}
