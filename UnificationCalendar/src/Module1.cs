@@ -486,24 +486,24 @@ internal static partial class Module1
 				WPFData.PSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 				fileStream.Close();
 				WPFData.PSselectCounter = WPFData.PSselect.Length;
-				int num7 = 0;
-				while (num7 < WPFData.PSselectCounter && string.Compare(TempListData.Number, WPFData.PSselect[num7].number) != 0)
+				int index = 0;
+				while (index < WPFData.PSselectCounter && string.Compare(TempListData.Number, WPFData.PSselect[index].number) != 0)
 				{
-					num7++;
+					index++;
 				}
-				if (num7 < WPFData.PSselectCounter)
+				if (index < WPFData.PSselectCounter)
 				{
 					if (WPFData.PSselectCounter > 1)
 					{
-						int num8 = num7;
-						if (num7 < WPFData.PSselectCounter - 1)
+						int j = index;
+						if (index < WPFData.PSselectCounter - 1)
 						{
 							do
 							{
-								WPFData.PSselect[num8] = WPFData.PSselect[num8 + 1];
-								num8++;
+								WPFData.PSselect[j] = WPFData.PSselect[j + 1];
+								j++;
 							}
-							while (num8 < WPFData.PSselectCounter - 1);
+							while (j < WPFData.PSselectCounter - 1);
 						}
 					}
 					WPFData.PSselectCounter--;
@@ -553,24 +553,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
 		{
-			int num11 = 0;
-			while (num11 < WPFData.PSdayCounter && string.Compare(TempListData.Number, WPFData.PSday[num11].number) != 0)
+			int index = 0;
+			while (index < WPFData.PSdayCounter && string.Compare(TempListData.Number, WPFData.PSday[index].number) != 0)
 			{
-				num11++;
+				index++;
 			}
-			if (num11 < WPFData.PSdayCounter)
+			if (index < WPFData.PSdayCounter)
 			{
 				if (WPFData.PSdayCounter > 1)
 				{
-					int num12 = num11;
-					if (num11 < WPFData.PSdayCounter - 1)
+					int j = index;
+					if (index < WPFData.PSdayCounter - 1)
 					{
 						do
 						{
-							WPFData.PSday[num12] = WPFData.PSday[num12 + 1];
-							num12++;
+							WPFData.PSday[j] = WPFData.PSday[j + 1];
+							j++;
 						}
-						while (num12 < WPFData.PSdayCounter - 1);
+						while (j < WPFData.PSdayCounter - 1);
 					}
 				}
 				WPFData.PSdayCounter--;
@@ -604,24 +604,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "週一") == 0)
 		{
-			int num16 = 0;
-			while (num16 < WPFData.PSweekCounter && string.Compare(TempListData.Number, WPFData.PSweek[num16].number) != 0)
+			int index = 0;
+			while (index < WPFData.PSweekCounter && string.Compare(TempListData.Number, WPFData.PSweek[index].number) != 0)
 			{
-				num16++;
+				index++;
 			}
-			if (num16 < WPFData.PSweekCounter)
+			if (index < WPFData.PSweekCounter)
 			{
 				if (WPFData.PSweekCounter > 1)
 				{
-					int num17 = num16;
-					if (num16 < WPFData.PSweekCounter - 1)
+					int j = index;
+					if (index < WPFData.PSweekCounter - 1)
 					{
 						do
 						{
-							WPFData.PSweek[num17] = WPFData.PSweek[num17 + 1];
-							num17++;
+							WPFData.PSweek[j] = WPFData.PSweek[j + 1];
+							j++;
 						}
-						while (num17 < WPFData.PSweekCounter - 1);
+						while (j < WPFData.PSweekCounter - 1);
 					}
 				}
 				WPFData.PSweekCounter--;
@@ -655,24 +655,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "月一") == 0)
 		{
-			int num21 = 0;
-			while (num21 < WPFData.PSmonthCounter && string.Compare(TempListData.Number, WPFData.PSmonth[num21].number) != 0)
+			int index = 0;
+			while (index < WPFData.PSmonthCounter && string.Compare(TempListData.Number, WPFData.PSmonth[index].number) != 0)
 			{
-				num21++;
+				index++;
 			}
-			if (num21 < WPFData.PSmonthCounter)
+			if (index < WPFData.PSmonthCounter)
 			{
 				if (WPFData.PSmonthCounter > 1)
 				{
-					int num22 = num21;
-					if (num21 < WPFData.PSmonthCounter - 1)
+					int j = index;
+					if (index < WPFData.PSmonthCounter - 1)
 					{
 						do
 						{
-							WPFData.PSmonth[num22] = WPFData.PSmonth[num22 + 1];
-							num22++;
+							WPFData.PSmonth[j] = WPFData.PSmonth[j + 1];
+							j++;
 						}
-						while (num22 < WPFData.PSmonthCounter - 1);
+						while (j < WPFData.PSmonthCounter - 1);
 					}
 				}
 				WPFData.PSmonthCounter--;
@@ -706,24 +706,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "年一") == 0)
 		{
-			int num26 = 0;
-			while (num26 < WPFData.PSyearCounter && string.Compare(TempListData.Number, WPFData.PSyear[num26].number) != 0)
+			int index = 0;
+			while (index < WPFData.PSyearCounter && string.Compare(TempListData.Number, WPFData.PSyear[index].number) != 0)
 			{
-				num26++;
+				index++;
 			}
-			if (num26 < WPFData.PSyearCounter)
+			if (index < WPFData.PSyearCounter)
 			{
 				if (WPFData.PSyearCounter > 1)
 				{
-					int num27 = num26;
-					if (num26 < WPFData.PSyearCounter - 1)
+					int j = index;
+					if (index < WPFData.PSyearCounter - 1)
 					{
 						do
 						{
-							WPFData.PSyear[num27] = WPFData.PSyear[num27 + 1];
-							num27++;
+							WPFData.PSyear[j] = WPFData.PSyear[j + 1];
+							j++;
 						}
-						while (num27 < WPFData.PSyearCounter - 1);
+						while (j < WPFData.PSyearCounter - 1);
 					}
 				}
 				WPFData.PSyearCounter--;
@@ -798,24 +798,24 @@ internal static partial class Module1
 				WPFData.MSselect = WPFData.BFormatter.Deserialize(fileStream) as SCHEDULEDATA[];
 				fileStream.Close();
 				WPFData.MSselectCounter = WPFData.MSselect.Length;
-				int num7 = 0;
-				while (num7 < WPFData.MSselectCounter && string.Compare(TempListData.Number, WPFData.MSselect[num7].number) != 0)
+				int index = 0;
+				while (index < WPFData.MSselectCounter && string.Compare(TempListData.Number, WPFData.MSselect[index].number) != 0)
 				{
-					num7++;
+					index++;
 				}
-				if (num7 < WPFData.MSselectCounter)
+				if (index < WPFData.MSselectCounter)
 				{
 					if (WPFData.MSselectCounter > 1)
 					{
-						int num8 = num7;
-						if (num7 < WPFData.MSselectCounter - 1)
+						int j = index;
+						if (index < WPFData.MSselectCounter - 1)
 						{
 							do
 							{
-								WPFData.MSselect[num8] = WPFData.MSselect[num8 + 1];
-								num8++;
+								WPFData.MSselect[j] = WPFData.MSselect[j + 1];
+								j++;
 							}
-							while (num8 < WPFData.MSselectCounter - 1);
+							while (j < WPFData.MSselectCounter - 1);
 						}
 					}
 					WPFData.MSselectCounter--;
@@ -865,24 +865,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
 		{
-			int num11 = 0;
-			while (num11 < WPFData.MSdayCounter && string.Compare(TempListData.Number, WPFData.MSday[num11].number) != 0)
+			int index = 0;
+			while (index < WPFData.MSdayCounter && string.Compare(TempListData.Number, WPFData.MSday[index].number) != 0)
 			{
-				num11++;
+				index++;
 			}
-			if (num11 < WPFData.MSdayCounter)
+			if (index < WPFData.MSdayCounter)
 			{
 				if (WPFData.MSdayCounter > 1)
 				{
-					int num12 = num11;
-					if (num11 < WPFData.MSdayCounter - 1)
+					int j = index;
+					if (index < WPFData.MSdayCounter - 1)
 					{
 						do
 						{
-							WPFData.MSday[num12] = WPFData.MSday[num12 + 1];
-							num12++;
+							WPFData.MSday[j] = WPFData.MSday[j + 1];
+							j++;
 						}
-						while (num12 < WPFData.MSdayCounter - 1);
+						while (j < WPFData.MSdayCounter - 1);
 					}
 				}
 				WPFData.MSdayCounter--;
@@ -916,24 +916,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "週一") == 0)
 		{
-			int num16 = 0;
-			while (num16 < WPFData.MSweekCounter && string.Compare(TempListData.Number, WPFData.MSweek[num16].number) != 0)
+			int index = 0;
+			while (index < WPFData.MSweekCounter && string.Compare(TempListData.Number, WPFData.MSweek[index].number) != 0)
 			{
-				num16++;
+				index++;
 			}
-			if (num16 < WPFData.MSweekCounter)
+			if (index < WPFData.MSweekCounter)
 			{
 				if (WPFData.MSweekCounter > 1)
 				{
-					int num17 = num16;
-					if (num16 < WPFData.MSweekCounter - 1)
+					int j = index;
+					if (index < WPFData.MSweekCounter - 1)
 					{
 						do
 						{
-							WPFData.MSweek[num17] = WPFData.MSweek[num17 + 1];
-							num17++;
+							WPFData.MSweek[j] = WPFData.MSweek[j + 1];
+							j++;
 						}
-						while (num17 < WPFData.MSweekCounter - 1);
+						while (j < WPFData.MSweekCounter - 1);
 					}
 				}
 				WPFData.MSweekCounter--;
@@ -967,24 +967,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "月一") == 0)
 		{
-			int num21 = 0;
-			while (num21 < WPFData.MSmonthCounter && string.Compare(TempListData.Number, WPFData.MSmonth[num21].number) != 0)
+			int index = 0;
+			while (index < WPFData.MSmonthCounter && string.Compare(TempListData.Number, WPFData.MSmonth[index].number) != 0)
 			{
-				num21++;
+				index++;
 			}
-			if (num21 < WPFData.MSmonthCounter)
+			if (index < WPFData.MSmonthCounter)
 			{
 				if (WPFData.MSmonthCounter > 1)
 				{
-					int num22 = num21;
-					if (num21 < WPFData.MSmonthCounter - 1)
+					int j = index;
+					if (index < WPFData.MSmonthCounter - 1)
 					{
 						do
 						{
-							WPFData.MSmonth[num22] = WPFData.MSmonth[num22 + 1];
-							num22++;
+							WPFData.MSmonth[j] = WPFData.MSmonth[j + 1];
+							j++;
 						}
-						while (num22 < WPFData.MSmonthCounter - 1);
+						while (j < WPFData.MSmonthCounter - 1);
 					}
 				}
 				WPFData.MSmonthCounter--;
@@ -1018,24 +1018,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "年一") == 0)
 		{
-			int num26 = 0;
-			while (num26 < WPFData.MSyearCounter && string.Compare(TempListData.Number, WPFData.MSyear[num26].number) != 0)
+			int index = 0;
+			while (index < WPFData.MSyearCounter && string.Compare(TempListData.Number, WPFData.MSyear[index].number) != 0)
 			{
-				num26++;
+				index++;
 			}
-			if (num26 < WPFData.MSyearCounter)
+			if (index < WPFData.MSyearCounter)
 			{
 				if (WPFData.MSyearCounter > 1)
 				{
-					int num27 = num26;
-					if (num26 < WPFData.MSyearCounter - 1)
+					int j = index;
+					if (index < WPFData.MSyearCounter - 1)
 					{
 						do
 						{
-							WPFData.MSyear[num27] = WPFData.MSyear[num27 + 1];
-							num27++;
+							WPFData.MSyear[j] = WPFData.MSyear[j + 1];
+							j++;
 						}
-						while (num27 < WPFData.MSyearCounter - 1);
+						while (j < WPFData.MSyearCounter - 1);
 					}
 				}
 				WPFData.MSyearCounter--;
@@ -1328,24 +1328,24 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].PSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
 				WPFData.PrivateData[WriteCount].PSselectCounter = WPFData.PrivateData[WriteCount].PSselect.Length;
-				int num8 = 0;
-				while (num8 < WPFData.PrivateData[WriteCount].PSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSselect[num8].B1) != 0)
+				int index = 0;
+				while (index < WPFData.PrivateData[WriteCount].PSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSselect[index].B1) != 0)
 				{
-					num8++;
+					index++;
 				}
-				if (num8 < WPFData.PrivateData[WriteCount].PSselectCounter)
+				if (index < WPFData.PrivateData[WriteCount].PSselectCounter)
 				{
 					if (WPFData.PrivateData[WriteCount].PSselectCounter > 1)
 					{
-						int num9 = num8;
-						if (num8 < WPFData.PrivateData[WriteCount].PSselectCounter - 1)
+						int j = index;
+						if (index < WPFData.PrivateData[WriteCount].PSselectCounter - 1)
 						{
 							do
 							{
-								WPFData.PrivateData[WriteCount].PSselect[num9] = WPFData.PrivateData[WriteCount].PSselect[num9 + 1];
-								num9++;
+								WPFData.PrivateData[WriteCount].PSselect[j] = WPFData.PrivateData[WriteCount].PSselect[j + 1];
+								j++;
 							}
-							while (num9 < WPFData.PrivateData[WriteCount].PSselectCounter - 1);
+							while (j < WPFData.PrivateData[WriteCount].PSselectCounter - 1);
 						}
 					}
 					WPFData.PrivateData[WriteCount].PSselectCounter--;
@@ -1397,24 +1397,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
 		{
-			int num13 = 0;
-			while (num13 < WPFData.PrivateData[WriteCount].PSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSday[num13].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].PSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSday[index].B1) != 0)
 			{
-				num13++;
+				index++;
 			}
-			if (num13 < WPFData.PrivateData[WriteCount].PSdayCounter)
+			if (index < WPFData.PrivateData[WriteCount].PSdayCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].PSdayCounter > 1)
 				{
-					int num14 = num13;
-					if (num13 < WPFData.PrivateData[WriteCount].PSdayCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].PSdayCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].PSday[num14] = WPFData.PrivateData[WriteCount].PSday[num14 + 1];
-							num14++;
+							WPFData.PrivateData[WriteCount].PSday[j] = WPFData.PrivateData[WriteCount].PSday[j + 1];
+							j++;
 						}
-						while (num14 < WPFData.PrivateData[WriteCount].PSdayCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].PSdayCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].PSdayCounter--;
@@ -1449,24 +1449,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "週一") == 0)
 		{
-			int num18 = 0;
-			while (num18 < WPFData.PrivateData[WriteCount].PSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSweek[num18].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].PSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSweek[index].B1) != 0)
 			{
-				num18++;
+				index++;
 			}
-			if (num18 < WPFData.PrivateData[WriteCount].PSweekCounter)
+			if (index < WPFData.PrivateData[WriteCount].PSweekCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].PSweekCounter > 1)
 				{
-					int num19 = num18;
-					if (num18 < WPFData.PrivateData[WriteCount].PSweekCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].PSweekCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].PSweek[num19] = WPFData.PrivateData[WriteCount].PSweek[num19 + 1];
-							num19++;
+							WPFData.PrivateData[WriteCount].PSweek[j] = WPFData.PrivateData[WriteCount].PSweek[j + 1];
+							j++;
 						}
-						while (num19 < WPFData.PrivateData[WriteCount].PSweekCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].PSweekCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].PSweekCounter--;
@@ -1501,24 +1501,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "月一") == 0)
 		{
-			int num23 = 0;
-			while (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSmonth[num23].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].PSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSmonth[index].B1) != 0)
 			{
-				num23++;
+				index++;
 			}
-			if (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter)
+			if (index < WPFData.PrivateData[WriteCount].PSmonthCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].PSmonthCounter > 1)
 				{
-					int num24 = num23;
-					if (num23 < WPFData.PrivateData[WriteCount].PSmonthCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].PSmonthCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].PSmonth[num24] = WPFData.PrivateData[WriteCount].PSmonth[num24 + 1];
-							num24++;
+							WPFData.PrivateData[WriteCount].PSmonth[j] = WPFData.PrivateData[WriteCount].PSmonth[j + 1];
+							j++;
 						}
-						while (num24 < WPFData.PrivateData[WriteCount].PSmonthCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].PSmonthCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].PSmonthCounter--;
@@ -1553,24 +1553,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "年一") == 0)
 		{
-			int num28 = 0;
-			while (num28 < WPFData.PrivateData[WriteCount].PSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSyear[num28].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].PSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].PSyear[index].B1) != 0)
 			{
-				num28++;
+				index++;
 			}
-			if (num28 < WPFData.PrivateData[WriteCount].PSyearCounter)
+			if (index < WPFData.PrivateData[WriteCount].PSyearCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].PSyearCounter > 1)
 				{
-					int num29 = num28;
-					if (num28 < WPFData.PrivateData[WriteCount].PSyearCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].PSyearCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].PSyear[num29] = WPFData.PrivateData[WriteCount].PSyear[num29 + 1];
-							num29++;
+							WPFData.PrivateData[WriteCount].PSyear[j] = WPFData.PrivateData[WriteCount].PSyear[j + 1];
+							j++;
 						}
-						while (num29 < WPFData.PrivateData[WriteCount].PSyearCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].PSyearCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].PSyearCounter--;
@@ -1648,24 +1648,24 @@ internal static partial class Module1
 				WPFData.PrivateData[WriteCount].MSselect = xmlSerializer.Deserialize(fileStream) as PMSD[];
 				fileStream.Close();
 				WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
-				int num8 = 0;
-				while (num8 < WPFData.PrivateData[WriteCount].MSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSselect[num8].B1) != 0)
+				int index = 0;
+				while (index < WPFData.PrivateData[WriteCount].MSselectCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSselect[index].B1) != 0)
 				{
-					num8++;
+					index++;
 				}
-				if (num8 < WPFData.PrivateData[WriteCount].MSselectCounter)
+				if (index < WPFData.PrivateData[WriteCount].MSselectCounter)
 				{
 					if (WPFData.PrivateData[WriteCount].MSselectCounter > 1)
 					{
-						int num9 = num8;
-						if (num8 < WPFData.PrivateData[WriteCount].MSselectCounter - 1)
+						int j = index;
+						if (index < WPFData.PrivateData[WriteCount].MSselectCounter - 1)
 						{
 							do
 							{
-								WPFData.PrivateData[WriteCount].MSselect[num9] = WPFData.PrivateData[WriteCount].MSselect[num9 + 1];
-								num9++;
+								WPFData.PrivateData[WriteCount].MSselect[j] = WPFData.PrivateData[WriteCount].MSselect[j + 1];
+								j++;
 							}
-							while (num9 < WPFData.PrivateData[WriteCount].MSselectCounter - 1);
+							while (j < WPFData.PrivateData[WriteCount].MSselectCounter - 1);
 						}
 					}
 					WPFData.PrivateData[WriteCount].MSselectCounter--;
@@ -1717,24 +1717,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
 		{
-			int num13 = 0;
-			while (num13 < WPFData.PrivateData[WriteCount].MSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSday[num13].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].MSdayCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSday[index].B1) != 0)
 			{
-				num13++;
+				index++;
 			}
-			if (num13 < WPFData.PrivateData[WriteCount].MSdayCounter)
+			if (index < WPFData.PrivateData[WriteCount].MSdayCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].MSdayCounter > 1)
 				{
-					int num14 = num13;
-					if (num13 < WPFData.PrivateData[WriteCount].MSdayCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].MSdayCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].MSday[num14] = WPFData.PrivateData[WriteCount].MSday[num14 + 1];
-							num14++;
+							WPFData.PrivateData[WriteCount].MSday[j] = WPFData.PrivateData[WriteCount].MSday[j + 1];
+							j++;
 						}
-						while (num14 < WPFData.PrivateData[WriteCount].MSdayCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].MSdayCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].MSdayCounter--;
@@ -1769,24 +1769,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "週一") == 0)
 		{
-			int num18 = 0;
-			while (num18 < WPFData.PrivateData[WriteCount].MSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSweek[num18].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].MSweekCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSweek[index].B1) != 0)
 			{
-				num18++;
+				index++;
 			}
-			if (num18 < WPFData.PrivateData[WriteCount].MSweekCounter)
+			if (index < WPFData.PrivateData[WriteCount].MSweekCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].MSweekCounter > 1)
 				{
-					int num19 = num18;
-					if (num18 < WPFData.PrivateData[WriteCount].MSweekCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].MSweekCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].MSweek[num19] = WPFData.PrivateData[WriteCount].MSweek[num19 + 1];
-							num19++;
+							WPFData.PrivateData[WriteCount].MSweek[j] = WPFData.PrivateData[WriteCount].MSweek[j + 1];
+							j++;
 						}
-						while (num19 < WPFData.PrivateData[WriteCount].MSweekCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].MSweekCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].MSweekCounter--;
@@ -1821,24 +1821,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "月一") == 0)
 		{
-			int num23 = 0;
-			while (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSmonth[num23].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].MSmonthCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSmonth[index].B1) != 0)
 			{
-				num23++;
+				index++;
 			}
-			if (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter)
+			if (index < WPFData.PrivateData[WriteCount].MSmonthCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].MSmonthCounter > 1)
 				{
-					int num24 = num23;
-					if (num23 < WPFData.PrivateData[WriteCount].MSmonthCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].MSmonthCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].MSmonth[num24] = WPFData.PrivateData[WriteCount].MSmonth[num24 + 1];
-							num24++;
+							WPFData.PrivateData[WriteCount].MSmonth[j] = WPFData.PrivateData[WriteCount].MSmonth[j + 1];
+							j++;
 						}
-						while (num24 < WPFData.PrivateData[WriteCount].MSmonthCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].MSmonthCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].MSmonthCounter--;
@@ -1873,24 +1873,24 @@ internal static partial class Module1
 		}
 		else if (string.Compare(TempListData.Type, "年一") == 0)
 		{
-			int num28 = 0;
-			while (num28 < WPFData.PrivateData[WriteCount].MSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSyear[num28].B1) != 0)
+			int index = 0;
+			while (index < WPFData.PrivateData[WriteCount].MSyearCounter && string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].MSyear[index].B1) != 0)
 			{
-				num28++;
+				index++;
 			}
-			if (num28 < WPFData.PrivateData[WriteCount].MSyearCounter)
+			if (index < WPFData.PrivateData[WriteCount].MSyearCounter)
 			{
 				if (WPFData.PrivateData[WriteCount].MSyearCounter > 1)
 				{
-					int num29 = num28;
-					if (num28 < WPFData.PrivateData[WriteCount].MSyearCounter - 1)
+					int j = index;
+					if (index < WPFData.PrivateData[WriteCount].MSyearCounter - 1)
 					{
 						do
 						{
-							WPFData.PrivateData[WriteCount].MSyear[num29] = WPFData.PrivateData[WriteCount].MSyear[num29 + 1];
-							num29++;
+							WPFData.PrivateData[WriteCount].MSyear[j] = WPFData.PrivateData[WriteCount].MSyear[j + 1];
+							j++;
 						}
-						while (num29 < WPFData.PrivateData[WriteCount].MSyearCounter - 1);
+						while (j < WPFData.PrivateData[WriteCount].MSyearCounter - 1);
 					}
 				}
 				WPFData.PrivateData[WriteCount].MSyearCounter--;
