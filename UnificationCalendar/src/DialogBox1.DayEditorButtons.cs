@@ -1,11 +1,7 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using System.IO;
-using System.Xml.Serialization;
 internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 {
 	public void WPF2Button1Event(object e, System.Windows.RoutedEventArgs t)

@@ -1,32 +1,7 @@
 using System;
-
-using System.Runtime;
-
-
-
-
-
-
-
 using System.Windows;
-
 using System.Windows.Controls;
-
 using System.Windows.Media;
-
-
-
-using System.Windows.Documents;
-
-
-
-
-
-using System.Windows.Interop;
-
-using Microsoft.Win32;
-
-
 
 	partial class DialogBox1 : Window, IDisposable
 	{

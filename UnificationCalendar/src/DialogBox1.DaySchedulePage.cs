@@ -1,14 +1,10 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
-using System.Resources;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using System.Windows.Media;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic.CompilerServices;
 internal partial class DialogBox1 : Window

@@ -1,23 +1,10 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Xps.Serialization;
-using System.Windows.Xps;
-using System.Windows.Xps.Packaging;
 using System.Windows;
-using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.Xml.Serialization;
 using System.Threading;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Windows.Shapes;
-using System.Windows.Markup;
-using System.Windows.Media.Effects;
 
 internal partial class DialogBox1 : Window
 {

@@ -1,10 +1,6 @@
 using System;
-using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
-using System.Windows.Markup;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 
 internal partial class DialogBox1 : System.Windows.Window, IDisposable
 {

@@ -1,18 +1,8 @@
 using System;
-using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 using System.IO;
 using System.Xml.Serialization;
-using System.Windows.Threading;
-
-using Microsoft.Win32;
-using System.Net.Sockets;
-using System.Net.Mail;
-using System.Windows.Media.Animation;
-using System.Windows.Controls.Primitives;
-
 
 //This file is seperated.
 internal partial class DialogBox1 : Window, IDisposable{

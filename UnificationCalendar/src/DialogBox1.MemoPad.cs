@@ -1,20 +1,8 @@
 using System;
-
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
-using System.Windows.Forms;
-using System.Windows.Input;
-using System.Windows.Interop;
 using System.Windows.Media;
-
 using System.Xml.Serialization;
-
-using Microsoft.VisualBasic;
-using Microsoft.CSharp;
 using System.IO;
-using System.Windows.Media.Media3D;
-
 
 internal partial class DialogBox1: Window,IDisposable
 {

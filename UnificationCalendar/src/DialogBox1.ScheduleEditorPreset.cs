@@ -1,9 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Automation;
-using System.Windows.Controls;
-using System.Windows.Ink;
-
 
 internal partial class DialogBox1 : Window, IDisposable
 {

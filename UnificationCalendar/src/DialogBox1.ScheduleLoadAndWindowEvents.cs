@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Xml.Serialization;
 
 internal partial class DialogBox1 : System.Windows.Window, IDisposable

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.VisualBasic;
 
 /// <summary>
 /// DialogBox1.xaml の相互作用ロジック

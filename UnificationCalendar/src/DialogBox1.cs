@@ -1,11 +1,8 @@
 using System;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using System.Runtime.CompilerServices;
 
 
 internal partial class DialogBox1 : Window, IDisposable
