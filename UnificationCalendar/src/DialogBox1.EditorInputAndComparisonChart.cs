@@ -338,7 +338,7 @@ internal partial class DialogBox1 : Window
 
         WindowCanvas6.Children.Add(WPF6Button1);
 
-        // WPF6ScrollViewer !!!!!
+        // WPF6ScrollViewer
 
         WPF6ScrollViewer = new ScrollViewer();
         WPF6ScrollViewer.Name = "WPF6ScrollCanvas";

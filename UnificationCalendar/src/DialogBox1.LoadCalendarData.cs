@@ -4,7 +4,6 @@ using System.Windows.Media;
 using System.IO;
 using System.Xml.Serialization;
 
-//This file is seperated.
 internal partial class DialogBox1 : Window, IDisposable{
 
 	//Read the saved text and colors of the shown month.

@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-/// <summary>
-/// DialogBox1.xaml の相互作用ロジック
-/// </summary>
 partial class DialogBox1 : Window
 {  
     /// <summary>
