@@ -233,7 +233,7 @@ internal class CompDataClass
 }
 
 /// <summary>
-/// Holds the ten PMSD arrays for one chart day, personal (PS) and member (MS), each split by repeat
+/// Holds the ten PMSD arrays for one chart day, plus (PS) and minus (MS), each split by repeat
 /// type plus the day's own entries. A slot stays unchanged when its file does not exist.
 /// </summary>
 internal class CompDataClassPM

@@ -21,7 +21,7 @@ internal partial class DialogBox1 : Window
 			if (!WPF3RenewalCancel)
 			{
 				// The counter is reset before the file check so that a day with no
-				// personal-schedule file ends up with a count of zero.
+				// plus-schedule file ends up with a count of zero.
 				WPFData.PrivateData[WriteCount].PSselectCounter = 0;
 				CalendarSelect calendarSelect;
 				SortDescriptionCollection listCollectionPSselect;
@@ -100,8 +100,8 @@ internal partial class DialogBox1 : Window
 				SortDescription item3 = new SortDescription("ListData2", ListSortDirection.Ascending);
 				listCollectionPSselect.Add(item3);
 				WPF3Listview1.ItemsSource = listCollectionView;
-				// The shared-schedule file for the day uses the "ms" prefix and the ".psd"
-				// extension. It is read and trimmed exactly like the personal one above.
+				// The minus-schedule file for the day uses the "ms" prefix and the ".psd"
+				// extension. It is read and trimmed exactly like the plus one above.
 				WPFData.PrivateData[WriteCount].MSselectCounter = 0;
 				calendarSelect = SelectDay;
 				if (System.IO.File.Exists(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + calendarSelect.Year + "\\" + calendarSelect.Month + "\\ms" + calendarSelect.Day + ".psd"))
@@ -309,8 +309,8 @@ internal partial class DialogBox1 : Window
 	public void WPF3Button2Event(object e, RoutedEventArgs t)
 	{
 		// WPF5ExecutionType tells the editor page how it was opened. Here 1 is used with time
-		// 0:00. Slot clicks also use 1, with the slot's time; 2 and 3 come from the personal list,
-		// and 4 from the shared list.
+		// 0:00. Slot clicks also use 1, with the slot's time; 2 and 3 come from the plus list,
+		// and 4 from the minus list.
 		WPF5ExecutionType = 1;
 		WPF5FirstSetHour = "0";
 		WPF5FirstSetMinute = "0";
@@ -346,8 +346,8 @@ internal partial class DialogBox1 : Window
 	{
 		if (WPF3Listview1.SelectedIndex > -1)
 		{
-			// The shared list is switched to its search view, searched by the selected personal
-			// entry's Number, and the day's shared file is then reread only to reset
+			// The minus list is switched to its search view, searched by the selected plus
+			// entry's Number, and the day's minus file is then reread only to reset
 			// MSselectCounter.
 			WPF3Combo2.SelectedIndex = 5;
 			WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Clear();
@@ -400,7 +400,7 @@ internal partial class DialogBox1 : Window
 		int data2;
 		int data3;
 		// A slot opens the entry editor only when its background is exactly Brushes.White. Any
-		// other colour runs a personal-schedule search on the label's text instead.
+		// other colour runs a plus-schedule search on the label's text instead.
 		if (found && body[i].Background == System.Windows.Media.Brushes.White)
 		{
 			// The slot index maps to hour = i / 6 and minute = (i % 6) * 10. For example, slot 75

@@ -6,8 +6,8 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		#region スケジュールを読み込む  -----------------------------------------------------------
 	
 	/// <summary>
-	/// Loads the standard entries and the eight schedule and memo lists for the current PrivateData
-	/// slot from the "Unification calendar" folder under PMF. Each list is added to its
+	/// Loads the settings (std.sdf) and the eight plus and minus schedule lists for the current
+	/// PrivateData slot from the "Unification calendar" folder under PMF. Each list is added to its
 	/// ListCollection, and each entry shows only the first line of its text.
 	/// </summary>
 	public void LoadScheduleFile()
