@@ -6,13 +6,12 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 {
 	public void WPF2Button1Event(object e, System.Windows.RoutedEventArgs t)
 	{
-		bool en = true;
 		// The scheme string is nine decimal channel values, each followed by a dot, in the order
 		// text RGB, background RGB, gradient-end RGB. Substring(2) strips the "R:", "G:" or "B:"
 		// label, so every label must keep exactly that two-character prefix. Example: black text
 		// on white with no gradient gives "0.0.0.255.255.255.255.255.255.".
 		string @as = WPF2RText1.Content.ToString().Substring(2) + "." + WPF2GText1.Content.ToString().Substring(2) + "." + WPF2BText1.Content.ToString().Substring(2) + "." + WPF2RText2.Content.ToString().Substring(2) + "." + WPF2GText2.Content.ToString().Substring(2) + "." + WPF2BText2.Content.ToString().Substring(2) + "." + WPF2RText3.Content.ToString().Substring(2) + "." + WPF2GText3.Content.ToString().Substring(2) + "." + WPF2BText3.Content.ToString().Substring(2) + ".";
-		if (WPF2Check1.IsChecked == en)
+		if (WPF2Check1.IsChecked == true)
 		{
 			// A trailing "G" marks the gradient as on; without the check box ticked the string
 			// ends at the last dot.
@@ -256,7 +255,6 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 	/// </summary>
 	public void WPF2Button3Event(object e, System.Windows.RoutedEventArgs t)
 	{
-		bool eo = true;
 		ColorDialog @as = new ColorDialog();
 		@as.FullOpen = true;
 		System.Drawing.Color eh = System.Drawing.Color.FromArgb(System.Convert.ToInt32(WPF2RText2.Content.ToString().Substring(2)), System.Convert.ToInt32(WPF2GText2.Content.ToString().Substring(2)), System.Convert.ToInt32(WPF2BText2.Content.ToString().Substring(2)));
@@ -266,7 +264,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 			WPF2RText2.Content = "R:" + (@as.Color.R).ToString();
 			WPF2GText2.Content = "G:" + (@as.Color.G).ToString();
 			WPF2BText2.Content = "B:" + (@as.Color.B).ToString();
-			if ((WPF2Check1.IsChecked == eo))
+			if ((WPF2Check1.IsChecked == true))
 			{
 				// The gradient runs from (0, 0.7) to (1, 0.3) in relative box units, so it slants
 				// upward from left to right. The same points appear in the next handler and in
@@ -291,7 +289,6 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 	/// </summary>
 	public void WPF2Button4Event(object e, System.Windows.RoutedEventArgs t)
 	{
-		bool eo = true;
 		ColorDialog @as = new ColorDialog();
 		@as.FullOpen = true;
 		System.Drawing.Color eh = System.Drawing.Color.FromArgb(System.Convert.ToInt32(WPF2RText3.Content.ToString().Substring(2)), System.Convert.ToInt32(WPF2GText3.Content.ToString().Substring(2)), System.Convert.ToInt32(WPF2BText3.Content.ToString().Substring(2)));
@@ -301,7 +298,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 			WPF2RText3.Content = "R:" + (@as.Color.R).ToString();
 			WPF2GText3.Content = "G:" + (@as.Color.G).ToString();
 			WPF2BText3.Content = "B:" + (@as.Color.B).ToString();
-			if ((WPF2Check1.IsChecked == eo))
+			if ((WPF2Check1.IsChecked == true))
 			{
 				System.Windows.Point eg = new System.Windows.Point(1d, 0.3d);
 				System.Windows.Point ef = new System.Windows.Point(0d, 0.7d);
@@ -335,8 +332,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 		WPF2DayText.Background = Brushes.White;
 		// The check box is set directly, without redrawing, because both brushes have already been
 		// assigned above.
-		bool @as = false;
-		WPF2Check1.IsChecked = @as;
+		WPF2Check1.IsChecked = false;
 	}
 	/// <summary>
 	/// Copies the scheme in the same dotted format that saving uses, so paste and save share one
@@ -344,9 +340,8 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 	/// </summary>
 	public void WPF2Button6Event(object e, System.Windows.RoutedEventArgs t)
 	{
-		bool @as = true;
 		WPFData.PrivateData[WriteCount].CopyCalendarColorData = WPF2RText1.Content.ToString().Substring(2) + "." + WPF2GText1.Content.ToString().Substring(2) + "." + WPF2BText1.Content.ToString().Substring(2) + "." + WPF2RText2.Content.ToString().Substring(2) + "." + WPF2GText2.Content.ToString().Substring(2) + "." + WPF2BText2.Content.ToString().Substring(2) + "." + WPF2RText3.Content.ToString().Substring(2) + "." + WPF2GText3.Content.ToString().Substring(2) + "." + WPF2BText3.Content.ToString().Substring(2) + ".";
-		if (WPF2Check1.IsChecked == @as)
+		if (WPF2Check1.IsChecked == true)
 		{
 			WPFData.PrivateData[WriteCount].CopyCalendarColorData = WPFData.PrivateData[WriteCount].CopyCalendarColorData + "G";
 		}
@@ -386,8 +381,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 		{
 			// The check box is updated to match the pasted scheme, so a later save or copy keeps
 			// the gradient flag.
-			bool? ei = true;
-			WPF2Check1.IsChecked = ei;
+			WPF2Check1.IsChecked = true;
 			System.Windows.Point eh = new System.Windows.Point(1d, 0.3d);
 			System.Windows.Point eg = new System.Windows.Point(0d, 0.7d);
 			System.Windows.Media.Color ef = System.Windows.Media.Color.FromArgb(255, ((byte)(System.Convert.ToInt32(WPF2RText3.Content.ToString().Substring(2)))), ((byte)(System.Convert.ToInt32(WPF2GText3.Content.ToString().Substring(2)))), ((byte)(System.Convert.ToInt32(WPF2BText3.Content.ToString().Substring(2)))));
@@ -396,8 +390,7 @@ internal partial class DialogBox1 : System.Windows.Window, System.IDisposable
 		}
 		else
 		{
-			bool? @do = false;
-			WPF2Check1.IsChecked = @do;
+			WPF2Check1.IsChecked = false;
 			System.Windows.Media.Color bg = System.Windows.Media.Color.FromArgb(255, ((byte)(System.Convert.ToInt32(WPF2RText2.Content.ToString().Substring(2)))), ((byte)(System.Convert.ToInt32(WPF2GText2.Content.ToString().Substring(2)))), ((byte)(System.Convert.ToInt32(WPF2BText2.Content.ToString().Substring(2)))));
 			WPF2DayText.Background = new System.Windows.Media.SolidColorBrush(bg);
 		}
