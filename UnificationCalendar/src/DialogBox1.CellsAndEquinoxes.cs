@@ -152,9 +152,9 @@ internal partial class DialogBox1 : Window, IDisposable
     /// Cells are numbered row by row from 0, seven per row, so the column is the index mod 7. Only
     /// 0-37 are mapped; any other index gives 0.
     /// </summary>
-    public double Xpoint(int IT2)
+    public double Xpoint(int CellIndex)
     {
-        switch (IT2)
+        switch (CellIndex)
         {
             case 0:
             case 7:
@@ -210,9 +210,9 @@ internal partial class DialogBox1 : Window, IDisposable
     /// <summary>
     /// The row is the index divided by 7. The last row holds only cells 35-37.
     /// </summary>
-    public double Ypoint(int IT2)
+    public double Ypoint(int CellIndex)
     {
-        switch (IT2)
+        switch (CellIndex)
         {
             case 0:
             case 1:

@@ -214,9 +214,9 @@ internal partial class DialogBox1 : Window
 		// Stays null if the selected item's text matches none of the six labels. In that case the
 		// SortDescriptions access below throws.
 		ListCollectionView listCollectionView = null;
-		object left = sender as System.Windows.Controls.ComboBox;
+		object combo = sender as System.Windows.Controls.ComboBox;
 		ComboBox wPF3Combo = WPF3Combo1;
-		if (left == wPF3Combo)
+		if (combo == wPF3Combo)
 		{
 			System.Windows.Controls.ComboBoxItem comboBoxItem = wPF3Combo.SelectedItem as System.Windows.Controls.ComboBoxItem;
 			// The combo items are matched by their literal Japanese text, so renaming an item in
@@ -257,7 +257,7 @@ internal partial class DialogBox1 : Window
 		else
 		{
 			ComboBox wPF3Combo2 = WPF3Combo2;
-			if (left == wPF3Combo2)
+			if (combo == wPF3Combo2)
 			{
 				System.Windows.Controls.ComboBoxItem comboBoxItem2 = wPF3Combo2.SelectedItem as System.Windows.Controls.ComboBoxItem;
 				if (Operators.CompareString(comboBoxItem2.Content as string, "指定", false) == 0)
@@ -359,9 +359,9 @@ internal partial class DialogBox1 : Window
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(PMSD[]));
 				CalendarSelect selectDay2 = SelectDay;
-				FileStream reconstruction = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + selectDay2.Year + "\\" + selectDay2.Month + "\\ms" + selectDay2.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-				WPFData.PrivateData[WriteCount].MSselect = (PMSD[])xmlSerializer.Deserialize(reconstruction);
-				reconstruction.Close();
+				FileStream fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + selectDay2.Year + "\\" + selectDay2.Month + "\\ms" + selectDay2.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].MSselect = (PMSD[])xmlSerializer.Deserialize(fileStream);
+				fileStream.Close();
 				int num = WPFData.PrivateData[WriteCount].MSselect.Length;
 				WPFData.PrivateData[WriteCount].MSselectCounter = num;
 			}
@@ -1037,9 +1037,9 @@ internal partial class DialogBox1 : Window
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(string[]));
 				CalendarSelect calendarDay2 = CalendarDay;
-				FileStream reconstruction = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + calendarDay2.Year + "\\" + calendarDay2.Month + "\\" + SelectDay.Day + ".mtd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-				WPFData.PrivateData[WriteCount].MemoData = (string[])xmlSerializer.Deserialize(reconstruction);
-				reconstruction.Close();
+				FileStream fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + calendarDay2.Year + "\\" + calendarDay2.Month + "\\" + SelectDay.Day + ".mtd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				WPFData.PrivateData[WriteCount].MemoData = (string[])xmlSerializer.Deserialize(fileStream);
+				fileStream.Close();
 				int num = WPFData.PrivateData[WriteCount].MemoData.Length;
 				MemoCounter = num;
 				int i = 0;

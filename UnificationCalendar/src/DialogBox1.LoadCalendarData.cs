@@ -16,19 +16,19 @@ internal partial class DialogBox1 : Window, IDisposable{
 			// The text file is read only when it exists. If it is absent, the day labels keep
 			// whatever content they already hold, and the colour file is still checked on its own
 			// below.
-			XmlSerializer xs_WriteToFile = new XmlSerializer(typeof(string[]));
+			XmlSerializer xs_ReadFromFile = new XmlSerializer(typeof(string[]));
 			// FileShare.ReadWrite lets other handles keep the file open for reading or writing
 			// while this stream reads it. FileMode.Open throws if the file disappears between the
 			// Exists check and this call. The stream is closed before any label is touched, so the
 			// file is released as soon as its contents are in memory, or as soon as reading fails.
-			using (FileStream FIL_Write = new FileStream(
+			using (FileStream FIL_Read = new FileStream(
 				WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + CalendarDay.Year + "\\" + CalendarDay.Month +  "\\" + "text.ctd",
 				FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				// The "as" cast yields null when the file holds anything other than a serialized
 				// string array. The label assignments below then throw, so the file must always
 				// hold a string[].
-				WPFData.PrivateData[WriteCount].CalendarTextData = xs_WriteToFile.Deserialize(FIL_Write) as string[];
+				WPFData.PrivateData[WriteCount].CalendarTextData = xs_ReadFromFile.Deserialize(FIL_Read) as string[];
 			}
 				
 			// The array must hold at least 32 entries, indexes 0 to 31, or the later assignments
@@ -80,14 +80,14 @@ internal partial class DialogBox1 : Window, IDisposable{
 
 			// The colour file is handled independently of the text file. Either one can exist
 			// without the other.
-			XmlSerializer xs_WriteToFile = new XmlSerializer(typeof(string[]));
-			using (FileStream FIL_Write = new FileStream(
+			XmlSerializer xs_ReadFromFile = new XmlSerializer(typeof(string[]));
+			using (FileStream FIL_Read = new FileStream(
 				WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + CalendarDay.Year + "\\" + CalendarDay.Month +  "\\" + "color.ccd",
 				FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				// As with the text file, this must deserialize to a string[] of at least 32 entries.
 				// Otherwise indexing inside the loop throws.
-				WPFData.PrivateData[WriteCount].CalendarColorData = xs_WriteToFile.Deserialize(FIL_Write) as string[];
+				WPFData.PrivateData[WriteCount].CalendarColorData = xs_ReadFromFile.Deserialize(FIL_Read) as string[];
 			}
 			string ColorData;
 

@@ -35,11 +35,11 @@ partial class DialogBox1 : Window, IDisposable
 
 
          WPF5Button1 = Module1.Init_Button(WindowCanvas5, "WPF5Button1");
-         Image Image21 = Module1.Init_Image(WindowCanvas5, "WPF5Pic1");
+         Image WPF5Pic1 = Module1.Init_Image(WindowCanvas5, "WPF5Pic1");
          // The button shows the icon4.ico picture instead of text, at 25 by 25 px.
-         Image21.Source = Module1.Init_Picture(null, "icon4.ico");
-         ((System.ComponentModel.ISupportInitialize)(Image21)).EndInit();
-         WPF5Button1.Content = Image21;
+         WPF5Pic1.Source = Module1.Init_Picture(null, "icon4.ico");
+         ((System.ComponentModel.ISupportInitialize)(WPF5Pic1)).EndInit();
+         WPF5Button1.Content = WPF5Pic1;
          // The tooltip reads "back". A click goes through WPF5Button1Event.
          WPF5Button1.ToolTip = "戻る";
          WPF5Button1.Width = 25;

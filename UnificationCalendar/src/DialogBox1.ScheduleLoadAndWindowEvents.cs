@@ -496,28 +496,28 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		// A single-slot array is never shrunk.
 		if (WPFData.PrivateData.Length != 1)
 		{
-			int i9 = WPFData.PrivateData.Length;
+			int newLength = WPFData.PrivateData.Length;
 			
-			int i10 = WPFData.PrivateData.Length - 1;
+			int slot = WPFData.PrivateData.Length - 1;
 			// This walks from the last slot down and stops at the first slot that still has an
 			// open dialog, then resizes the array to end just after it. For example, with length
 			// 4, open dialogs in slots 0 and 1, and nulls in slots 2 and 3, the array becomes
 			// length 2. Closed slots lower down stay in place, and if every slot is null no resize
 			// happens.
-			if (-1 < i10)
+			if (-1 < slot)
 			{
 				do
 				{
-					if (!(WPFData.PrivateData[i10].Dialog == null))
+					if (!(WPFData.PrivateData[slot].Dialog == null))
 					{
-						Array.Resize(ref WPFData.PrivateData, i9);
+						Array.Resize(ref WPFData.PrivateData, newLength);
 						break;
 					}
 					
-					i9--;
+					newLength--;
 					
-					i10--;
-				} while (-1 < i10);
+					slot--;
+				} while (-1 < slot);
 			}
 		}
 	}
@@ -532,9 +532,9 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 	/// </summary>
 	public void NumberOnly(object sender, System.Windows.Controls.TextChangedEventArgs args)
 	{
-		System.Windows.Controls.TextBox dialog = sender as System.Windows.Controls.TextBox;
-		int caretIndex = dialog.CaretIndex;
-		string text = dialog.Text;
+		System.Windows.Controls.TextBox textBox = sender as System.Windows.Controls.TextBox;
+		int caretIndex = textBox.CaretIndex;
+		string text = textBox.Text;
 		
 		System.Text.StringBuilder builder = new System.Text.StringBuilder(text.Length);
 		
@@ -552,7 +552,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 				{
 					builder.Append(text[i]);
 				}
-				else if (i < dialog.CaretIndex)
+				else if (i < textBox.CaretIndex)
 				{
 					// For example, "12a3" with the caret at 4 becomes "123" with the caret at 3.
 					caretIndex--;
@@ -564,8 +564,8 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 		
 		// Assigning Text raises TextChanged again. That second pass finds only digits and leaves
 		// the text as it is.
-		dialog.Text = builder.ToString();
-		dialog.CaretIndex = caretIndex;
+		textBox.Text = builder.ToString();
+		textBox.CaretIndex = caretIndex;
 	}
 	
 		#endregion -------------------------------------------------------------------------------
