@@ -13,13 +13,13 @@ partial class DialogBox1 : Window, IDisposable
          // BeginInit and EndInit bracket the size settings so the canvas takes them as one
          // initialization.
          WindowCanvas5 = new Canvas();
-         ((System.ComponentModel.ISupportInitialize)(WindowCanvas5)).BeginInit();
+         WindowCanvas5.BeginInit();
          // A separate NameScope keeps names registered on this canvas apart from those of the
          // window and its other canvases.
          NameScope.SetNameScope(WindowCanvas5, new NameScope());
          WindowCanvas5.Width = ClientWidth;
          WindowCanvas5.Height = ClientHeight;
-         ((System.ComponentModel.ISupportInitialize)(WindowCanvas5)).EndInit();
+         WindowCanvas5.EndInit();
 
          // The page starts hidden. The handler is attached after that, so WPF5VisibleEvent runs on
          // later show and hide switches of this canvas.
@@ -30,7 +30,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText1.HorizontalAlignment = HorizontalAlignment.Left;
          Canvas.SetLeft(WPF5LabelText1, 10);
          Canvas.SetTop(WPF5LabelText1, 10);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText1)).EndInit();
+         WPF5LabelText1.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText1);
 
 
@@ -38,7 +38,7 @@ partial class DialogBox1 : Window, IDisposable
          Image WPF5Pic1 = Module1.Init_Image(WindowCanvas5, "WPF5Pic1");
          // The button shows the icon4.ico picture instead of text, at 25 by 25 px.
          WPF5Pic1.Source = Module1.Init_Picture(null, "icon4.ico");
-         ((System.ComponentModel.ISupportInitialize)(WPF5Pic1)).EndInit();
+         WPF5Pic1.EndInit();
          WPF5Button1.Content = WPF5Pic1;
          // The tooltip reads "back". A click goes through WPF5Button1Event.
          WPF5Button1.ToolTip = "戻る";
@@ -46,7 +46,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Button1.Height = 25;
          Canvas.SetLeft(WPF5Button1, 285);
          Canvas.SetTop(WPF5Button1, 13);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Button1)).EndInit();
+         WPF5Button1.EndInit();
          WPF5Button1.Click += new RoutedEventHandler(WPF5Button1Event);
          WindowCanvas5.Children.Add(WPF5Button1);
 
@@ -58,7 +58,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Combo1.Height = 23;
          Canvas.SetLeft(WPF5Combo1, 285);
          Canvas.SetTop(WPF5Combo1, 73);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Combo1)).EndInit();
+         WPF5Combo1.EndInit();
          WindowCanvas5.Children.Add(WPF5Combo1);
          Module1.Add_ComboBoxItem(WPF5Combo1, "指定") ;
          Module1.Add_ComboBoxItem(WPF5Combo1, "毎日") ;
@@ -77,7 +77,7 @@ partial class DialogBox1 : Window, IDisposable
          // Labels are placed 3 px above their boxes (105 against 108, 135 against 138). Keep that
          // offset when a row is moved.
          Canvas.SetTop(WPF5LabelText2, 105);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText2)).EndInit();
+         WPF5LabelText2.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText2);
 
          WPF5Textbox1 = Module1.Init_TextBox(WindowCanvas5,"WPF5Textbox1");
@@ -95,7 +95,7 @@ partial class DialogBox1 : Window, IDisposable
          // means moving its label too.
          Canvas.SetLeft(WPF5Textbox1, 80);
          Canvas.SetTop(WPF5Textbox1, 108);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox1)).EndInit();
+         WPF5Textbox1.EndInit();
          // Every numeric box on this page shares NumberOnly and WPF5TextBoxLostFocusEvent, so
          // those handlers must work from the sender rather than from one fixed box.
          WPF5Textbox1.TextChanged += new TextChangedEventHandler(NumberOnly);
@@ -107,7 +107,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText3.Content = "年";
          Canvas.SetLeft(WPF5LabelText3, 120);
          Canvas.SetTop(WPF5LabelText3, 105);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText3)).EndInit();
+         WPF5LabelText3.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText3);
 
          WPF5Textbox2 = Module1.Init_TextBox(WindowCanvas5,"WPF5Textbox2");
@@ -118,7 +118,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox2.Width  = 25;
          Canvas.SetLeft(WPF5Textbox2, 145);
          Canvas.SetTop(WPF5Textbox2, 108);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox2)).EndInit();
+         WPF5Textbox2.EndInit();
          WPF5Textbox2.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox2.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox2);
@@ -128,7 +128,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText4.Content = "月";
          Canvas.SetLeft(WPF5LabelText4, 170);
          Canvas.SetTop(WPF5LabelText4, 105);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText4)).EndInit();
+         WPF5LabelText4.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText4);
 
          WPF5Textbox3 = Module1.Init_TextBox(WindowCanvas5, "WPF5Textbox3");
@@ -139,7 +139,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox3.Width  = 25;
          Canvas.SetLeft(WPF5Textbox3, 195);
          Canvas.SetTop(WPF5Textbox3, 108);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox3)).EndInit();
+         WPF5Textbox3.EndInit();
          WPF5Textbox3.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox3.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox3);
@@ -149,7 +149,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText5.Content = "日";
          Canvas.SetLeft(WPF5LabelText5, 220);
          Canvas.SetTop(WPF5LabelText5, 105);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText5)).EndInit();
+         WPF5LabelText5.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText5);
 
          // Items are added Sunday through Saturday, so SelectedIndex 0 to 6 lines up with
@@ -160,7 +160,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Combo2.Height = 23;
          Canvas.SetLeft(WPF5Combo2, 185);
          Canvas.SetTop(WPF5Combo2, 138);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Combo2)).EndInit();
+         WPF5Combo2.EndInit();
          WindowCanvas5.Children.Add(WPF5Combo2);
          Module1.Add_ComboBoxItem(WPF5Combo2, "日曜") ;
          Module1.Add_ComboBoxItem(WPF5Combo2, "月曜") ;
@@ -181,7 +181,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox4.Width  = 25;
          Canvas.SetLeft(WPF5Textbox4, 245);
          Canvas.SetTop(WPF5Textbox4, 138);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox4)).EndInit();
+         WPF5Textbox4.EndInit();
          WPF5Textbox4.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox4.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox4);
@@ -191,7 +191,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText6.Content = "時";
          Canvas.SetLeft(WPF5LabelText6, 270);
          Canvas.SetTop(WPF5LabelText6, 135);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText6)).EndInit();
+         WPF5LabelText6.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText6);
 
          WPF5Textbox5 = Module1.Init_TextBox(WindowCanvas5, "WPF5Textbox5");
@@ -202,7 +202,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox5.Width  = 25;
          Canvas.SetLeft(WPF5Textbox5, 295);
          Canvas.SetTop(WPF5Textbox5, 138);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox5)).EndInit();
+         WPF5Textbox5.EndInit();
          WPF5Textbox5.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox5.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox5);
@@ -212,7 +212,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText7.Content = "分";
          Canvas.SetLeft(WPF5LabelText7, 320);
          Canvas.SetTop(WPF5LabelText7, 135);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText7)).EndInit();
+         WPF5LabelText7.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText7);
 
          WPF5LabelText8 = Module1.Init_Label(WindowCanvas5,"WPF5LabelText8");
@@ -220,7 +220,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText8.Content = "終了時刻" ;
          Canvas.SetLeft(WPF5LabelText8, 10);
          Canvas.SetTop(WPF5LabelText8, 165);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText8)).EndInit();
+         WPF5LabelText8.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText8);
 
          // The end-time rows repeat the start-time x positions 60 px lower (108 to 168, 138 to
@@ -233,7 +233,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox6.Width  = 40;
          Canvas.SetLeft(WPF5Textbox6, 80);
          Canvas.SetTop(WPF5Textbox6, 168);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox6)).EndInit();
+         WPF5Textbox6.EndInit();
          WPF5Textbox6.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox6.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox6);
@@ -243,7 +243,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText9.Content = "年";
          Canvas.SetLeft(WPF5LabelText9, 120);
          Canvas.SetTop(WPF5LabelText9, 165);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText9)).EndInit();
+         WPF5LabelText9.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText9);
 
          WPF5Textbox7 = Module1.Init_TextBox(WindowCanvas5, "WPF5Textbox7");
@@ -254,7 +254,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox7.Width  = 25;
          Canvas.SetLeft(WPF5Textbox7, 145);
          Canvas.SetTop(WPF5Textbox7, 168);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox7)).EndInit();
+         WPF5Textbox7.EndInit();
          WPF5Textbox7.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox7.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox7);
@@ -264,7 +264,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText10.Content = "月";
          Canvas.SetLeft(WPF5LabelText10, 170);
          Canvas.SetTop(WPF5LabelText10, 165);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText10)).EndInit();
+         WPF5LabelText10.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText10);
 
          WPF5Textbox8 = Module1.Init_TextBox(WindowCanvas5, "WPF5Textbox8");
@@ -275,7 +275,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox8.Width  = 25;
          Canvas.SetLeft(WPF5Textbox8, 195);
          Canvas.SetTop(WPF5Textbox8, 168);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox8)).EndInit();
+         WPF5Textbox8.EndInit();
          WPF5Textbox8.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox8.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox8);
@@ -285,7 +285,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText11.Content = "日";
          Canvas.SetLeft(WPF5LabelText11, 220);
          Canvas.SetTop(WPF5LabelText11, 165);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText11)).EndInit();
+         WPF5LabelText11.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText11);
 
          // The end weekday list uses the same Sunday-first order as WPF5Combo2, so both indexes
@@ -295,7 +295,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Combo3.Height = 23;
          Canvas.SetLeft(WPF5Combo3, 185);
          Canvas.SetTop(WPF5Combo3, 198);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Combo3)).EndInit();
+         WPF5Combo3.EndInit();
          WindowCanvas5.Children.Add(WPF5Combo3);
          Module1.Add_ComboBoxItem(WPF5Combo3, "日曜") ;
          Module1.Add_ComboBoxItem(WPF5Combo3, "月曜") ;
@@ -313,7 +313,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox9.Width  = 25;
          Canvas.SetLeft(WPF5Textbox9, 245);
          Canvas.SetTop(WPF5Textbox9, 198);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox9)).EndInit();
+         WPF5Textbox9.EndInit();
          WPF5Textbox9.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox9.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox9);
@@ -324,7 +324,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText12.Content = "時";
          Canvas.SetLeft(WPF5LabelText12, 270);
          Canvas.SetTop(WPF5LabelText12, 195);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText12)).EndInit();
+         WPF5LabelText12.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText12);
 
          WPF5Textbox10 = Module1.Init_TextBox(WindowCanvas5, "WPF5Textbox10");
@@ -335,7 +335,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox10.Width  = 25;
          Canvas.SetLeft(WPF5Textbox10, 295);
          Canvas.SetTop(WPF5Textbox10, 198);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox10)).EndInit();
+         WPF5Textbox10.EndInit();
          WPF5Textbox10.TextChanged += new TextChangedEventHandler(NumberOnly);
          WPF5Textbox10.LostFocus += new RoutedEventHandler(WPF5TextBoxLostFocusEvent);
          WindowCanvas5.Children.Add(WPF5Textbox10);
@@ -345,7 +345,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText13.Content = "分";
          Canvas.SetLeft(WPF5LabelText13, 320);
          Canvas.SetTop(WPF5LabelText13, 195);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText13)).EndInit();
+         WPF5LabelText13.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText13);
 
           WPF5LabelText14 = Module1.Init_Label(WindowCanvas5,"WPF5LabelText14");
@@ -353,7 +353,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5LabelText14.Content = "予定" ;
          Canvas.SetLeft(WPF5LabelText14, 10);
          Canvas.SetTop(WPF5LabelText14, 215);
-         ((System.ComponentModel.ISupportInitialize)(WPF5LabelText14)).EndInit();
+         WPF5LabelText14.EndInit();
          WindowCanvas5.Children.Add(WPF5LabelText14);
 
          // Unlike the numeric boxes, this one gets no MaxLength, Width or Height here and no
@@ -374,7 +374,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Textbox11.BorderThickness = new System.Windows.Thickness(1);
          Canvas.SetLeft(WPF5Textbox11, 10);
          Canvas.SetTop(WPF5Textbox11, 245);
-         ((System.ComponentModel.ISupportInitialize)(WPF5Textbox11)).EndInit();
+         WPF5Textbox11.EndInit();
          WindowCanvas5.Children.Add(WPF5Textbox11);
 
 
@@ -384,7 +384,7 @@ partial class DialogBox1 : Window, IDisposable
          WPF5Button2.Content = "追加";
          WPF5Button2.Width = 95;
          WPF5Button2.Height = 23;
-         ((System.ComponentModel.ISupportInitialize)(WPF5Button2)).EndInit();
+         WPF5Button2.EndInit();
          WPF5Button2.Click += new RoutedEventHandler(WPF5Button2Event);
          WindowCanvas5.Children.Add(WPF5Button2);
 

@@ -548,7 +548,7 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
 			do
 			{
 				// 48 to 57 are the character codes of '0' through '9'.
-				if (48 <= (int)text[i] && (int)text[i] <= 57)
+				if (48 <= text[i] && text[i] <= 57)
 				{
 					builder.Append(text[i]);
 				}
