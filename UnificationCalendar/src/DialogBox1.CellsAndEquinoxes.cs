@@ -140,10 +140,8 @@ internal partial class DialogBox1 : Window, IDisposable
         var index = 0;
         do
         {
-            var Str = "";
-            WPFData.PrivateData[WriteCount].CalendarTextData[index] = Str;
-            var Str1 = "0.0.0.255.255.255.255.255.255.";
-            WPFData.PrivateData[WriteCount].CalendarColorData[index] = Str1;
+            WPFData.PrivateData[WriteCount].CalendarTextData[index] = "";
+            WPFData.PrivateData[WriteCount].CalendarColorData[index] = "0.0.0.255.255.255.255.255.255.";
             index = index + 1;
         } while (index < 32);
     }

@@ -194,14 +194,11 @@ internal partial class DialogBox1 : Window
 							System.Threading.Thread.Sleep(1);
 						}
 					}
-					ChartClass dayChart = DayChart;
 					// Foreground and Background get the same brush. WPF3ChartClick tests
 					// Background against Brushes.White to tell an empty slot from an occupied one.
-					dayChart.Body[j].Foreground = dayChart.ChartColor[j];
-					ChartClass dayChart2 = DayChart;
-					dayChart2.Body[j].Background = dayChart2.ChartColor[j];
-					ChartClass dayChart3 = DayChart;
-					dayChart3.Body[j].Content = dayChart3.SearchNumber[j];
+					DayChart.Body[j].Foreground = DayChart.ChartColor[j];
+					DayChart.Body[j].Background = DayChart.ChartColor[j];
+					DayChart.Body[j].Content = DayChart.SearchNumber[j];
 					j++;
 				}
 				while (j < 144);
@@ -362,8 +359,7 @@ internal partial class DialogBox1 : Window
 				FileStream fileStream = new FileStream(WPFData.PrivateData[WriteCount].PMF + "Unification calendar\\" + selectDay2.Year + "\\" + selectDay2.Month + "\\ms" + selectDay2.Day + ".psd", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 				WPFData.PrivateData[WriteCount].MSselect = (PMSD[])xmlSerializer.Deserialize(fileStream);
 				fileStream.Close();
-				int num = WPFData.PrivateData[WriteCount].MSselect.Length;
-				WPFData.PrivateData[WriteCount].MSselectCounter = num;
+				WPFData.PrivateData[WriteCount].MSselectCounter = WPFData.PrivateData[WriteCount].MSselect.Length;
 			}
 			else
 			{
@@ -985,10 +981,8 @@ internal partial class DialogBox1 : Window
 				break;
 			}
 			WPF5ExecutionType = 1;
-			int num = data2;
-			WPF5FirstSetHour = Conversions.ToString(num);
-			num = data3;
-			WPF5FirstSetMinute = Conversions.ToString(num);
+			WPF5FirstSetHour = Conversions.ToString(data2);
+			WPF5FirstSetMinute = Conversions.ToString(data3);
 			Content = WindowCanvas5;
 			WindowCanvas5.Visibility = Visibility.Visible;
 			WPF3RenewalCancel = true;

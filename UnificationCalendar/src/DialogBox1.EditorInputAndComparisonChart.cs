@@ -278,8 +278,6 @@ internal partial class DialogBox1 : Window
 
     public void LoadDialog1_6(double ClientWidth, double ClientHeight)
     {
-        ScrollViewer TempScrollViewer;
-
         // ------------
 
         WindowCanvas6 = new Canvas();
@@ -343,8 +341,7 @@ internal partial class DialogBox1 : Window
         WPF6ScrollViewer = new ScrollViewer();
         WPF6ScrollViewer.Name = "WPF6ScrollCanvas";
 
-        TempScrollViewer = WPF6ScrollViewer;
-        WindowCanvas6.RegisterName(TempScrollViewer.Name, TempScrollViewer);
+        WindowCanvas6.RegisterName(WPF6ScrollViewer.Name, WPF6ScrollViewer);
 
         WPF6ScrollViewer.BeginInit();
 
@@ -467,10 +464,8 @@ internal partial class DialogBox1 : Window
         {
             // Date Label
 
-            CalendarSelect TempSelect = SelectDay;
-
             // The heading shows the selected day in Japanese year, month and day form.
-            WPF6LabelText1.Content = TempSelect.Year + "年" + TempSelect.Month + "月" + TempSelect.Day + "日";
+            WPF6LabelText1.Content = SelectDay.Year + "年" + SelectDay.Month + "月" + SelectDay.Day + "日";
 
             // Data In
 

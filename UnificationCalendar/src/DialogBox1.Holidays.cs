@@ -24,15 +24,13 @@ internal partial class DialogBox1 : System.Windows.Window, IDisposable
     /// </summary>
     public void SetHolidayColor()
     {
-        //Kyu-syukujitu
-        bool Holiday04 = true;
         // Weekday colours go on first, so the red set below overrides them. Otherwise a holiday
         // falling on a weekday would keep its weekday colour.
         SetDayOfWeekColor();
 
         // IsChecked is a bool?, so an indeterminate (null) checkbox fails this test as well and no
         // holidays are marked.
-        if (this.SCheck8.IsChecked == Holiday04)
+        if (this.SCheck8.IsChecked == true)
         {
             if (CalendarDay.Month == 1)
             {
