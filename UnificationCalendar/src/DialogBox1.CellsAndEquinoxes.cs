@@ -265,56 +265,56 @@ internal partial class DialogBox1 : Window, IDisposable
     {
         var equinoxDayTime = 20.647575; var bisextile = 0;
         // 算出開始年
-        var IBT1 = CalendarDay.Year;
+        var year = CalendarDay.Year;
         // Folds the year into 0..399, because the day pattern repeats every 400 years. For 2024
         // this gives -400 - (1624/400)*400 + 2024 = -400 - 1600 + 2024 = 24. Years below 400 are
         // not folded.
-        if (IBT1 > 399) { IBT1 = -400 - ((IBT1 - 400) / 400) * 400 + IBT1; }
+        if (year > 399) { year = -400 - ((year - 400) / 400) * 400 + year; }
         // Years 100-103, 200-203 and 300-303 of the cycle take the other final offset below. The
-        // check must run on the folded year and before the 4-year steps that follow change IBT1.
-        if (IBT1 > 99 && IBT1 < 104 || IBT1 > 199 && IBT1 < 204 || IBT1 > 299 && IBT1 < 304) { bisextile = 1; }
+        // check must run on the folded year and before the 4-year steps that follow change year.
+        if (year > 99 && year < 104 || year > 199 && year < 204 || year > 299 && year < 304) { bisextile = 1; }
         // 算出開始年
-        if (IBT1 > 303) {
-            IBT1 = IBT1 - 4;
+        if (year > 303) {
+            year = year - 4;
             equinoxDayTime = 21.617575;
         }
-        if (IBT1 > 203) {
-            IBT1 = IBT1 - 4;
+        if (year > 203) {
+            year = year - 4;
             equinoxDayTime = equinoxDayTime + 0.97;
         }
-        if (IBT1 > 103) {
-            IBT1 = IBT1 - 4;
+        if (year > 103) {
+            year = year - 4;
             equinoxDayTime = equinoxDayTime + 0.97;
         }
         // Each whole 40-year block takes 0.3 off the value. For 2050, the folded year is 50: one
-        // block, so 0.3 comes off and IBT1 becomes 10. The do-while runs at least once, which is
+        // block, so 0.3 comes off and year becomes 10. The do-while runs at least once, which is
         // safe only because this branch is entered with a count of 1 or more.
-        if (IBT1 >= 40) {
-            var fortyYearCount = (uint)IBT1 / 40U;
-            IBT1 = ((int)fortyYearCount * -40) + IBT1;
+        if (year >= 40) {
+            var fortyYearCount = (uint)year / 40U;
+            year = ((int)fortyYearCount * -40) + year;
             do {
                 equinoxDayTime = equinoxDayTime - 0.3;
                 fortyYearCount = fortyYearCount - 1;
             } while (fortyYearCount > 0U);
         }
-        // Each whole 4-year block takes 0.03 off the value. Continuing 2050, IBT1 10 gives two
-        // blocks, taking off 0.06 and leaving IBT1 at 2. The shift by 2 equals dividing by 4
-        // because IBT1 is never negative here.
-        if (IBT1 >= 4) {
-            var fourYearCount = (uint)IBT1 >> 2;
-            IBT1 = ((int)fourYearCount * -4) + IBT1;
+        // Each whole 4-year block takes 0.03 off the value. Continuing 2050, year 10 gives two
+        // blocks, taking off 0.06 and leaving year at 2. The shift by 2 equals dividing by 4
+        // because year is never negative here.
+        if (year >= 4) {
+            var fourYearCount = (uint)year >> 2;
+            year = ((int)fourYearCount * -4) + year;
             do {
                 equinoxDayTime = equinoxDayTime - 0.03;
                 fourYearCount = fourYearCount - 1;
             } while (fourYearCount > 0U);
         }
-        // After the block steps, IBT1 is the year's position (0-3) within its 4-year cycle. Each
+        // After the block steps, year holds its position (0-3) within its 4-year cycle. Each
         // position adds 0.2425 more than the one before, and position 0 adds nothing.
-        if (IBT1 == 1) {
+        if (year == 1) {
             equinoxDayTime = equinoxDayTime + 0.2425;
-        } else if (IBT1 == 2) {
+        } else if (year == 2) {
             equinoxDayTime = equinoxDayTime + 0.485;
-        } else if (IBT1 == 3) {
+        } else if (year == 3) {
             equinoxDayTime = equinoxDayTime + 0.7275;
         }
         // The two offsets differ by exactly 1.0, so bisextile years land one day later. Worked
@@ -343,43 +343,43 @@ internal partial class DialogBox1 : Window, IDisposable
         // both methods.
         var equinoxDayTime = 22.922725; var bisextile = 0;
         // 算出開始年
-        var IBT1 = CalendarDay.Year;
-        if (IBT1 > 399) { IBT1 = -400 - ((IBT1 - 400) / 400) * 400 + IBT1; }
-        if (IBT1 > 99 && IBT1 < 104 || IBT1 > 199 && IBT1 < 204 || IBT1 > 299 && IBT1 < 304) { bisextile = 1; }
+        var year = CalendarDay.Year;
+        if (year > 399) { year = -400 - ((year - 400) / 400) * 400 + year; }
+        if (year > 99 && year < 104 || year > 199 && year < 204 || year > 299 && year < 304) { bisextile = 1; }
         // 算出開始年
-        if (IBT1 > 303) {
-            IBT1 = IBT1 - 4;
+        if (year > 303) {
+            year = year - 4;
             equinoxDayTime = 23.892725;
         }
-        if (IBT1 > 203) {
-            IBT1 = IBT1 - 4;
+        if (year > 203) {
+            year = year - 4;
             equinoxDayTime = equinoxDayTime + 0.97;
         }
-        if (IBT1 > 103) {
-            IBT1 = IBT1 - 4;
+        if (year > 103) {
+            year = year - 4;
             equinoxDayTime = equinoxDayTime + 0.97;
         }
-        if (IBT1 >= 40) {
-            var fortyYearCount = (uint)IBT1 / 40U;
-            IBT1 = ((int)fortyYearCount * -40) + IBT1;
+        if (year >= 40) {
+            var fortyYearCount = (uint)year / 40U;
+            year = ((int)fortyYearCount * -40) + year;
             do {
                 equinoxDayTime = equinoxDayTime - 0.3;
                 fortyYearCount = fortyYearCount - 1;
             } while (fortyYearCount > 0U);
         }
-        if (IBT1 >= 4) {
-            var fourYearCount = (uint)IBT1 >> 2;
-            IBT1 = ((int)fourYearCount * -4) + IBT1;
+        if (year >= 4) {
+            var fourYearCount = (uint)year >> 2;
+            year = ((int)fourYearCount * -4) + year;
             do {
                 equinoxDayTime = equinoxDayTime - 0.03;
                 fourYearCount = fourYearCount - 1;
             } while (fourYearCount > 0U);
         }
-        if (IBT1 == 1) {
+        if (year == 1) {
             equinoxDayTime = equinoxDayTime + 0.2425;
-        } else if (IBT1 == 2) {
+        } else if (year == 2) {
             equinoxDayTime = equinoxDayTime + 0.485;
-        } else if (IBT1 == 3) {
+        } else if (year == 3) {
             equinoxDayTime = equinoxDayTime + 0.7275;
         }
         // As in spring, the two offsets here are 1.0 apart.
