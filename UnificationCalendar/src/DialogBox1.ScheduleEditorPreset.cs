@@ -63,10 +63,10 @@ internal partial class DialogBox1 : Window, IDisposable
 				// line below then throws NullReferenceException.
 				WPFData.PrivateData[WriteCount].TempScheduleData = WPF3Listview1.SelectedItem as ListClass2;
 				WPF5LabelText1.Content = "開始時刻 ： " + WPFData.PrivateData[WriteCount].TempScheduleData.ListData1 + "\n終了時刻 ： " + WPFData.PrivateData[WriteCount].TempScheduleData.ListData2 + "\n　予　　定　 ： " + WPFData.PrivateData[WriteCount].TempScheduleData.ListData3 + "\n\nに対する マイナス スケジュール の追加";
-				// num becomes 1 once the parent entry has been found in one list. Later lists are
+				// found becomes 1 once the parent entry has been found in one list. Later lists are
 				// then skipped, so the search order is one-off, daily, weekly, monthly, yearly,
 				// and the first list that holds the number decides the offered choices.
-				int num = 0;
+				int found = 0;
 				int num2 = 0;
 				if (num2 < WPFData.PrivateData[WriteCount].PSselectCounter)
 				{
@@ -91,16 +91,16 @@ internal partial class DialogBox1 : Window, IDisposable
 							WPF5Textbox9.Text = WPFData.PrivateData[WriteCount].PSselect[num2].D5.ToString();
 							WPF5Textbox10.Text = WPFData.PrivateData[WriteCount].PSselect[num2].D6.ToString();
 							Module1.Add_ComboBoxItem(WPF5Combo1, "指定");
-							num = 1;
+							found = 1;
 						}
 						num2++;
 					}
 					while (num2 < WPFData.PrivateData[WriteCount].PSselectCounter);
 				}
-				// Each later list is searched only while num is still 0. The counter check before
+				// Each later list is searched only while found is still 0. The counter check before
 				// each do-while keeps an empty list from being indexed at all.
 				int num3 = 0;
-				if (num == 0 && num3 < WPFData.PrivateData[WriteCount].PSdayCounter)
+				if (found == 0 && num3 < WPFData.PrivateData[WriteCount].PSdayCounter)
 				{
 					do
 					{
@@ -118,14 +118,14 @@ internal partial class DialogBox1 : Window, IDisposable
 							Module1.Add_ComboBoxItem(WPF5Combo1, "月一");
 							Module1.Add_ComboBoxItem(WPF5Combo1, "年一");
 							Module1.Add_ComboBoxItem(WPF5Combo1, "指定");
-							num = 1;
+							found = 1;
 						}
 						num3++;
 					}
 					while (num3 < WPFData.PrivateData[WriteCount].PSdayCounter);
 				}
 				int num4 = 0;
-				if (num == 0 && num4 < WPFData.PrivateData[WriteCount].PSweekCounter)
+				if (found == 0 && num4 < WPFData.PrivateData[WriteCount].PSweekCounter)
 				{
 					do
 					{
@@ -144,14 +144,14 @@ internal partial class DialogBox1 : Window, IDisposable
 							Module1.Add_ComboBoxItem(WPF5Combo1, "指定");
 							WPF5Combo2.IsEnabled = true;
 							WPF5Combo3.IsEnabled = true;
-							num = 1;
+							found = 1;
 						}
 						num4++;
 					}
 					while (num4 < WPFData.PrivateData[WriteCount].PSweekCounter);
 				}
 				int num5 = 0;
-				if (num == 0 && num5 < WPFData.PrivateData[WriteCount].PSmonthCounter)
+				if (found == 0 && num5 < WPFData.PrivateData[WriteCount].PSmonthCounter)
 				{
 					do
 					{
@@ -168,14 +168,14 @@ internal partial class DialogBox1 : Window, IDisposable
 							Module1.Add_ComboBoxItem(WPF5Combo1, "月一");
 							Module1.Add_ComboBoxItem(WPF5Combo1, "年一");
 							Module1.Add_ComboBoxItem(WPF5Combo1, "指定");
-							num = 1;
+							found = 1;
 						}
 						num5++;
 					}
 					while (num5 < WPFData.PrivateData[WriteCount].PSmonthCounter);
 				}
 				int num6 = 0;
-				if (num == 0 && num6 < WPFData.PrivateData[WriteCount].PSyearCounter)
+				if (found == 0 && num6 < WPFData.PrivateData[WriteCount].PSyearCounter)
 				{
 					do
 					{
