@@ -1,4 +1,4 @@
-namespace ModuleSupport
+namespace CrtImplementationDetails
 {
     using System;
     using System.Collections;
