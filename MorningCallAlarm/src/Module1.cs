@@ -17,15 +17,15 @@ internal static unsafe partial class Module1
 
 	[System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void* CreateWaitableTimerW(_SECURITY_ATTRIBUTES* p0, int p1, char* p2);
+	internal static extern void* CreateWaitableTimerW(_SECURITY_ATTRIBUTES* lpTimerAttributes, int bManualReset, char* lpTimerName);
 
 	[System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern int SetWaitableTimer(void* p0, long* p1, int p2, void* p3, void* p4, int p5);
+	internal static extern int SetWaitableTimer(void* hTimer, long* lpDueTime, int lPeriod, void* pfnCompletionRoutine, void* lpArgToCompletionRoutine, int fResume);
 
 	[System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern int CancelWaitableTimer(void* p0);
+	internal static extern int CancelWaitableTimer(void* hTimer);
 
 	[STAThread]
 	internal static void Main()
