@@ -536,19 +536,19 @@ internal static partial class Module1
 			{
 				WPFData.PSselect[0] = new SCHEDULEDATA();
 			}
-			int num10 = 0;
+			int row = 0;
 			if (0 < WPFData.ListCollectionPSselect.Count)
 			{
 				do
 				{
-					if (string.Compare(TempListData.Number, WPFData.ListCollectionPSselect[num10].Number) == 0)
+					if (string.Compare(TempListData.Number, WPFData.ListCollectionPSselect[row].Number) == 0)
 					{
-						WPFData.ListCollectionPSselect.RemoveAt(num10);
+						WPFData.ListCollectionPSselect.RemoveAt(row);
 						break;
 					}
-					num10++;
+					row++;
 				}
-				while (num10 < WPFData.ListCollectionPSselect.Count);
+				while (row < WPFData.ListCollectionPSselect.Count);
 			}
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
@@ -586,19 +586,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.PSday);
 					fileStream.Close();
 				}
-				int num15 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionPSday.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSday[num15].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSday[row].Number) == 0)
 						{
-							WPFData.ListCollectionPSday.RemoveAt(num15);
+							WPFData.ListCollectionPSday.RemoveAt(row);
 							break;
 						}
-						num15++;
+						row++;
 					}
-					while (num15 < WPFData.ListCollectionPSday.Count);
+					while (row < WPFData.ListCollectionPSday.Count);
 				}
 			}
 		}
@@ -637,19 +637,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.PSweek);
 					fileStream.Close();
 				}
-				int num20 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionPSweek.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSweek[num20].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSweek[row].Number) == 0)
 						{
-							WPFData.ListCollectionPSweek.RemoveAt(num20);
+							WPFData.ListCollectionPSweek.RemoveAt(row);
 							break;
 						}
-						num20++;
+						row++;
 					}
-					while (num20 < WPFData.ListCollectionPSweek.Count);
+					while (row < WPFData.ListCollectionPSweek.Count);
 				}
 			}
 		}
@@ -688,19 +688,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.PSmonth);
 					fileStream.Close();
 				}
-				int num25 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionPSmonth.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSmonth[num25].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSmonth[row].Number) == 0)
 						{
-							WPFData.ListCollectionPSmonth.RemoveAt(num25);
+							WPFData.ListCollectionPSmonth.RemoveAt(row);
 							break;
 						}
-						num25++;
+						row++;
 					}
-					while (num25 < WPFData.ListCollectionPSmonth.Count);
+					while (row < WPFData.ListCollectionPSmonth.Count);
 				}
 			}
 		}
@@ -739,37 +739,37 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.PSyear);
 					fileStream.Close();
 				}
-				int num30 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionPSyear.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSyear[num30].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionPSyear[row].Number) == 0)
 						{
-							WPFData.ListCollectionPSyear.RemoveAt(num30);
+							WPFData.ListCollectionPSyear.RemoveAt(row);
 							break;
 						}
-						num30++;
+						row++;
 					}
-					while (num30 < WPFData.ListCollectionPSyear.Count);
+					while (row < WPFData.ListCollectionPSyear.Count);
 				}
 			}
 		}
-		int num31 = 0;
+		int searchRow = 0;
 		if (0 >= WPFData.ListCollectionPSsearch.Count)
 		{
 			return;
 		}
 		do
 		{
-			if (string.Compare(TempListData.Number, WPFData.ListCollectionPSsearch[num31].Number) == 0)
+			if (string.Compare(TempListData.Number, WPFData.ListCollectionPSsearch[searchRow].Number) == 0)
 			{
-				WPFData.ListCollectionPSsearch.RemoveAt(num31);
+				WPFData.ListCollectionPSsearch.RemoveAt(searchRow);
 				break;
 			}
-			num31++;
+			searchRow++;
 		}
-		while (num31 < WPFData.ListCollectionPSsearch.Count);
+		while (searchRow < WPFData.ListCollectionPSsearch.Count);
 	}
 
 	internal static void DeleteMSExecution(ListClass2 TempListData)
@@ -848,19 +848,19 @@ internal static partial class Module1
 			{
 				WPFData.MSselect[0] = new SCHEDULEDATA();
 			}
-			int num10 = 0;
+			int row = 0;
 			if (0 < WPFData.ListCollectionMSselect.Count)
 			{
 				do
 				{
-					if (string.Compare(TempListData.Number, WPFData.ListCollectionMSselect[num10].Number) == 0)
+					if (string.Compare(TempListData.Number, WPFData.ListCollectionMSselect[row].Number) == 0)
 					{
-						WPFData.ListCollectionMSselect.RemoveAt(num10);
+						WPFData.ListCollectionMSselect.RemoveAt(row);
 						break;
 					}
-					num10++;
+					row++;
 				}
-				while (num10 < WPFData.ListCollectionMSselect.Count);
+				while (row < WPFData.ListCollectionMSselect.Count);
 			}
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
@@ -898,19 +898,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.MSday);
 					fileStream.Close();
 				}
-				int num15 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionMSday.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSday[num15].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSday[row].Number) == 0)
 						{
-							WPFData.ListCollectionMSday.RemoveAt(num15);
+							WPFData.ListCollectionMSday.RemoveAt(row);
 							break;
 						}
-						num15++;
+						row++;
 					}
-					while (num15 < WPFData.ListCollectionMSday.Count);
+					while (row < WPFData.ListCollectionMSday.Count);
 				}
 			}
 		}
@@ -949,19 +949,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.MSweek);
 					fileStream.Close();
 				}
-				int num20 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionMSweek.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSweek[num20].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSweek[row].Number) == 0)
 						{
-							WPFData.ListCollectionMSweek.RemoveAt(num20);
+							WPFData.ListCollectionMSweek.RemoveAt(row);
 							break;
 						}
-						num20++;
+						row++;
 					}
-					while (num20 < WPFData.ListCollectionMSweek.Count);
+					while (row < WPFData.ListCollectionMSweek.Count);
 				}
 			}
 		}
@@ -1000,19 +1000,19 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.MSmonth);
 					fileStream.Close();
 				}
-				int num25 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionMSmonth.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSmonth[num25].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSmonth[row].Number) == 0)
 						{
-							WPFData.ListCollectionMSmonth.RemoveAt(num25);
+							WPFData.ListCollectionMSmonth.RemoveAt(row);
 							break;
 						}
-						num25++;
+						row++;
 					}
-					while (num25 < WPFData.ListCollectionMSmonth.Count);
+					while (row < WPFData.ListCollectionMSmonth.Count);
 				}
 			}
 		}
@@ -1051,37 +1051,37 @@ internal static partial class Module1
 					WPFData.BFormatter.Serialize(fileStream, WPFData.MSyear);
 					fileStream.Close();
 				}
-				int num30 = 0;
+				int row = 0;
 				if (0 < WPFData.ListCollectionMSyear.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSyear[num30].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.ListCollectionMSyear[row].Number) == 0)
 						{
-							WPFData.ListCollectionMSyear.RemoveAt(num30);
+							WPFData.ListCollectionMSyear.RemoveAt(row);
 							break;
 						}
-						num30++;
+						row++;
 					}
-					while (num30 < WPFData.ListCollectionMSyear.Count);
+					while (row < WPFData.ListCollectionMSyear.Count);
 				}
 			}
 		}
-		int num31 = 0;
+		int searchRow = 0;
 		if (0 >= WPFData.ListCollectionMSsearch.Count)
 		{
 			return;
 		}
 		do
 		{
-			if (string.Compare(TempListData.Number, WPFData.ListCollectionMSsearch[num31].Number) == 0)
+			if (string.Compare(TempListData.Number, WPFData.ListCollectionMSsearch[searchRow].Number) == 0)
 			{
-				WPFData.ListCollectionMSsearch.RemoveAt(num31);
+				WPFData.ListCollectionMSsearch.RemoveAt(searchRow);
 				break;
 			}
-			num31++;
+			searchRow++;
 		}
-		while (num31 < WPFData.ListCollectionMSsearch.Count);
+		while (searchRow < WPFData.ListCollectionMSsearch.Count);
 	}
 
 	internal static void SearchPSExecutionPM(int WriteCount, string SN)
@@ -1380,19 +1380,19 @@ internal static partial class Module1
 			{
 				WPFData.PrivateData[WriteCount].PSselect[0] = new PMSD();
 			}
-			int num12 = 0;
+			int row = 0;
 			if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSselect.Count)
 			{
 				do
 				{
-					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSselect[num12].Number) == 0)
+					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSselect[row].Number) == 0)
 					{
-						WPFData.PrivateData[WriteCount].ListCollectionPSselect.RemoveAt(num12);
+						WPFData.PrivateData[WriteCount].ListCollectionPSselect.RemoveAt(row);
 						break;
 					}
-					num12++;
+					row++;
 				}
-				while (num12 < WPFData.PrivateData[WriteCount].ListCollectionPSselect.Count);
+				while (row < WPFData.PrivateData[WriteCount].ListCollectionPSselect.Count);
 			}
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
@@ -1431,19 +1431,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSday);
 					fileStream.Close();
 				}
-				int num17 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSday.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSday[num17].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSday[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionPSday.RemoveAt(num17);
+							WPFData.PrivateData[WriteCount].ListCollectionPSday.RemoveAt(row);
 							break;
 						}
-						num17++;
+						row++;
 					}
-					while (num17 < WPFData.PrivateData[WriteCount].ListCollectionPSday.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionPSday.Count);
 				}
 			}
 		}
@@ -1483,19 +1483,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSweek);
 					fileStream.Close();
 				}
-				int num22 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSweek.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSweek[num22].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSweek[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionPSweek.RemoveAt(num22);
+							WPFData.PrivateData[WriteCount].ListCollectionPSweek.RemoveAt(row);
 							break;
 						}
-						num22++;
+						row++;
 					}
-					while (num22 < WPFData.PrivateData[WriteCount].ListCollectionPSweek.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionPSweek.Count);
 				}
 			}
 		}
@@ -1535,19 +1535,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSmonth);
 					fileStream.Close();
 				}
-				int num27 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSmonth.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSmonth[num27].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSmonth[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionPSmonth.RemoveAt(num27);
+							WPFData.PrivateData[WriteCount].ListCollectionPSmonth.RemoveAt(row);
 							break;
 						}
-						num27++;
+						row++;
 					}
-					while (num27 < WPFData.PrivateData[WriteCount].ListCollectionPSmonth.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionPSmonth.Count);
 				}
 			}
 		}
@@ -1587,37 +1587,37 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].PSyear);
 					fileStream.Close();
 				}
-				int num32 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionPSyear.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSyear[num32].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSyear[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionPSyear.RemoveAt(num32);
+							WPFData.PrivateData[WriteCount].ListCollectionPSyear.RemoveAt(row);
 							break;
 						}
-						num32++;
+						row++;
 					}
-					while (num32 < WPFData.PrivateData[WriteCount].ListCollectionPSyear.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionPSyear.Count);
 				}
 			}
 		}
-		int num33 = 0;
+		int searchRow = 0;
 		if (0 >= WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Count)
 		{
 			return;
 		}
 		do
 		{
-			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSsearch[num33].Number) == 0)
+			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionPSsearch[searchRow].Number) == 0)
 			{
-				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.RemoveAt(num33);
+				WPFData.PrivateData[WriteCount].ListCollectionPSsearch.RemoveAt(searchRow);
 				break;
 			}
-			num33++;
+			searchRow++;
 		}
-		while (num33 < WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Count);
+		while (searchRow < WPFData.PrivateData[WriteCount].ListCollectionPSsearch.Count);
 	}
 
 	internal static void DeleteMSExecutionPM(int WriteCount, ListClass2 TempListData)
@@ -1700,19 +1700,19 @@ internal static partial class Module1
 			{
 				WPFData.PrivateData[WriteCount].MSselect[0] = new PMSD();
 			}
-			int num12 = 0;
+			int row = 0;
 			if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSselect.Count)
 			{
 				do
 				{
-					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSselect[num12].Number) == 0)
+					if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSselect[row].Number) == 0)
 					{
-						WPFData.PrivateData[WriteCount].ListCollectionMSselect.RemoveAt(num12);
+						WPFData.PrivateData[WriteCount].ListCollectionMSselect.RemoveAt(row);
 						break;
 					}
-					num12++;
+					row++;
 				}
-				while (num12 < WPFData.PrivateData[WriteCount].ListCollectionMSselect.Count);
+				while (row < WPFData.PrivateData[WriteCount].ListCollectionMSselect.Count);
 			}
 		}
 		else if (string.Compare(TempListData.Type, "毎日") == 0)
@@ -1751,19 +1751,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSday);
 					fileStream.Close();
 				}
-				int num17 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSday.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSday[num17].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSday[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionMSday.RemoveAt(num17);
+							WPFData.PrivateData[WriteCount].ListCollectionMSday.RemoveAt(row);
 							break;
 						}
-						num17++;
+						row++;
 					}
-					while (num17 < WPFData.PrivateData[WriteCount].ListCollectionMSday.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionMSday.Count);
 				}
 			}
 		}
@@ -1803,19 +1803,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSweek);
 					fileStream.Close();
 				}
-				int num22 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSweek.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSweek[num22].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSweek[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionMSweek.RemoveAt(num22);
+							WPFData.PrivateData[WriteCount].ListCollectionMSweek.RemoveAt(row);
 							break;
 						}
-						num22++;
+						row++;
 					}
-					while (num22 < WPFData.PrivateData[WriteCount].ListCollectionMSweek.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionMSweek.Count);
 				}
 			}
 		}
@@ -1855,19 +1855,19 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSmonth);
 					fileStream.Close();
 				}
-				int num27 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSmonth.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSmonth[num27].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSmonth[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionMSmonth.RemoveAt(num27);
+							WPFData.PrivateData[WriteCount].ListCollectionMSmonth.RemoveAt(row);
 							break;
 						}
-						num27++;
+						row++;
 					}
-					while (num27 < WPFData.PrivateData[WriteCount].ListCollectionMSmonth.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionMSmonth.Count);
 				}
 			}
 		}
@@ -1907,37 +1907,37 @@ internal static partial class Module1
 					xmlSerializer.Serialize(fileStream, WPFData.PrivateData[WriteCount].MSyear);
 					fileStream.Close();
 				}
-				int num32 = 0;
+				int row = 0;
 				if (0 < WPFData.PrivateData[WriteCount].ListCollectionMSyear.Count)
 				{
 					do
 					{
-						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSyear[num32].Number) == 0)
+						if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSyear[row].Number) == 0)
 						{
-							WPFData.PrivateData[WriteCount].ListCollectionMSyear.RemoveAt(num32);
+							WPFData.PrivateData[WriteCount].ListCollectionMSyear.RemoveAt(row);
 							break;
 						}
-						num32++;
+						row++;
 					}
-					while (num32 < WPFData.PrivateData[WriteCount].ListCollectionMSyear.Count);
+					while (row < WPFData.PrivateData[WriteCount].ListCollectionMSyear.Count);
 				}
 			}
 		}
-		int num33 = 0;
+		int searchRow = 0;
 		if (0 >= WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count)
 		{
 			return;
 		}
 		do
 		{
-			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[num33].Number) == 0)
+			if (string.Compare(TempListData.Number, WPFData.PrivateData[WriteCount].ListCollectionMSsearch[searchRow].Number) == 0)
 			{
-				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.RemoveAt(num33);
+				WPFData.PrivateData[WriteCount].ListCollectionMSsearch.RemoveAt(searchRow);
 				break;
 			}
-			num33++;
+			searchRow++;
 		}
-		while (num33 < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count);
+		while (searchRow < WPFData.PrivateData[WriteCount].ListCollectionMSsearch.Count);
 	}
 
 	internal unsafe static void SetTimerData(APPDATA.TimerData* CheckTime, ulong Time)
