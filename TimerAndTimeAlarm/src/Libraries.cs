@@ -631,7 +631,6 @@ internal partial class DialogBox5 : System.Windows.Window, IDisposable
         WindowCanvas.Children.Add(T1);
 
         // あれこれテキスト１
-        
         Textbox1 = Module1.Init_TextBox(WindowCanvas, "Textbox1");
         Textbox1.MaxLength = 100;
         if (Editing == 1)
