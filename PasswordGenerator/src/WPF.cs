@@ -32,7 +32,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		WindowCanvas = new System.Windows.Controls.Canvas();
 		WindowCanvas.BeginInit();
 		// Names given by Module1's Init_ helpers are registered in this scope, so FindName on
-		// WindowCanvas finds Combo2, Combo3 and LabelText5 later, including controls placed in S2.
+		// WindowCanvas finds Combo2, Combo3 and LabelText5 later, including controls placed in Group1.
 		System.Windows.NameScope.SetNameScope(WindowCanvas, new System.Windows.NameScope());
 		
 		//
@@ -59,60 +59,60 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// ラベルオブジェクト
 		//
-		System.Windows.Controls.Label La_Fixed;
-		La_Fixed = Module1.Init_Label(WindowCanvas, "LabelText1");
-		La_Fixed.Content = "文字数";
-		La_Fixed.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-		Canvas.SetLeft(La_Fixed, 20.0);
-		Canvas.SetTop(La_Fixed, 10.0);
-		La_Fixed.EndInit();
-		WindowCanvas.Children.Add(La_Fixed);
+		System.Windows.Controls.Label LabelText1;
+		LabelText1 = Module1.Init_Label(WindowCanvas, "LabelText1");
+		LabelText1.Content = "文字数";
+		LabelText1.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(LabelText1, 20.0);
+		Canvas.SetTop(LabelText1, 10.0);
+		LabelText1.EndInit();
+		WindowCanvas.Children.Add(LabelText1);
 		//
 		// コンボボックスオブジェクト
 		//
-		System.Windows.Controls.ComboBox Combo;
-		Combo = Module1.Init_ComboBox(WindowCanvas, "Combo1");
-		Combo.IsEnabled = true;
-		Combo.Width = 80.0;
-		Combo.Height = 21.0;
-		System.Windows.Controls.Canvas.SetLeft(Combo, 75.0);
-		System.Windows.Controls.Canvas.SetTop(Combo, 10.0);
-		Combo.EndInit();
-		WindowCanvas.Children.Add(Combo);
+		System.Windows.Controls.ComboBox Combo1;
+		Combo1 = Module1.Init_ComboBox(WindowCanvas, "Combo1");
+		Combo1.IsEnabled = true;
+		Combo1.Width = 80.0;
+		Combo1.Height = 21.0;
+		System.Windows.Controls.Canvas.SetLeft(Combo1, 75.0);
+		System.Windows.Controls.Canvas.SetTop(Combo1, 10.0);
+		Combo1.EndInit();
+		WindowCanvas.Children.Add(Combo1);
 		{
 			// This builds 27 length items, 4 through 30, shown as full-width digits. Index i
 			// stands for a length of i + 4, and ComboSelectChange depends on that offset.
 			int selectCount = 4;
 			do {
-				Module1.Add_ComboBoxItem(Combo, Microsoft.VisualBasic.Strings.StrConv(selectCount.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
+				Module1.Add_ComboBoxItem(Combo1, Microsoft.VisualBasic.Strings.StrConv(selectCount.ToString(), Microsoft.VisualBasic.VbStrConv.Wide, 0) + "文字");
 				selectCount = selectCount + 1;
 			} while (selectCount < 31);
 		}
-		Combo.SelectedIndex = 0;
+		Combo1.SelectedIndex = 0;
 		// The handler is attached after the initial SelectedIndex is set, so building the window
 		// does not call it.
-		Combo.SelectionChanged += ComboSelectChange;
+		Combo1.SelectionChanged += ComboSelectChange;
 		
 		//
 		// ラジオボタン用キャンバスオブジェクト
 		//
-		System.Windows.Controls.Canvas S2;
-		S2 = Module1.Init_Canvas(WindowCanvas, "Group1");
+		System.Windows.Controls.Canvas Group1;
+		Group1 = Module1.Init_Canvas(WindowCanvas, "Group1");
 		
 		//
 		// グループボックスオブジェクト
 		//
-		System.Windows.Controls.GroupBox G1;
-		G1 = Module1.Init_GroupBox(WindowCanvas, "GroupBox1");
-		G1.Header = "形式";
-		G1.BorderBrush = System.Windows.Media.Brushes.DarkGray;
-		G1.Width = 243.0;
-		G1.Height = 200.0;
-		System.Windows.Controls.Canvas.SetLeft(G1, 15.0);
-		System.Windows.Controls.Canvas.SetTop(G1, 40.0);
-		G1.Content = S2;
-		G1.EndInit();
-		WindowCanvas.Children.Add(G1);
+		System.Windows.Controls.GroupBox GroupBox1;
+		GroupBox1 = Module1.Init_GroupBox(WindowCanvas, "GroupBox1");
+		GroupBox1.Header = "形式";
+		GroupBox1.BorderBrush = System.Windows.Media.Brushes.DarkGray;
+		GroupBox1.Width = 243.0;
+		GroupBox1.Height = 200.0;
+		System.Windows.Controls.Canvas.SetLeft(GroupBox1, 15.0);
+		System.Windows.Controls.Canvas.SetTop(GroupBox1, 40.0);
+		GroupBox1.Content = Group1;
+		GroupBox1.EndInit();
+		WindowCanvas.Children.Add(GroupBox1);
 		
 		//
 		// ラジオボタンオブジェクト
@@ -130,7 +130,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetTop(Radio1, 5.0);
 		Radio1.EndInit();
 		Radio1.Checked += Radio1TRUE;
-		S2.Children.Add(Radio1);
+		Group1.Children.Add(Radio1);
 		
 		//
 		// チェックボタンオブジェクト
@@ -143,7 +143,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetLeft(Check1, 45.0);
 		System.Windows.Controls.Canvas.SetTop(Check1, 25.0);
 		Check1.EndInit();
-		S2.Children.Add(Check1);
+		Group1.Children.Add(Check1);
 
 		//
 		// ラジオボタンオブジェクト
@@ -158,7 +158,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetTop(Radio2, 45.0);
 		Radio2.EndInit();
 		Radio2.Checked += Radio23TRUE;
-		S2.Children.Add(Radio2);
+		Group1.Children.Add(Radio2);
 		//
 		// ラジオボタンオブジェクト
 		//
@@ -174,7 +174,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		// The letters-only and digits-only patterns share one handler, because neither uses the
 		// leading-digit option or a count.
 		Radio3.Checked += Radio23TRUE;
-		S2.Children.Add(Radio3);
+		Group1.Children.Add(Radio3);
 		
 		//
 		// ラジオボタンオブジェクト
@@ -189,7 +189,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetTop(Radio4, 85.0);
 		Radio4.EndInit();
 		Radio4.Checked += Radio4TRUE;
-		S2.Children.Add(Radio4);
+		Group1.Children.Add(Radio4);
 		
 		//
 		// ラベルオブジェクト
@@ -201,7 +201,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		Canvas.SetLeft(LabelText2, 45.0);
 		Canvas.SetTop(LabelText2, 105.0);
 		LabelText2.EndInit();
-		S2.Children.Add(LabelText2);
+		Group1.Children.Add(LabelText2);
 		//
 		// コンボボックスオブジェクト
 		//
@@ -215,7 +215,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetLeft(Combo2, 140.0);
 		System.Windows.Controls.Canvas.SetTop(Combo2, 105.0);
 		Combo2.EndInit();
-		S2.Children.Add(Combo2);
+		Group1.Children.Add(Combo2);
 		Module1.Add_ComboBoxItem(Combo2, "１文字");
 		Module1.Add_ComboBoxItem(Combo2, "２文字");
 		Module1.Add_ComboBoxItem(Combo2, "３文字");
@@ -234,18 +234,18 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetTop(Radio5, 130.0);
 		Radio5.EndInit();
 		Radio5.Checked += Radio5TRUE;
-		S2.Children.Add(Radio5);
+		Group1.Children.Add(Radio5);
 		//
 		// ラベルオブジェクト
 		//
-		System.Windows.Controls.Label La_Fixed11;
-		La_Fixed11 = Module1.Init_Label(WindowCanvas, "LabelText3");
-		La_Fixed11.Content = "数字の数";
-		La_Fixed11.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-		Canvas.SetLeft(La_Fixed11, 45.0);
-		Canvas.SetTop(La_Fixed11, 150.0);
-		La_Fixed11.EndInit();
-		S2.Children.Add(La_Fixed11);
+		System.Windows.Controls.Label LabelText3;
+		LabelText3 = Module1.Init_Label(WindowCanvas, "LabelText3");
+		LabelText3.Content = "数字の数";
+		LabelText3.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(LabelText3, 45.0);
+		Canvas.SetTop(LabelText3, 150.0);
+		LabelText3.EndInit();
+		Group1.Children.Add(LabelText3);
 		//
 		// コンボボックスオブジェクト
 		//
@@ -259,7 +259,7 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		System.Windows.Controls.Canvas.SetLeft(Combo3, 140.0);
 		System.Windows.Controls.Canvas.SetTop(Combo3, 150.0);
 		Combo3.EndInit();
-		S2.Children.Add(Combo3);
+		Group1.Children.Add(Combo3);
 		Module1.Add_ComboBoxItem(Combo3, "１文字");
 		Module1.Add_ComboBoxItem(Combo3, "２文字");
 		Module1.Add_ComboBoxItem(Combo3, "３文字");
@@ -267,48 +267,48 @@ partial class WPF : System.Windows.Window, System.IDisposable {
 		//
 		// ラベルオブジェクト
 		//
-		System.Windows.Controls.Label La_Fixed15;
-		La_Fixed15 = Module1.Init_Label(WindowCanvas, "LabelText4");
-		La_Fixed15.Content = "パスワード：";
-		La_Fixed15.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-		Canvas.SetLeft(La_Fixed15, 20.0);
-		Canvas.SetTop(La_Fixed15, 245.0);
-		La_Fixed15.EndInit();
-		WindowCanvas.Children.Add(La_Fixed15);
+		System.Windows.Controls.Label LabelText4;
+		LabelText4 = Module1.Init_Label(WindowCanvas, "LabelText4");
+		LabelText4.Content = "パスワード：";
+		LabelText4.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		Canvas.SetLeft(LabelText4, 20.0);
+		Canvas.SetTop(LabelText4, 245.0);
+		LabelText4.EndInit();
+		WindowCanvas.Children.Add(LabelText4);
 		//
 		// ラベルオブジェクト
 		//
-		System.Windows.Controls.Label La_Fixed16;
-		La_Fixed16 = Module1.Init_Label(WindowCanvas, "LabelText5");
+		System.Windows.Controls.Label LabelText5;
+		LabelText5 = Module1.Init_Label(WindowCanvas, "LabelText5");
 		// LabelText5 shows the password. It uses the gothic font family, and CloseCancelEvent
 		// overwrites it by this name.
-		La_Fixed16.Content = "";
-		La_Fixed16.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-		La_Fixed16.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
-		La_Fixed16.Width = 273.0;
-		La_Fixed16.Height = 26.0;
-		Canvas.SetLeft(La_Fixed16, 0.0);
-		Canvas.SetTop(La_Fixed16, 264.0);
-		La_Fixed16.FontFamily = GothicFontFamily;
-		La_Fixed16.FontSize = 12.9;
-		La_Fixed16.EndInit();
-		WindowCanvas.Children.Add(La_Fixed16);
+		LabelText5.Content = "";
+		LabelText5.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+		LabelText5.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
+		LabelText5.Width = 273.0;
+		LabelText5.Height = 26.0;
+		Canvas.SetLeft(LabelText5, 0.0);
+		Canvas.SetTop(LabelText5, 264.0);
+		LabelText5.FontFamily = GothicFontFamily;
+		LabelText5.FontSize = 12.9;
+		LabelText5.EndInit();
+		WindowCanvas.Children.Add(LabelText5);
 
 		//
 		// コマンドボタン
 		//
-		System.Windows.Controls.Button Cmd_Fixed1;
-		Cmd_Fixed1 = Module1.Init_Button(WindowCanvas, "Button1");
-		Cmd_Fixed1.Content = "作成";
+		System.Windows.Controls.Button Button1;
+		Button1 = Module1.Init_Button(WindowCanvas, "Button1");
+		Button1.Content = "作成";
 		// IsDefault makes Enter press the create button.
-		Cmd_Fixed1.IsDefault = true;
-		Cmd_Fixed1.Width = 75.0;
-		Cmd_Fixed1.Height = 23.0;
-		Canvas.SetLeft(Cmd_Fixed1, 44.0);
-		Canvas.SetTop(Cmd_Fixed1, 295.0);
-		Cmd_Fixed1.EndInit();
-		Cmd_Fixed1.Click += ClickButton1;
-		WindowCanvas.Children.Add(Cmd_Fixed1);
+		Button1.IsDefault = true;
+		Button1.Width = 75.0;
+		Button1.Height = 23.0;
+		Canvas.SetLeft(Button1, 44.0);
+		Canvas.SetTop(Button1, 295.0);
+		Button1.EndInit();
+		Button1.Click += ClickButton1;
+		WindowCanvas.Children.Add(Button1);
 		
 		//
 		// コマンドボタン
